@@ -1,0 +1,912 @@
+using System.Runtime.InteropServices;
+using System.Security;
+
+internal partial class Module1 {
+    /// <summary>
+    /// Frees one node. The count argument and self are ignored, so exactly one delete happens
+    /// regardless of the count passed. The same holds for each single-node release below.
+    /// </summary>
+    internal static unsafe void fhx(std.uc* self, std.ua._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fic(std.jd* self)
+    {
+        // The owned block is the pointer stored 4 bytes into self.
+        delete(*((void**)((uint)self + 4)));
+    }
+
+    internal static unsafe std.um._Node** fiw(std.tt* self)
+    {
+        // Reads the pointer stored at self + 4 and returns the address 4 bytes into the block it
+        // points to. That means self + 4 must hold a valid pointer before this is called.
+        return (std.um._Node**)(*((uint*)((uint)self + 4)) + 4);
+    }
+
+    internal static unsafe void fiy(std.un* self)
+    {
+        delete(*((void**)((uint)self + 4)));
+    }
+
+    /// <summary>
+    /// Returns addresses inside the node, not copies. Writing through the result changes the node.
+    /// </summary>
+    internal static unsafe sbyte* fiz(std.um._Node* _Pnode)
+    {
+        return (sbyte*)((byte*)_Pnode + 188);
+    }
+
+    internal static unsafe sbyte* fja(std.um._Node* _Pnode)
+    {
+        return (sbyte*)((byte*)_Pnode + 189);
+    }
+
+    internal static unsafe std.ba* fjb(std.um._Node* _Pnode)
+    {
+        return (std.ba*)((byte*)_Pnode + 12);
+    }
+
+    internal static unsafe std.um._Node** fjc(std.um._Node* _Pnode)
+    {
+        return (std.um._Node**)_Pnode;
+    }
+
+    internal static unsafe std.um._Node** fjd(std.um._Node* _Pnode)
+    {
+        return (std.um._Node**)((std.um._Node**)_Pnode + 1);
+    }
+
+    internal static unsafe std.um._Node** fje(std.um._Node* _Pnode)
+    {
+        return (std.um._Node**)((std.um._Node**)_Pnode + 2);
+    }
+
+    internal static unsafe std.tw* fjf(std.um._Node* _Pnode)
+    {
+        return (std.tw*)((std.um._Node**)_Pnode + 3);
+    }
+
+    internal static unsafe void fji(std.uo* self, std.um._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fjj(std.uq* self)
+    {
+        delete(*((void**)((uint)self + 4)));
+    }
+
+    /// <summary>
+    /// Returns self after advancing it with fnd, so calls can be chained.
+    /// </summary>
+    internal static unsafe std.sj* fjk(std.sj* self)
+    {
+        fnd((std.ur*)self);
+        return self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool fjl(std.sj* self, std.sj* _Right)
+    {
+        // Only the first pointer-sized field is compared, so two objects are equal exactly when
+        // they refer to the same underlying position.
+        return *((void**)self) == *((void**)_Right);
+    }
+
+    internal static unsafe std.um._Node* fjm(std.ur* self)
+    {
+        return (std.um._Node*)*((void**)self);
+    }
+
+    internal static unsafe void fjn(std.us* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe std.ss* fjo(std.ss* self)
+    {
+        fnf((std.uu*)self);
+        return self;
+    }
+
+    internal static unsafe std.ua._Node* fjp(std.uu* self)
+    {
+        return *((std.ua._Node**)self);
+    }
+
+    internal static unsafe void fky(std.dt* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fkz(std.dv* self, std.du._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void flc(std.ju* self, std.jt._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fld(std.jx* self, std.jw._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fle(std.ka* self, std.jz._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void flf(std.kd* self, std.kc._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void flg(std.kg* self, std.kf._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void flh(std.kj* self, std.ki._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fli(std.km* self, std.kl._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fll(std.ey* self, std.ex._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void flm(std.fb* self, std.fa._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void flo(std.kw* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void flp(std.ky* self, std.kx._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void flr(std.kz* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fls(std.lb* self, std.la._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void flv(std.uw* self, std.je._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void flw(std.uz* self, std.uy._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fly(std.va* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void flz(std.vc* self, std.vb._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fmb(std.oh* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fmc(std.oj* self, std.oi._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fme(std.lc* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fmf(std.le* self, std.ld._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fmh(std.lf* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fmi(std.lh* self, std.lg._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fmk(std.li* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fml(std.lk* self, std.lj._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fmn(std.ll* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fmo(std.ln* self, std.lm._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fmq(std.ph* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fmr(std.pj* self, std.pi._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fmt(std.pk* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fmu(std.pm* self, std.pl._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fmw(std.nr* self)
+    {
+        delete(*((void**)self));
+    }
+
+    internal static unsafe void fmx(std.nt* self, std.ns._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fnc(std.ve* self, std.vf._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fne(std.vg* self, std.ut._Node* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe void fni(std.fc* self, byte* _Ptr, uint __unnamed001)
+    {
+        delete(_Ptr);
+    }
+
+    internal static unsafe sbyte* fno(std.je._Node* _Pnode)
+    {
+        return (sbyte*)((byte*)_Pnode + 20);
+    }
+
+    internal static unsafe sbyte* foh(std.vf._Node* _Pnode)
+    {
+        return (sbyte*)((byte*)_Pnode + 44);
+    }
+
+    internal static unsafe sbyte* foi(std.vf._Node* _Pnode)
+    {
+        return (sbyte*)((byte*)_Pnode + 45);
+    }
+
+    internal static unsafe std.vf._Node** foj(std.vf._Node* _Pnode)
+    {
+        return (std.vf._Node**)_Pnode;
+    }
+
+    internal static unsafe std.vf._Node** fok(std.vf._Node* _Pnode)
+    {
+        return (std.vf._Node**)((std.vf._Node**)_Pnode + 1);
+    }
+
+    internal static unsafe std.vf._Node** fol(std.vf._Node* _Pnode)
+    {
+        return (std.vf._Node**)((std.vf._Node**)_Pnode + 2);
+    }
+
+    internal static unsafe void fon(std.tp* self, std.ua._Node* _Rootnode)
+    {
+        // Frees a whole subtree without a stack of its own: it recurses into the link in slot 2
+        // and loops down the link in slot 0. The loop stops at the first node whose byte at offset
+        // 69 is nonzero, so that marker node is never freed.
+        for (std.ua._Node* _Pnode = _Rootnode; *((sbyte*)_Pnode + 69) == 0; _Rootnode = _Pnode)
+        {
+            fon(self, *((std.ua._Node**)_Pnode + 2));
+            // The next node has to be read before the current one is deleted, because its memory
+            // is gone after delete.
+            _Pnode = *((std.ua._Node**)_Pnode);
+            // The stored value starts 12 bytes into the node and is passed to fhf before the node
+            // itself is freed.
+            std.ls* _Pds = (std.ls*)((byte*)_Rootnode + 12);
+            fhf((std.mf*)_Pds);
+            delete(_Rootnode);
+        }
+    }
+
+    /// <summary>
+    /// Same traversal as fon, with the end marker byte at offset 21. Each node holds a pointer to
+    /// shared Jid data rather than the data itself.
+    /// </summary>
+    internal static unsafe void foo(std.hf* self, std.je._Node* _Rootnode)
+    {
+        for (std.je._Node* _Pnode = _Rootnode; *((sbyte*)_Pnode + 21) == 0; _Rootnode = _Pnode)
+        {
+            foo(self, *((std.je._Node**)_Pnode + 2));
+            _Pnode = *((std.je._Node**)_Pnode);
+            // A null data pointer is allowed and is skipped. Only the node is freed then.
+            buzz.Jid.Data* _Val = *((buzz.Jid.Data**)((byte*)_Rootnode + 12));
+            if (_Val != null)
+            {
+                // The reference count is an int 84 bytes into the data. The data is released only
+                // when this release takes the count to exactly zero, so other holders keep it
+                // alive.
+                int* _RefCount = (int*)((byte*)_Val + 84);
+                *_RefCount = *_RefCount - 1;
+                if (*_RefCount == 0)
+                {
+                    // esw runs before delete so the data's contents are torn down before its
+                    // memory is returned.
+                    esw(_Val);
+                    delete(_Val);
+                }
+            }
+            delete(_Rootnode);
+        }
+    }
+
+    /// <summary>
+    /// Same traversal as fon, with the end marker byte at offset 45. Each value is reset in place
+    /// as in fqs before its node is freed.
+    /// </summary>
+    internal static unsafe void fov(std.tv* self, std.vf._Node* _Rootnode)
+    {
+        for (std.vf._Node* _Pnode = _Rootnode; *((sbyte*)_Pnode + 45) == 0; _Rootnode = _Pnode)
+        {
+            fov(self, *((std.vf._Node**)_Pnode + 2));
+            _Pnode = *((std.vf._Node**)_Pnode);
+            std.vi* _Val = (std.vi*)((byte*)_Rootnode + 12);
+            // The value at offset 20 decides where the characters live. At 16 or more, the first
+            // word is a separately allocated buffer that must be deleted. Below that, nothing is
+            // freed.
+            uint* _Res = (uint*)((byte*)_Val + 20);
+            // Afterwards the value reads as empty: 15 at offset 20, length 0 at offset 16, and a
+            // zero first byte. Repeating the reset is harmless because 15 never triggers a second
+            // delete.
+            if (16u <= *_Res)
+                delete(*((void**)_Val));
+            *_Res = 15;
+            *((int*)((byte*)_Val + 16)) = 0;
+            *((sbyte*)_Val) = 0;
+            delete(_Rootnode);
+        }
+    }
+
+    internal static unsafe std.vf._Node** fox(std.tv* self)
+    {
+        return (std.vf._Node**)(*((uint*)((uint)self + 4)) + 4);
+    }
+
+    internal static unsafe std.vi* foz(std.vf._Node* _Pnode)
+    {
+        return (std.vi*)((std.vf._Node**)_Pnode + 3);
+    }
+
+    /// <summary>
+    /// Identity helper: the argument comes back unchanged.
+    /// </summary>
+    internal static unsafe std.ls* fpy(std.ls* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe void fpz(std.hu* _Alval, std.ls* _Pdest)
+    {
+        fhf((std.mf*)_Pdest);
+    }
+
+    internal static unsafe std.tw* fqa(std.tw* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe std.ba* fqc(std.ls* _Val)
+    {
+        return (std.ba*)_Val;
+    }
+
+    internal static unsafe std.ba* fqn(std.tw* _Val)
+    {
+        return (std.ba*)_Val;
+    }
+
+    /// <summary>
+    /// Copies the bytes in [_First, _Last) to _Ptr and returns the end of what was written. memmove
+    /// is used so the source and destination may overlap. An empty range copies nothing and returns
+    /// _Ptr unchanged. Example: with _First at 100 and _Last at 108, 8 bytes are moved and _Ptr + 8
+    /// is returned.
+    /// </summary>
+    internal static unsafe byte* fqo(std.eh* self, byte* _First, byte* _Last, byte* _Ptr)
+    {
+        uint _Count = (uint)(_Last - _First);
+        return (byte*)memmove(_Ptr, _First, _Count) + _Count;
+    }
+
+    internal static unsafe std.hm* fqp(std.hm* _Val)
+    {
+        return _Val;
+    }
+
+    /// <summary>
+    /// Drops one reference to the Jid data held at _Pdest, with the same count-at-84 rule as foo. A
+    /// null pointer is a no-op. The pointer slot itself is left unchanged.
+    /// </summary>
+    internal static unsafe void fqq(std.ud* _Alval, std.hm* _Pdest)
+    {
+        buzz.Jid.Data* _Val = *((buzz.Jid.Data**)_Pdest);
+        if (_Val != null)
+        {
+            int* _RefCount = (int*)((byte*)_Val + 84);
+            *_RefCount = *_RefCount - 1;
+            if (*_RefCount == 0)
+            {
+                esw(_Val);
+                delete(_Val);
+            }
+        }
+    }
+
+    internal static unsafe std.vi* fqr(std.vi* _Val)
+    {
+        return _Val;
+    }
+
+    /// <summary>
+    /// Resets the value in place with the same rule as in fov. The buffer is deleted only when the
+    /// value at offset 20 is 16 or more. _Alval is not used.
+    /// </summary>
+    internal static unsafe void fqs(std.up* _Alval, std.vi* _Pdest)
+    {
+        uint* _Res = (uint*)((byte*)_Pdest + 20);
+        if (16u <= *_Res)
+            delete(*((void**)_Pdest));
+        *_Res = 15;
+        *((int*)((byte*)_Pdest + 16)) = 0;
+        *((sbyte*)_Pdest) = 0;
+    }
+
+    /// <summary>
+    /// A null stored pointer yields null rather than null + 84, so callers can test the result
+    /// directly.
+    /// </summary>
+    internal static unsafe sigslot.bj* fqz(sigslot.vu* self)
+    {
+        byte* _Ptr = *((byte**)((uint)self + 4));
+        return (sigslot.bj*)(_Ptr == null ? null : _Ptr + 84);
+    }
+
+    internal static unsafe sigslot.bj* fre(sigslot.vv* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* frj(sigslot.vw* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* fro(sigslot.vx* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* frt(sigslot.vy* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* fry(sigslot.vz* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* fsd(sigslot.wa* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* fsi(sigslot.wb* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* fsn(sigslot.wc* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* fss(sigslot.we* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* fsx(sigslot.wf* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    /// <summary>
+    /// Same null rule as fqz, but with an offset of 4.
+    /// </summary>
+    internal static unsafe sigslot.bj* ftc(sigslot.wg* self)
+    {
+        byte* _Ptr = *((byte**)((uint)self + 4));
+        return (sigslot.bj*)(_Ptr == null ? null : _Ptr + 4);
+    }
+
+    internal static unsafe sigslot.bj* fth(sigslot.wi* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* ftm(sigslot.wj* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* ftr(sigslot.wk* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* ftw(sigslot.wl* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* fub(sigslot.wm* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* fug(sigslot.wn* self)
+    {
+         return *((sigslot.bj**)((uint)self + 4)); 
+        }
+
+    internal static unsafe sigslot.bj* ful(sigslot.wo* self)
+    {
+        return *((sigslot.bj**)((uint)self + 4));
+    }
+
+    internal static unsafe sigslot.bj* fuq(sigslot.wp* self)
+    {
+        return *((sigslot.bj**)((uint)self + 4));
+    }
+
+    internal static unsafe std.sj* fvn(std.sj* self)
+    {
+        fwf((std.ur*)self);
+        return self;
+    }
+
+    internal static unsafe std.ss* fvo(std.ss* self)
+    {
+        fwg((std.uu*)self);
+        return self;
+    }
+
+    /// <summary>
+    /// Copies the element pointer only when the destination is non-null, so a null destination is
+    /// silently ignored. The pointer value is copied; the object it points to is not. _Alval is not
+    /// used. The same rule holds for every copy routine below.
+    /// </summary>
+    internal static unsafe void fwt(std.dx* _Alval, sigslot.dr** _Pdest, sigslot.dr** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.dr**)_Pdest) = *((sigslot.dr**)_Src);
+    }
+
+    internal static unsafe void fwu(std.lt* _Alval, sigslot.ho** _Pdest, sigslot.ho** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.ho**)_Pdest) = *((sigslot.ho**)_Src);
+    }
+
+    internal static unsafe void fwv(std.lu* _Alval, sigslot.hr** _Pdest, sigslot.hr** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.hr**)_Pdest) = *((sigslot.hr**)_Src);
+    }
+
+    internal static unsafe void fww(std.lv* _Alval, sigslot.hw** _Pdest, sigslot.hw** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.hw**)_Pdest) = *((sigslot.hw**)_Src);
+    }
+
+    internal static unsafe void fwx(std.lw* _Alval, sigslot.hz** _Pdest, sigslot.hz** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.hz**)_Pdest) = *((sigslot.hz**)_Src);
+    }
+
+    internal static unsafe void fwy(std.lx* _Alval, sigslot.ic** _Pdest, sigslot.ic** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.ic**)_Pdest) = *((sigslot.ic**)_Src);
+    }
+
+    internal static unsafe void fwz(std.ly* _Alval, sigslot.ih** _Pdest, sigslot.ih** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.ih**)_Pdest) = *((sigslot.ih**)_Src);
+    }
+
+    internal static unsafe void fxa(std.lz* _Alval, sigslot.ik** _Pdest, sigslot.ik** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.ik**)_Pdest) = *((sigslot.ik**)_Src);
+    }
+
+    internal static unsafe void fxb(std.fd* _Alval, sigslot.er** _Pdest, sigslot.er** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.er**)_Pdest) = *((sigslot.er**)_Src);
+    }
+
+    internal static unsafe void fxc(std.fe* _Alval, sigslot.eu** _Pdest, sigslot.eu** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.eu**)_Pdest) = *((sigslot.eu**)_Src);
+    }
+
+    internal static unsafe void fxd(std.md* _Alval, sigslot.iy** _Pdest, sigslot.iy** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.iy**)_Pdest) = *((sigslot.iy**)_Src);
+    }
+
+    internal static unsafe void fxe(std.wt* _Alval, sigslot.uf** _Pdest, sigslot.uf** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.uf**)_Pdest) = *((sigslot.uf**)_Src);
+    }
+
+    internal static unsafe void fxf(std.ok* _Alval, sigslot.of** _Pdest, sigslot.of** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.of**)_Pdest) = *((sigslot.of**)_Src);
+    }
+
+    internal static unsafe void fxg(std.lo* _Alval, sigslot.jh** _Pdest, sigslot.jh** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.jh**)_Pdest) = *((sigslot.jh**)_Src);
+    }
+
+    internal static unsafe void fxh(std.pn* _Alval, sigslot.pc** _Pdest, sigslot.pc** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.pc**)_Pdest) = *((sigslot.pc**)_Src);
+    }
+
+    internal static unsafe void fxi(std.nu* _Alval, sigslot.np** _Pdest, sigslot.np** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.np**)_Pdest) = *((sigslot.np**)_Src);
+    }
+
+    /// <summary>
+    /// The source range handed to fye spans the first 28 bytes of _Src.
+    /// </summary>
+    internal static unsafe void fxo(std.hu* _Alval, std.ls* _Pdest, std.ls* _Src)
+    {
+        if (_Pdest != null)
+        {
+            // Copies from _Src into _Pdest only when the destination exists.
+            fye((std.mf*)_Pdest, (std.ba*)_Src, (std.ba*)((byte*)_Src + 28));
+        }
+    }
+
+    internal static unsafe void fxp(std.ul* _Alval, std.tw* _Pdest, std.tw* _Src)
+    {
+        if (_Pdest != null)
+        {
+            fyd(_Pdest, _Src);
+        }
+    }
+
+    internal static unsafe void fxq(std.md* _Alval, sigslot.iy** _Pdest, sigslot.iy** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.iy**)_Pdest) = *((sigslot.iy**)_Src);
+    }
+
+    internal static unsafe void fxr(std.me* _Alval, sigslot.jb** _Pdest, sigslot.jb** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.jb**)_Pdest) = *((sigslot.jb**)_Src);
+    }
+
+    internal static unsafe void fxs(std.vh* _Alval, sigslot.uj** _Pdest, sigslot.uj** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.uj**)_Pdest) = *((sigslot.uj**)_Src);
+    }
+
+    internal static unsafe void fxt(std.ok* _Alval, sigslot.of** _Pdest, sigslot.of** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.of**)_Pdest) = *((sigslot.of**)_Src);
+    }
+
+    internal static unsafe void fxu(std.lo* _Alval, sigslot.jh** _Pdest, sigslot.jh** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.jh**)_Pdest) = *((sigslot.jh**)_Src);
+    }
+
+    internal static unsafe void fxv(std.lp* _Alval, sigslot.jk** _Pdest, sigslot.jk** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.jk**)_Pdest) = *((sigslot.jk**)_Src);
+    }
+
+    internal static unsafe void fxw(std.lq* _Alval, sigslot.jn** _Pdest, sigslot.jn** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.jn**)_Pdest) = *((sigslot.jn**)_Src);
+    }
+
+    internal static unsafe void fxx(std.lr* _Alval, sigslot.jq** _Pdest, sigslot.jq** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.jq**)_Pdest) = *((sigslot.jq**)_Src);
+    }
+
+    internal static unsafe void fxy(std.pn* _Alval, sigslot.pc** _Pdest, sigslot.pc** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.pc**)_Pdest) = *((sigslot.pc**)_Src);
+    }
+
+    internal static unsafe void fxz(std.po* _Alval, sigslot.pf** _Pdest, sigslot.pf** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.pf**)_Pdest) = *((sigslot.pf**)_Src);
+    }
+
+    internal static unsafe void fyc(std.bo* _Alval, sigslot.bs** _Pdest, sigslot.bs** _Src)
+    {
+        if (_Pdest != null)
+            *((sigslot.bs**)_Pdest) = *((sigslot.bs**)_Src);
+    }
+
+    /// <summary>
+    /// All accessors below read and write one shared settings block through bxw, at fixed byte
+    /// offsets. Nothing here synchronises access, and bxw must be non-null before any of them is
+    /// used.
+    /// </summary>
+    internal unsafe static FenreraGlobalSetting* fzd()
+    {
+        return bxw;
+    }
+
+    internal unsafe static FenreraAppRole fze()
+    {
+        // The role is stored as an int at offset 12 and cast without range checks, so any stored
+        // int comes back as a role value.
+        return (FenreraAppRole)(*((int*)((byte*)bxw + 12)));
+    }
+
+    /// <summary>
+    /// Stored as int 1 or 0 at offset 2112. The getters treat any nonzero int as true.
+    /// </summary>
+    internal unsafe static void fzf([MarshalAs(UnmanagedType.U1)] bool enabled)
+    {
+        *((int*)((byte*)bxw + 2112)) = enabled ? 1 : 0;
+    }
+
+    internal unsafe static void fzg([MarshalAs(UnmanagedType.U1)] bool enabled)
+    {
+        *((bool*)((byte*)bxw + 1330)) = enabled;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool fzh()
+    {
+        return *((byte*)bxw + 1330) != 0;
+    }
+
+    internal unsafe static void fzk([MarshalAs(UnmanagedType.U1)] bool enabled)
+    {
+        *((int*)((byte*)bxw + 2120)) = enabled ? 1 : 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool fzl()
+    {
+        return *((int*)((byte*)bxw + 2120)) != 0;
+    }
+
+    internal unsafe static void fzm([MarshalAs(UnmanagedType.U1)] bool enabled)
+    {
+        *((int*)((byte*)bxw + 2116)) = enabled ? 1 : 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool fzn()
+    {
+        return *((int*)((byte*)bxw + 2116)) != 0;
+    }
+
+    internal unsafe static void fzo([MarshalAs(UnmanagedType.U1)] bool enabled)
+    {
+        *((int*)((byte*)bxw + 2124)) = enabled ? 1 : 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool fzp()
+    {
+        return *((int*)((byte*)bxw + 2124)) != 0;
+    }
+
+    internal unsafe static void fzq(int num)
+    {
+        *((int*)((byte*)bxw + 2128)) = num;
+    }
+
+    internal unsafe static int fzr()
+    {
+        return *((int*)((byte*)bxw + 2128));
+    }
+
+    /// <summary>
+    /// Returns a pointer into the global block itself. Writes through it change the setting
+    /// directly, and the pointer stays valid only as long as bxw does.
+    /// </summary>
+    internal unsafe static sbyte* fzv()
+    {
+        return (sbyte*)((byte*)bxw + 297);
+    }
+
+    /// <summary>
+    /// Same as fzv, at offset 427. The gap between the two offsets, 427 - 297 = 130 bytes, bounds
+    /// the first field.
+    /// </summary>
+    internal unsafe static sbyte* fzw()
+    {
+        return (sbyte*)((byte*)bxw + 427);
+    }
+}

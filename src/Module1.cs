@@ -1,0 +1,1139 @@
+using System.Runtime.InteropServices;
+
+internal class Module1
+{
+	/// <summary>
+	/// Does nothing; exists only so callers have a uniform call.
+	/// </summary>
+	internal static unsafe void epu(std._Bool_struct* self)
+	{
+	}
+
+	/// <summary>
+	/// Compares bytes as unsigned, so 0x80 sorts after 0x7F. Returns only -1, 0 or 1, never the
+	/// byte difference. A zero _Count returns 0 without reading either pointer.
+	/// </summary>
+	internal static unsafe int epx(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		for (uint i = 0u; i < _Count; i++)
+		{
+			byte left = ((byte*)_First1)[i];
+			byte right = ((byte*)_First2)[i];
+			if (left < right)
+			{
+				return -1;
+			}
+			if (left > right)
+			{
+				return 1;
+			}
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// Uses memmove, so the two ranges may overlap.
+	/// </summary>
+	internal static unsafe sbyte* epy(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		return (sbyte*)memmove(_First1, _First2, _Count);
+	}
+
+	internal static unsafe void eqa(std.runtime_error* self)
+	{
+		hko((std.exception*)self);
+	}
+
+	internal static unsafe void eqc(std.system_error* self)
+	{
+		hko((std.exception*)self);
+	}
+
+	internal static unsafe void eqe(std.ios_base.failure* self)
+	{
+		hko((std.exception*)self);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool eqf(talk_base.LoggingSeverity sev)
+	{
+		// True when sev is at least the threshold enf.
+		return (int)sev >= enf;
+	}
+
+	internal static unsafe std.bd* eqg(talk_base.LogMessage* self)
+	{
+		return (std.bd*)self;
+	}
+
+	internal static unsafe talk_base.LogMessageVoidify* eqh(talk_base.LogMessageVoidify* self)
+	{
+		return self;
+	}
+
+	internal static unsafe void eqi(talk_base.LogMessageVoidify* self, std.bd* stream)
+	{
+	}
+
+	/// <summary>
+	/// The std.ba layout used throughout: the size is at +16 and the capacity at +20. With capacity
+	/// below 16 the characters sit inline at offset 0. Otherwise offset 0 holds a 4-byte heap
+	/// pointer, so the layout holds only for 32-bit pointers. The empty inline state (capacity 15,
+	/// size 0, first byte 0) is written before era so that era never frees an uninitialised
+	/// pointer.
+	/// </summary>
+	internal static unsafe std.ba* eqr(std.ba* self, sbyte* _Ptr, uint _Count)
+	{
+		*(int*)((ulong)self + 20uL) = 15;
+		*(int*)((ulong)self + 16uL) = 0;
+		*(sbyte*)self = 0;
+		era(self, _Ptr, _Count);
+		return self;
+	}
+
+	/// <summary>
+	/// Frees the heap buffer only when capacity is at least 16. It then returns to the empty inline
+	/// state, so a second call finds capacity 15 and frees nothing.
+	/// </summary>
+	internal static unsafe void eqs(std.ba* self)
+	{
+		if (16u <= (uint)(*(int*)((ulong)self + 20uL)))
+		{
+			delete((void*)(*(int*)self));
+		}
+		*(int*)((ulong)self + 20uL) = 15;
+		*(int*)((ulong)self + 16uL) = 0;
+		*(sbyte*)self = 0;
+	}
+
+	/// <summary>
+	/// _Ptr must point to a zero-terminated string, since it is read before any check. For "abc"
+	/// the length passed on is 3.
+	/// </summary>
+	internal static unsafe uint equ(std.ba* self, sbyte* _Ptr, uint _Off)
+	{
+		sbyte* ptr = _Ptr;
+		if (0 != *_Ptr)
+		{
+			do
+			{
+				ptr += 1;
+			}
+			while (0 != *ptr);
+		}
+		int num = (int)ptr - (int)_Ptr;
+		return equ(self, _Ptr, _Off, (uint)num);
+	}
+
+	/// <summary>
+	/// Same scheme for two-byte characters: 8 units fit inline (capacity 7 plus terminator), so the
+	/// heap threshold is 8 rather than 16.
+	/// </summary>
+	internal static unsafe void eqv(std.bc* self)
+	{
+		if (8u <= (uint)(*(int*)((ulong)self + 20uL)))
+		{
+			delete((void*)(*(int*)self));
+		}
+		*(int*)((ulong)self + 20uL) = 7;
+		*(int*)((ulong)self + 16uL) = 0;
+		*(short*)self = 0;
+	}
+
+	internal static unsafe std.ba* eqr(std.ba* self, std.ba* _Right)
+	{
+		*(int*)((ulong)self + 20uL) = 15;
+		*(int*)((ulong)self + 16uL) = 0;
+		*(sbyte*)self = 0;
+		era(self, _Right, 0u, uint.MaxValue);
+		return self;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool erl(std.ba* self, sbyte* _Ptr)
+	{
+		if (_Ptr != null)
+		{
+			int num = *(int*)((ulong)self + 20uL);
+			int num2 = (16u <= (uint)num) ? (*(int*)self) : ((int)self);
+			if ((byte*)_Ptr >= (byte*)num2)
+			{
+				int num3 = (16u <= (uint)num) ? (*(int*)self) : ((int)self);
+				if (*(int*)((ulong)self + 16uL) + (byte*)num3 > (byte*)_Ptr)
+				{
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
+	internal static unsafe void erp(std.bp* self)
+	{
+		delete((void*)(*(int*)((ulong)self + 4uL)));
+	}
+
+	internal static unsafe void erx(std.bu* self, std.bt._Node* _Ptr, uint __unnamed001)
+	{
+		delete(_Ptr);
+	}
+
+	/// <summary>
+	/// Frees a subtree. The node's right side (+8) is freed recursively and its left side (+0)
+	/// iteratively. Recursion depth therefore follows right links only. A node with a nonzero byte
+	/// at +17 is the sentinel and is never freed.
+	/// </summary>
+	internal static unsafe void erz(std.bn* self, std.bt._Node* _Rootnode)
+	{
+		std.bt._Node* ptr = _Rootnode;
+		// Passing the sentinel itself frees nothing.
+		if (0 == *(sbyte*)((ulong)_Rootnode + 17uL))
+		{
+			do
+			{
+				erz(self, (std.bt._Node*)(*(int*)((ulong)ptr + 8uL)));
+				ptr = (std.bt._Node*)(*(int*)ptr);
+				delete(_Rootnode);
+				_Rootnode = ptr;
+			}
+			while (0 == *(sbyte*)((ulong)ptr + 17uL));
+		}
+	}
+
+	/// <summary>
+	/// The head node pointer is at +4, and the root is the head's +4 link, so this returns the root
+	/// slot, not the root.
+	/// </summary>
+	internal static unsafe std.bt._Node** esb(std.bn* self)
+	{
+		return (std.bt._Node**)(*(int*)((ulong)self + 4uL) + 4);
+	}
+
+	/// <summary>
+	/// Node layout: links at +0, +4 and +8, one byte at +16, and the sentinel byte at +17.
+	/// </summary>
+	internal static unsafe sbyte* esd(std.bt._Node* _Pnode)
+	{
+		return (sbyte*)_Pnode + 16;
+	}
+
+	internal static unsafe sbyte* ese(std.bt._Node* _Pnode)
+	{
+		return (sbyte*)_Pnode + 17;
+	}
+
+	internal static unsafe std.bt._Node** esf(std.bt._Node* _Pnode)
+	{
+		return (std.bt._Node**)_Pnode;
+	}
+
+	internal static unsafe std.bt._Node** esg(std.bt._Node* _Pnode)
+	{
+		return (std.bt._Node**)((ulong)_Pnode + 4uL);
+	}
+
+	internal static unsafe std.bt._Node** esh(std.bt._Node* _Pnode)
+	{
+		return (std.bt._Node**)((ulong)_Pnode + 8uL);
+	}
+
+	internal static unsafe void esn(sbyte* _Left, sbyte* _Right)
+	{
+		sbyte b = *_Left;
+		*_Left = *_Right;
+		*_Right = b;
+	}
+
+	internal static unsafe std.ba* eqr(std.ba* self, sbyte* _Ptr)
+	{
+		*(int*)((ulong)self + 20uL) = 15;
+		*(int*)((ulong)self + 16uL) = 0;
+		*(sbyte*)self = 0;
+		sbyte* end = _Ptr;
+		if (0 != *_Ptr)
+		{
+			do
+			{
+				end += 1;
+			}
+			while (0 != *end);
+		}
+		int length = (int)end - (int)_Ptr;
+		era(self, _Ptr, (uint)length);
+		return self;
+	}
+
+	internal static unsafe void delete(void* ptr, void* place)
+	{
+	}
+
+	/// <summary>
+	/// The SocketAddress begins with a std.ba and is released by the same rule as eqs.
+	/// </summary>
+	internal static unsafe void est(talk_base.SocketAddress* self)
+	{
+		int* capacity = (int*)((ulong)self + 20uL);
+		if (16u <= (uint)(*capacity))
+		{
+			delete((void*)(*(int*)self));
+		}
+		*capacity = 15;
+		*(int*)((ulong)self + 16uL) = 0;
+		*(sbyte*)self = 0;
+	}
+
+	/// <summary>
+	/// The reference count is at +84 of the shared data. The data is destroyed and freed only when
+	/// the count reaches zero. A null data pointer is skipped.
+	/// </summary>
+	internal static unsafe void esu(buzz.Jid* self)
+	{
+		buzz.Jid.Data* data = (buzz.Jid.Data*)(*(int*)self);
+		if (data != null)
+		{
+			int refCount = *(int*)((ulong)data + 84uL) - 1;
+			*(int*)((ulong)data + 84uL) = refCount;
+			if (refCount == 0)
+			{
+				esw(data);
+				delete(data);
+			}
+		}
+	}
+
+	internal static unsafe buzz.XmlElement* esx(buzz.XmlElement* self, buzz.QName* name)
+	{
+		return hto(self, name);
+	}
+
+	internal static unsafe std.ba* eqr(std.ba* self)
+	{
+		*(int*)((ulong)self + 20uL) = 15;
+		*(int*)((ulong)self + 16uL) = 0;
+		*(sbyte*)self = 0;
+		return self;
+	}
+
+	internal static unsafe std.ba* htn(std.ba* self, std.ba* _Right)
+	{
+		*(int*)((ulong)self + 20uL) = 15;
+		*(int*)((ulong)self + 16uL) = 0;
+		*(sbyte*)self = 0;
+		era(self, _Right);
+		return self;
+	}
+
+	internal static unsafe std.ba* esz(std.ba* self, std.ba* _Right)
+	{
+		return era(self, _Right, 0u, uint.MaxValue);
+	}
+
+	/// <summary>
+	/// Takes over _Right's contents. Self-assignment does nothing. Inline text is copied with
+	/// size+1 bytes so the terminator comes along. A heap pointer is moved and cleared in _Right.
+	/// _Right ends with size and capacity 0 and owns no heap block, so destroying it frees nothing.
+	/// </summary>
+	internal static unsafe std.ba* era(std.ba* self, std.ba* _Right)
+	{
+		if (self != _Right)
+		{
+			if (16u <= (uint)(*(int*)((ulong)self + 20uL)))
+			{
+				delete((void*)(*(int*)self));
+			}
+			*(int*)((ulong)self + 20uL) = 15;
+			*(int*)((ulong)self + 16uL) = 0;
+			*(sbyte*)self = 0;
+			if ((uint)(*(int*)((ulong)_Right + 20uL)) < 16u)
+			{
+				memmove(self, _Right, (uint)(*(int*)((ulong)_Right + 16uL) + 1));
+			}
+			else
+			{
+				*(int*)self = *(int*)_Right;
+				*(int*)_Right = 0;
+			}
+			*(int*)((ulong)self + 16uL) = *(int*)((ulong)_Right + 16uL);
+			*(int*)((ulong)self + 20uL) = *(int*)((ulong)_Right + 20uL);
+			*(int*)((ulong)_Right + 16uL) = 0;
+			*(int*)((ulong)_Right + 20uL) = 0;
+		}
+		return self;
+	}
+
+	/// <summary>
+	/// Equality by full three-way comparison; a length mismatch gives false.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool etc(std.ba* _Left, std.ba* _Right)
+	{
+		sbyte* ptr = (sbyte*)_Right;
+		int num = *(int*)((ulong)_Right + 16uL);
+		if (16u <= (uint)(*(int*)((ulong)_Right + 20uL)))
+		{
+			ptr = (sbyte*)(*(int*)_Right);
+		}
+		return 0 == etb(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), ptr, (uint)num);
+	}
+
+	/// <summary>
+	/// Builds a copy of _Src in place at _Pdest. A null _Pdest does nothing. The two-argument
+	/// delete is empty, so a throwing copy releases nothing here.
+	/// </summary>
+	internal static unsafe void etd(std.en* _Alval, std.ba* _Pdest, std.ba* _Src)
+	{
+		void* ptr = (void*)_Pdest;
+		sbyte* num = (sbyte*)ptr;
+		bool flag = false;
+		try
+		{
+			if (_Pdest == null)
+			{
+				flag = true;
+				return;
+			}
+			*(int*)((ulong)_Pdest + 20uL) = 15;
+			*(int*)((ulong)_Pdest + 16uL) = 0;
+			*(sbyte*)_Pdest = 0;
+			era(_Pdest, _Src, 0u, uint.MaxValue);
+			flag = true;
+		}
+		finally
+		{
+			if (!flag)
+			{
+				delete((void*)num, ptr);
+			}
+		}
+	}
+
+	internal static unsafe tm* ete(long* _Time)
+	{
+		return _gmtime64(_Time);
+	}
+
+	internal static unsafe long etf(long* _Time)
+	{
+		return _time64(_Time);
+	}
+
+	/// <summary>
+	/// Status layout: the int at +4 is read here, the show value is at +8, and the single-byte
+	/// flags are at +77 to +85. Strings start at +88 and are 28 bytes apart, so +88 and +228 pair
+	/// with the setters euw and evb.
+	/// </summary>
+	internal static unsafe int etg(buzz.Status* self)
+	{
+		return *(int*)((ulong)self + 4uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool eth(buzz.Status* self)
+	{
+		return 0 != *(sbyte*)((ulong)self + 77uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool eti(buzz.Status* self)
+	{
+		return 0 != *(sbyte*)((ulong)self + 78uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool etj(buzz.Status* self)
+	{
+		return 0 != *(sbyte*)((ulong)self + 79uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool etk(buzz.Status* self)
+	{
+		return 0 != *(sbyte*)((ulong)self + 80uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool etl(buzz.Status* self)
+	{
+		return 0 != *(sbyte*)((ulong)self + 81uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool etm(buzz.Status* self)
+	{
+		return 0 != *(sbyte*)((ulong)self + 82uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool etn(buzz.Status* self)
+	{
+		return 0 != *(sbyte*)((ulong)self + 83uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool eto(buzz.Status* self)
+	{
+		return 0 != *(sbyte*)((ulong)self + 84uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool etp(buzz.Status* self)
+	{
+		return 0 != *(sbyte*)((ulong)self + 85uL);
+	}
+
+	internal static unsafe std.ba* etq(buzz.Status* self)
+	{
+		return (std.ba*)((ulong)self + 88uL);
+	}
+
+	internal static unsafe std.ba* etr(buzz.Status* self)
+	{
+		return (std.ba*)((ulong)self + 228uL);
+	}
+
+	internal static unsafe void ets(std.bh* self)
+	{
+		std.bh* ptr = (std.bh*)((ulong)self + 80uL);
+		ety(ptr);
+		hlo((std.bf*)ptr);
+	}
+
+	/// <summary>
+	/// Returns -1 when hks yields no element. Otherwise returns 1 if hkr returned 0, and 3 for any
+	/// other result.
+	/// </summary>
+	internal static unsafe int etu(buzz.PresenceOutTask* self)
+	{
+		buzz.XmlElement* ptr = hks((buzz.XmppTask*)self);
+		if (ptr == null)
+		{
+			return -1;
+		}
+		return (hkr((buzz.XmppTask*)self, ptr) == (buzz.XmppReturnStatus)0) ? 1 : 3;
+	}
+
+	internal static unsafe std.ba* htp(std.ba* self, std.ba* _Right)
+	{
+		return era(self, _Right);
+	}
+
+	internal static unsafe std.ba* etw(std.ba* self, sbyte* _Ptr)
+	{
+		sbyte* ptr = _Ptr;
+		if (0 != *_Ptr)
+		{
+			do
+			{
+				ptr += 1;
+			}
+			while (0 != *ptr);
+		}
+		int num = (int)ptr - (int)_Ptr;
+		return etw(self, _Ptr, (uint)num);
+	}
+
+	/// <summary>
+	/// Bit 0 of +64 marks a buffer this object must free. It is cleared at the end, so a repeated
+	/// call skips the free. The pointers are reset whatever the bit was.
+	/// </summary>
+	internal static unsafe void euf(std.bi* self)
+	{
+		if ((*(int*)((ulong)self + 64uL) & 1) != 0)
+		{
+			if (hlt((std.be*)self) != null)
+			{
+				hlw((std.be*)self);
+			}
+			else
+			{
+				hlu((std.be*)self);
+			}
+			hlq((std.be*)self);
+			delete(hlq((std.be*)self));
+		}
+		hlv((std.be*)self, 0, 0, 0);
+		hlx((std.be*)self, 0, 0);
+		*(int*)((ulong)self + 60uL) = 0;
+		*(int*)((ulong)self + 64uL) = *(int*)((ulong)self + 64uL) & -2;
+	}
+
+	/// <summary>
+	/// Adds the reference to the new data before dropping the old one. Assigning a Jid to itself
+	/// therefore never lets the count reach zero and free the data still being shared.
+	/// </summary>
+	internal static unsafe buzz.Jid* eui(buzz.Jid* self, buzz.Jid* jid)
+	{
+		buzz.Jid.Data* ptr = (buzz.Jid.Data*)(*(int*)jid);
+		if (ptr != null)
+		{
+			++*(int*)((ulong)ptr + 84uL);
+		}
+		buzz.Jid.Data* ptr2 = (buzz.Jid.Data*)(*(int*)self);
+		if (ptr2 != null)
+		{
+			int num = *(int*)((ulong)ptr2 + 84uL) - 1;
+			*(int*)((ulong)ptr2 + 84uL) = num;
+			if (num == 0)
+			{
+				esw(ptr2);
+				delete(ptr2);
+			}
+		}
+		*(int*)self = *(int*)jid;
+		return self;
+	}
+
+	internal static unsafe buzz.XmlChild* euj(buzz.XmlElement* self)
+	{
+		return htq(self);
+	}
+
+	internal static unsafe void eum(buzz.Status* self, buzz.Status.Show show)
+	{
+		*(int*)((ulong)self + 8uL) = (int)show;
+	}
+
+	internal static unsafe void eun(buzz.Status* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 77uL) = f;
+	}
+
+	internal static unsafe void euo(buzz.Status* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 78uL) = f;
+	}
+
+	internal static unsafe void eup(buzz.Status* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 79uL) = f;
+	}
+
+	internal static unsafe void euq(buzz.Status* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 80uL) = f;
+	}
+
+	internal static unsafe void eur(buzz.Status* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 81uL) = f;
+	}
+
+	internal static unsafe void eus(buzz.Status* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 82uL) = f;
+	}
+
+	internal static unsafe void eut(buzz.Status* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 83uL) = f;
+	}
+
+	internal static unsafe void euu(buzz.Status* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 84uL) = f;
+	}
+
+	internal static unsafe void euv(buzz.Status* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 85uL) = f;
+	}
+
+	internal static unsafe void euw(buzz.Status* self, std.ba* v)
+	{
+		era((std.ba*)((ulong)self + 88uL), v, 0u, uint.MaxValue);
+	}
+
+	internal static unsafe void eux(buzz.Status* self, std.ba* h)
+	{
+		era((std.ba*)((ulong)self + 116uL), h, 0u, uint.MaxValue);
+	}
+
+	internal static unsafe void euy(buzz.Status* self, std.ba* time)
+	{
+		era((std.ba*)((ulong)self + 144uL), time, 0u, uint.MaxValue);
+	}
+
+	internal static unsafe void euz(buzz.Status* self, std.ba* hub_name)
+	{
+		era((std.ba*)((ulong)self + 172uL), hub_name, 0u, uint.MaxValue);
+	}
+
+	internal static unsafe void eva(buzz.Status* self, std.ba* hub_id)
+	{
+		era((std.ba*)((ulong)self + 200uL), hub_id, 0u, uint.MaxValue);
+	}
+
+	internal static unsafe void evb(buzz.Status* self, std.ba* device_name)
+	{
+		era((std.ba*)((ulong)self + 228uL), device_name, 0u, uint.MaxValue);
+	}
+
+	internal static unsafe void evc(std.ei* self)
+	{
+		std.ei* ptr = (std.ei*)((ulong)self + 88uL);
+		evn(ptr);
+		hlo((std.bf*)ptr);
+	}
+
+	/// <summary>
+	/// True for space, newline, carriage return and tab; any other value, including negatives,
+	/// gives false.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static bool evd(int ch)
+	{
+		switch (ch)
+		{
+			case 32:
+			case 10:
+			case 13:
+			case 9:
+				return true;
+		}
+		return false;
+	}
+
+	internal static unsafe void evj(buzz.MucStatus* self)
+	{
+		eul((buzz.Status*)self);
+	}
+
+	/// <summary>
+	/// _Roff and _Count select a substring of _Right. uint.MaxValue, as used by other callers here,
+	/// means through the end.
+	/// </summary>
+	internal static unsafe std.ba* eqr(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
+	{
+		*(int*)((ulong)self + 20uL) = 15;
+		*(int*)((ulong)self + 16uL) = 0;
+		*(sbyte*)self = 0;
+		era(self, _Right, _Roff, _Count);
+		return self;
+	}
+
+	internal static unsafe uint evm(std.ba* self)
+	{
+		return (uint)(*(int*)((ulong)self + 16uL));
+	}
+
+	internal static unsafe int etb(std.ba* self, sbyte* _Ptr)
+	{
+		sbyte* ptr = _Ptr;
+		if (0 != *_Ptr)
+		{
+			do
+			{
+				ptr += 1;
+			}
+			while (0 != *ptr);
+		}
+		int num = (int)ptr - (int)_Ptr;
+		return etb(self, 0u, (uint)(*(int*)((ulong)self + 16uL)), _Ptr, (uint)num);
+	}
+
+	/// <summary>
+	/// Layout of these nodes: the value is at +12 and the sentinel byte at +21.
+	/// </summary>
+	internal static unsafe std.hm* evv(std.je._Node* _Pnode)
+	{
+		return (std.hm*)((ulong)_Pnode + 12uL);
+	}
+
+	internal static unsafe std.je._Node** evw(std.hf* self)
+	{
+		return (std.je._Node**)(*(int*)((ulong)self + 4uL) + 4);
+	}
+
+	internal static unsafe sbyte* evx(std.je._Node* _Pnode)
+	{
+		return (sbyte*)_Pnode + 21;
+	}
+
+	internal static unsafe std.je._Node** evy(std.je._Node* _Pnode)
+	{
+		return (std.je._Node**)_Pnode;
+	}
+
+	internal static unsafe std.je._Node** evz(std.je._Node* _Pnode)
+	{
+		return (std.je._Node**)((ulong)_Pnode + 8uL);
+	}
+
+	internal static unsafe std.je._Node** ewa(std.je._Node* _Pnode)
+	{
+		return (std.je._Node**)((ulong)_Pnode + 4uL);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool etc(std.ba* _Left, sbyte* _Right)
+	{
+		sbyte* ptr = _Right;
+		if (0 != *_Right)
+		{
+			do
+			{
+				ptr += 1;
+			}
+			while (0 != *ptr);
+		}
+		int num = (int)ptr - (int)_Right;
+		return 0 == etb(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), _Right, (uint)num);
+	}
+
+	/// <summary>
+	/// Returns -1 when there is no element. Otherwise it hands the element to the signal at +168
+	/// and reports 1.
+	/// </summary>
+	internal static unsafe int ewd(buzz.RosterQueryResultRecvTask* self)
+	{
+		buzz.XmlElement* ptr = hks((buzz.XmppTask*)self);
+		if (ptr == null)
+		{
+			return -1;
+		}
+		ewe((sigslot.nm*)((ulong)self + 168uL), ptr);
+		return 1;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ewf(std.ba* _Left, sbyte* _Right)
+	{
+		sbyte* ptr = _Right;
+		if (0 != *_Right)
+		{
+			do
+			{
+				ptr += 1;
+			}
+			while (0 != *ptr);
+		}
+		int num = (int)ptr - (int)_Right;
+		return 0 != etb(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), _Right, (uint)num);
+	}
+
+	internal static unsafe int ewj(buzz.RosterSubResponseRecvTask* self)
+	{
+		buzz.XmlElement* ptr = hks((buzz.XmppTask*)self);
+		if (ptr == null)
+		{
+			return -1;
+		}
+		ewe((sigslot.nm*)((ulong)self + 168uL), ptr);
+		return 1;
+	}
+
+	/// <summary>
+	/// Appends exactly one _Ch.
+	/// </summary>
+	internal static unsafe std.ba* ewy(std.ba* self, sbyte _Ch)
+	{
+		return etw(self, 1u, _Ch);
+	}
+
+	internal static unsafe void exh(std.qj* self)
+	{
+		std.qj* ptr = (std.qj*)((ulong)self + 96uL);
+		exj(ptr);
+		hlo((std.bf*)ptr);
+	}
+
+	internal static unsafe talk_base.Thread* exn()
+	{
+		return hoc();
+	}
+
+	internal static unsafe std.ba* exu(talk_base.InsecureCryptStringImpl* self)
+	{
+		return (std.ba*)((ulong)self + 4uL);
+	}
+
+	internal static unsafe uint exw(talk_base.InsecureCryptStringImpl* self)
+	{
+		return (uint)(*(int*)((ulong)self + 20uL));
+	}
+
+	internal static unsafe cricket.FileShareManifest* eye(cricket.FileShareManifest* self)
+	{
+		*(int*)self = 0;
+		*(int*)((ulong)self + 4uL) = 0;
+		*(int*)((ulong)self + 8uL) = 0;
+		return self;
+	}
+
+	internal static unsafe void eyh(buzz.XmppUserSettings* self, std.ba* user)
+	{
+		era((std.ba*)self, user, 0u, uint.MaxValue);
+	}
+
+	internal static unsafe void eyi(buzz.XmppUserSettings* self, std.ba* host)
+	{
+		era((std.ba*)((ulong)self + 28uL), host, 0u, uint.MaxValue);
+	}
+
+	/// <summary>
+	/// Mechanism and token are always set together.
+	/// </summary>
+	internal static unsafe void eyk(buzz.XmppUserSettings* self, std.ba* mechanism, std.ba* token)
+	{
+		era((std.ba*)((ulong)self + 60uL), mechanism, 0u, uint.MaxValue);
+		era((std.ba*)((ulong)self + 88uL), token, 0u, uint.MaxValue);
+	}
+
+	internal static unsafe void eyl(buzz.XmppUserSettings* self, std.ba* resource)
+	{
+		era((std.ba*)((ulong)self + 116uL), resource, 0u, uint.MaxValue);
+	}
+
+	internal static unsafe void eym(buzz.XmppUserSettings* self, buzz.TlsOptions use_tls)
+	{
+		*(int*)((ulong)self + 144uL) = (int)use_tls;
+	}
+
+	internal static unsafe void eyn(buzz.XmppUserSettings* self, [MarshalAs(UnmanagedType.U1)] bool f)
+	{
+		*(bool*)((ulong)self + 148uL) = f;
+	}
+
+	internal static unsafe void eyp(buzz.XmppClientSettings* self, talk_base.SocketAddress* server)
+	{
+		hnw((talk_base.SocketAddress*)((ulong)self + 208uL), server);
+	}
+
+	internal static unsafe void eyr(FenreraCoreClient* self, [MarshalAs(UnmanagedType.U1)] bool allow_local_ips)
+	{
+		*(bool*)((ulong)self + 456uL) = allow_local_ips;
+	}
+
+	internal static unsafe void eys(FenreraCoreClient* self, cricket.SignalingProtocol initial_protocol)
+	{
+		*(int*)((ulong)self + 460uL) = (int)initial_protocol;
+	}
+
+	internal static unsafe void eyt(FenreraCoreClient* self, cricket.SecureMediaPolicy secure_policy)
+	{
+		*(int*)((ulong)self + 464uL) = (int)secure_policy;
+	}
+
+	internal static unsafe buzz.XmppClient* eyu(XmppPump* self)
+	{
+		return (buzz.XmppClient*)(*(int*)((ulong)self + 68uL));
+	}
+
+	internal static unsafe sbyte ezc(talk_base.Pathname* self)
+	{
+		return *(sbyte*)((ulong)self + 84uL);
+	}
+
+	internal static unsafe int ezp(cricket.SessionManagerTask* self)
+	{
+		buzz.XmlElement* ptr = hks((buzz.XmppTask*)self);
+		if (ptr == null)
+		{
+			return -1;
+		}
+		hpg(*(int*)((ulong)self + 168uL), ptr);
+		return 1;
+	}
+
+	/// <summary>
+	/// Posts message 18 with zero parameters to the thread id stored at +228. The call only queues
+	/// it and does not wait.
+	/// </summary>
+	internal static unsafe void ezw(talk_base.Win32Thread* self)
+	{
+		PostThreadMessageW((uint)(*(int*)((ulong)self + 228uL)), 18u, 0u, 0);
+	}
+
+	internal static unsafe void fbi(std.gu* self)
+	{
+		fek((std.hf*)self);
+	}
+
+	internal static unsafe cricket.FenreraMediaStreamSessionClient* fbj(FenreraCoreClient* self)
+	{
+		return (cricket.FenreraMediaStreamSessionClient*)(*(int*)((ulong)self + 84uL));
+	}
+
+	/// <summary>
+	/// Runs ffw first and frees the memory only when bit 0 of flags is set. The returned pointer
+	/// must not be dereferenced after a free.
+	/// </summary>
+	internal unsafe static void* fbl(std.tk* self, uint flags)
+	{
+		ffw((std.tt*)self);
+		if ((flags & 1u) != 0u)
+		{
+			delete(self);
+		}
+		return self;
+	}
+
+	internal static unsafe fenrera._ClientState fbn(FenreraCoreClient* self)
+	{
+		return (fenrera._ClientState)(*(int*)((ulong)self + 52uL));
+	}
+
+	/// <summary>
+	/// Copies the Jid reference the same way as eui, then the int at +4. Last come the five strings
+	/// 28 bytes apart starting at +8.
+	/// </summary>
+	internal static unsafe fenrera.RosterItem* fck(fenrera.RosterItem* self, fenrera.RosterItem* other)
+	{
+		buzz.Jid.Data* ptr = (buzz.Jid.Data*)(*(int*)other);
+		if (ptr != null)
+		{
+			++*(int*)((ulong)ptr + 84uL);
+		}
+		buzz.Jid.Data* ptr2 = (buzz.Jid.Data*)(*(int*)self);
+		if (ptr2 != null)
+		{
+			int num = *(int*)((ulong)ptr2 + 84uL) - 1;
+			*(int*)((ulong)ptr2 + 84uL) = num;
+			if (num == 0)
+			{
+				esw(ptr2);
+				delete(ptr2);
+			}
+		}
+		*(int*)self = *(int*)other;
+		*(int*)((ulong)self + 4uL) = *(int*)((ulong)other + 4uL);
+		era((std.ba*)((ulong)self + 8uL), (std.ba*)((ulong)other + 8uL), 0u, uint.MaxValue);
+		era((std.ba*)((ulong)self + 36uL), (std.ba*)((ulong)other + 36uL), 0u, uint.MaxValue);
+		era((std.ba*)((ulong)self + 64uL), (std.ba*)((ulong)other + 64uL), 0u, uint.MaxValue);
+		era((std.ba*)((ulong)self + 92uL), (std.ba*)((ulong)other + 92uL), 0u, uint.MaxValue);
+		era((std.ba*)((ulong)self + 120uL), (std.ba*)((ulong)other + 120uL), 0u, uint.MaxValue);
+		return self;
+	}
+
+	internal unsafe static int fcp(FenreraCoreClient* client)
+	{
+		return 0;
+	}
+
+	internal unsafe static int fcq(FenreraCoreClient* client)
+	{
+		return buv;
+	}
+
+	internal unsafe static int fcr(FenreraCoreClient* client, int new_resume_pos)
+	{
+		return 0;
+	}
+
+	internal unsafe static void fcs(FenreraCoreClient* client, int length, sbyte* val)
+	{
+		gaw((std.je*)(*(int*)((ulong)client + 484uL)), length, val);
+	}
+
+	internal unsafe static std.tk* fdq(FenreraCoreClient* client)
+	{
+		return (std.tk*)(*(int*)((ulong)client + 440uL));
+	}
+
+	internal static unsafe std.ba* esz(std.ba* self, sbyte* _Ptr)
+	{
+		sbyte* ptr = _Ptr;
+		if (0 != *_Ptr)
+		{
+			do
+			{
+				ptr += 1;
+			}
+			while (0 != *ptr);
+		}
+		int num = (int)ptr - (int)_Ptr;
+		return era(self, _Ptr, (uint)num);
+	}
+
+	internal unsafe static std.tq* fdx(std.tp* ptr, std.tq* ret_val)
+	{
+		*(int*)ret_val = *(int*)((ulong)ptr + 4uL);
+		return ret_val;
+	}
+
+	internal unsafe static std.tu* ffx(std.tt* ptr, std.tu* ret_val)
+	{
+		*(int*)ret_val = *(int*)((ulong)ptr + 4uL);
+		return ret_val;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool fgd(std.ss* pv1, std.ss* pv2)
+	{
+		// Equal exactly when the two 4-byte values match.
+		return 0 == ((*(int*)pv1) ^ *(int*)pv2);
+	}
+
+	internal unsafe static void fgh(std.ls* pv)
+	{
+		fhf((std.mf*)pv);
+	}
+
+	/// <summary>
+	/// Less-than ordering on the strings' bytes, as used for sorted keys. A proper prefix sorts
+	/// first.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool fhi(std.gt* ptr, std.ba* _Left, std.ba* _Right)
+	{
+		sbyte* ptr2 = (sbyte*)_Right;
+		uint num = (uint)(*(int*)((ulong)_Right + 16uL));
+		if (16u <= (uint)(*(int*)((ulong)_Right + 20uL)))
+		{
+			ptr2 = (sbyte*)(*(int*)_Right);
+		}
+		return etb(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), ptr2, num) < 0;
+	}
+
+	internal unsafe static std.ua._Node** fhl(std.tp* ptr)
+	{
+		return (std.ua._Node**)(*(int*)((ulong)ptr + 4uL) + 4);
+	}
+
+	internal unsafe static void fhn(std.ub* pv)
+	{
+		delete((void*)(*(int*)((ulong)pv + 4uL)));
+	}
+
+	/// <summary>
+	/// Layout of these nodes: the key string is at +12, and the two flag bytes at +68 and +69
+	/// follow the stored pair.
+	/// </summary>
+	internal unsafe static sbyte* fho(std.ua._Node* _Pnode)
+	{
+		return (sbyte*)_Pnode + 68;
+	}
+
+	internal unsafe static sbyte* fhp(std.ua._Node* _Pnode)
+	{
+		return (sbyte*)_Pnode + 69;
+	}
+
+	internal unsafe static std.ba* fhq(std.ua._Node* _Pnode)
+	{
+		return (std.ba*)((ulong)_Pnode + 12uL);
+	}
+
+	internal unsafe static std.ua._Node** fhr(std.ua._Node* _Pnode)
+	{
+		return (std.ua._Node**)_Pnode;
+	}
+
+	internal unsafe static std.ua._Node** fhs(std.ua._Node* _Pnode)
+	{
+		return (std.ua._Node**)((ulong)_Pnode + 4uL);
+	}
+
+	internal unsafe static std.ua._Node** fht(std.ua._Node* _Pnode)
+	{
+		return (std.ua._Node**)((ulong)_Pnode + 8uL);
+	}
+
+	/// <summary>
+	/// Same address as fhq; the pair's first member is the key string.
+	/// </summary>
+	internal unsafe static std.ls* fhu(std.ua._Node* _Pnode)
+	{
+		return (std.ls*)((ulong)_Pnode + 12uL);
+	}
+}
