@@ -828,7 +828,7 @@ internal partial class Module1
 	{
 		// Int 25 is the client. Each call through it does nothing while it is 0.
 		uint client = (uint)((int*)self)[25];
-		return (client != 0) ? fdq(client) : null;
+		return (client != 0) ? fdq((FenreraCoreClient*)client) : null;
 	}
 
 	internal unsafe static void ProcessJid(FenreraNativeClientImplWin* self, ba* jid)
@@ -878,7 +878,7 @@ internal partial class Module1
 
 	internal unsafe static _ClientState GetClientState(FenreraNativeClientImplWin* self)
 	{
-		return fbn(((int*)self)[25]);
+		return fbn((FenreraCoreClient*)((int*)self)[25]);
 	}
 
 	internal unsafe static int SendMessage(FenreraNativeClientImplWin* self, ba* to, ba* type, ba* message)

@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-internal class Module1
+internal partial class Module1
 {
 	/// <summary>
 	/// Does nothing; exists only so callers have a uniform call.

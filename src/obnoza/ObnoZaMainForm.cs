@@ -190,7 +190,7 @@ namespace obnoza
                // here must point to null-terminated text.
                string accountName = new string(Module1.fzv());
                string displayName = new string(Module1.fzw());
-               string accountImgUrl = new string(Module1.fzx());
+               string accountImgUrl = new string(Module1.GetGlobalSettingTextC());
 
                 button_LinkAccount.Text = resMgr.GetString("String30_Unlink");
                 // Image keys must match the names registered with SetKeyName on imageList_Icons.

@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+internal partial class Module1
+{
+	internal const int SubscriptionSubscribed = 1;
+	internal const int SubscriptionUnsubscribed = 3;
+
+	internal static unsafe FenreraJingleClientThread* jingleClientThread;
+	static Thread jingleThread;
+	static int lastThreadId = 1000;
+
+	static readonly List<IntPtr> mediaCatalog = new List<IntPtr>();
+	static readonly List<IntPtr> streamingDevices = new List<IntPtr>();
+	static unsafe JMutex* catalogMutex;
+	static readonly object scanLock = new object();
+
+	/// <summary>
+	/// Guards the catalog and the running streams.
+	/// </summary>
+	static unsafe JMutex* CatalogMutex
+	{
+		get
+		{
+			lock (mediaCatalog)
+			{
+				if (catalogMutex == null)
+				{
+					catalogMutex = (JMutex*)@new(4u);
+				}
+				return catalogMutex;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The jingle client thread block: the window's gcroot in slot 108, the thread id at +228 and
+	/// the native client at +232.
+	/// </summary>
+	internal static unsafe FenreraJingleClientThread* CreateJingleClientThread(FenreraUI ui)
+	{
+		FenreraJingleClientThread* self = (FenreraJingleClientThread*)@new((uint)sizeof(FenreraJingleClientThread));
+		((int*)self)[108] = (int)GCHandle.ToIntPtr(GCHandle.Alloc(null));
+		SetHandleTarget((acu*)((int*)self + 108), ui);
+		return self;
+	}
+
+	internal static unsafe FenreraUI GetJingleUI(FenreraJingleClientThread* self)
+	{
+		return (FenreraUI)GCHandle.FromIntPtr(new IntPtr(((int*)self)[108])).Target;
+	}
+
+	internal static unsafe FenreraNativeClientImplWin* GetJingleNativeClient(FenreraJingleClientThread* self)
+	{
+		return (FenreraNativeClientImplWin*)*(int*)((byte*)self + 232);
+	}
+
+	/// <summary>
+	/// Starts the thread that signs the hub in and runs its session until quit is posted to it.
+	/// </summary>
+	internal static unsafe void SignInJingleClientThread(FenreraJingleClientThread* self)
+	{
+		uint threadId = (uint)Interlocked.Increment(ref lastThreadId);
+		GetThreadMessage(threadId, 0);
+		*(int*)((byte*)self + 228) = (int)threadId;
+		IntPtr thread = (IntPtr)self;
+		jingleThread = new Thread(() => RunJingleClient((FenreraJingleClientThread*)thread));
+		jingleThread.IsBackground = true;
+		jingleThread.Start();
+	}
+
+	/// <summary>
+	/// Signs out: posts quit to the jingle client thread.
+	/// </summary>
+	internal static unsafe void gzz(FenreraJingleClientThread* self)
+	{
+		ezw((talk_base.Win32Thread*)self);
+	}
+
+	internal static void JoinJingleClientThread(int timeout)
+	{
+		Thread thread = jingleThread;
+		if (thread != null)
+		{
+			thread.Join(timeout);
+		}
+	}
+
+	static unsafe std.ba* NewString(string text)
+	{
+		std.ba* s = eqr((std.ba*)@new(28u));
+		MarshalString(text, s);
+		return s;
+	}
+
+	static unsafe void DeleteString(std.ba* s)
+	{
+		eqs(s);
+		delete(s);
+	}
+
+	static unsafe TalkSession GetTalkSession(FenreraCoreClient* client)
+	{
+		int handle = *(int*)((byte*)client + 88);
+		return handle == 0 ? null : (TalkSession)GCHandle.FromIntPtr(new IntPtr(handle)).Target;
+	}
+
+	static unsafe void SetClientState(FenreraCoreClient* client, FenreraUI ui, fenrera._ClientState state)
+	{
+		*(int*)((byte*)client + 52) = (int)state;
+		ui.OnClientStateChanged(state);
+	}
+
+	static unsafe void RunJingleClient(FenreraJingleClientThread* self)
+	{
+		uint threadId = (uint)*(int*)((byte*)self + 228);
+		FenreraUI ui = GetJingleUI(self);
+		buzz.XmppClientSettings* settings = (buzz.XmppClientSettings*)@new((uint)sizeof(buzz.XmppClientSettings));
+		foreach (int offset in new[] { 0, 28, 60, 88, 116, 208 })
+		{
+			eqr((std.ba*)((byte*)settings + offset));
+		}
+		string user = new string(fzv());
+		std.ba* text = NewString(user);
+		eyh((buzz.XmppUserSettings*)settings, text);
+		MarshalString(user.Contains("@") ? user.Substring(user.IndexOf('@') + 1) : user, text);
+		eyi((buzz.XmppUserSettings*)settings, text);
+		std.ba* token = eqr((std.ba*)@new(28u), GetGlobalSettingTextD());
+		MarshalString("X-OAUTH2", text);
+		eyk((buzz.XmppUserSettings*)settings, text, token);
+		MarshalString("hub", text);
+		eyl((buzz.XmppUserSettings*)settings, text);
+		eym((buzz.XmppUserSettings*)settings, (buzz.TlsOptions)1);
+		talk_base.SocketAddress* server = (talk_base.SocketAddress*)@new((uint)sizeof(talk_base.SocketAddress));
+		eqr((std.ba*)server, (std.ba*)((byte*)settings + 28));
+		*(int*)((byte*)server + 28) = 5222;
+		eyp(settings, server);
+
+		FenreraCoreClient* client = (FenreraCoreClient*)@new((uint)sizeof(FenreraCoreClient));
+		eyr(client, false);
+		eys(client, (cricket.SignalingProtocol)0);
+		eyt(client, (cricket.SecureMediaPolicy)0);
+		cricket.FenreraMediaStreamSessionClient* sessionClient = (cricket.FenreraMediaStreamSessionClient*)@new(8u);
+		*(int*)sessionClient = (int)client;
+		*(int*)((byte*)client + 84) = (int)sessionClient;
+		*(int*)((byte*)client + 92) = (int)self;
+		FenreraNativeClientImplWin* nativeClient = (FenreraNativeClientImplWin*)@new((uint)sizeof(FenreraNativeClientImplWin));
+		((int*)nativeClient)[25] = (int)client;
+		*(int*)((byte*)self + 232) = (int)nativeClient;
+		SetClientState(client, ui, fenrera._ClientState.SigningIn);
+
+		TalkSession session = TalkSession.Login(settings);
+		if (session == null)
+		{
+			SetClientState(client, ui, fenrera._ClientState.LoginFailed);
+		}
+		else
+		{
+			*(int*)((byte*)client + 88) = (int)GCHandle.ToIntPtr(GCHandle.Alloc(session));
+			buzz.Status* presence = (buzz.Status*)@new((uint)sizeof(buzz.Status));
+			for (int offset = 88; offset <= 228; offset += 28)
+			{
+				eqr((std.ba*)((byte*)presence + offset));
+			}
+			*(int*)((byte*)client + 96) = (int)presence;
+			eum(presence, buzz.Status.Show.SHOW_ONLINE);
+			MarshalString(GetHubName(), text);
+			euz(presence, text);
+			sbyte* hubId = (sbyte*)@new(130u);
+			CopyGlobalSettingTextB(hubId);
+			MarshalString(new string(hubId), text);
+			delete(hubId);
+			eva(presence, text);
+			MarshalString(Environment.MachineName, text);
+			evb(presence, text);
+			session.SendPresence(presence);
+			SetClientState(client, ui, fenrera._ClientState.SignedIn);
+
+			while (GetThreadMessage(threadId, 50) != 18u)
+			{
+				TalkEvent e;
+				while (session.TryTakeEvent(out e))
+				{
+					HandleTalkEvent(self, client, e);
+				}
+			}
+			session.Logout();
+			SetClientState(client, ui, fenrera._ClientState.SignedOut);
+		}
+		*(int*)((byte*)self + 232) = 0;
+		DeleteString(text);
+		DeleteString(token);
+	}
+
+	static unsafe void HandleTalkEvent(FenreraJingleClientThread* self, FenreraCoreClient* client, TalkEvent e)
+	{
+		if (e.Kind == "subscribe")
+		{
+			_FenreraRosterSubscriptionMsg* m = (_FenreraRosterSubscriptionMsg*)@new((uint)sizeof(_FenreraRosterSubscriptionMsg));
+			MarshalString(e.Jid, eqr((std.ba*)m));
+			MarshalString(e.Name, eqr((std.ba*)((byte*)m + 28)));
+			NotifyRosterSubscriptionMsg(self, m);
+			eqs((std.ba*)m);
+			eqs((std.ba*)((byte*)m + 28));
+			delete(m);
+		}
+		else
+		{
+			std.ba* device = NewString(e.Jid);
+			std.ba* path = NewString(e.Path);
+			ServeFileRequest(fbj(client), device, path, e.Seconds);
+			DeleteString(device);
+			DeleteString(path);
+		}
+	}
+
+	/// <summary>
+	/// Sends a subscription answer (SubscriptionSubscribed or SubscriptionUnsubscribed) to a contact.
+	/// </summary>
+	internal static unsafe void fde(uint client, std.ba* to, int type)
+	{
+		TalkSession session = GetTalkSession((FenreraCoreClient*)client);
+		if (session != null)
+		{
+			session.SendSubscription(to, type);
+		}
+	}
+
+	/// <summary>
+	/// Updates the status text (+88) of the presence and sends it again.
+	/// </summary>
+	internal static unsafe void fdg(uint client, std.ba* status)
+	{
+		buzz.Status* presence = (buzz.Status*)*(int*)((byte*)client + 96);
+		TalkSession session = GetTalkSession((FenreraCoreClient*)client);
+		if (session != null && presence != null)
+		{
+			euw(presence, status);
+			session.SendPresence(presence);
+		}
+	}
+
+	internal static unsafe void fdg(uint client, std.ba* status, std.ba* signature)
+	{
+		fdf(client, signature);
+		fdg(client, status);
+	}
+
+	/// <summary>
+	/// Keeps the signature (+116 of the presence) for the next presence sent.
+	/// </summary>
+	internal static unsafe void fdf(uint client, std.ba* signature)
+	{
+		buzz.Status* presence = (buzz.Status*)*(int*)((byte*)client + 96);
+		if (presence != null)
+		{
+			eux(presence, signature);
+		}
+	}
+
+	// No caller, name or comment shows what fdi and fdc do: they do nothing.
+	internal static unsafe void fdi(uint client, std.ba* jid)
+	{
+	}
+
+	internal static unsafe void fdc(uint client, std.ba* to)
+	{
+	}
+}

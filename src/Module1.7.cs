@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+internal partial class Module1
+{
+	static readonly string[] audioTypes = { ".mp3", ".m4a", ".aac", ".wav", ".flac", ".ogg", ".wma" };
+	static readonly string[] videoTypes = { ".mp4", ".m4v", ".mkv", ".avi", ".mov", ".wmv", ".3gp" };
+	static readonly string[] pictureTypes = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+
+	static string GetMediaType(string file)
+	{
+		string extension = Path.GetExtension(file).ToLowerInvariant();
+		if (Array.IndexOf(audioTypes, extension) >= 0)
+		{
+			return "audio";
+		}
+		if (Array.IndexOf(videoTypes, extension) >= 0)
+		{
+			return "video";
+		}
+		return Array.IndexOf(pictureTypes, extension) >= 0 ? "picture" : null;
+	}
+
+	/// <summary>
+	/// Walks the shared folders and makes the media files found the catalog: path (+32), name
+	/// (+60), type (+88) and size (+12) of each. Progress goes to ui through a gcroot.
+	/// </summary>
+	internal static unsafe void ScanSharedFolders(string[] folders, FenreraProgressUI ui)
+	{
+		lock (scanLock)
+		{
+			xv* progress = (xv*)@new(4u);
+			*(int*)progress = (int)GCHandle.ToIntPtr(GCHandle.Alloc(ui));
+			std.ba* message = NewString("");
+			var items = new List<IntPtr>();
+			foreach (string folder in folders)
+			{
+				if (!Directory.Exists(folder))
+				{
+					continue;
+				}
+				foreach (string file in Directory.EnumerateFiles(folder, "*", SearchOption.AllDirectories))
+				{
+					string type = GetMediaType(file);
+					if (type == null)
+					{
+						continue;
+					}
+					fenrera.FenreraMediaItem* item = (fenrera.FenreraMediaItem*)@new((uint)sizeof(fenrera.FenreraMediaItem));
+					foreach (int offset in new[] { 32, 60, 88, 116, 168, 196, 224 })
+					{
+						eqr((std.ba*)((byte*)item + offset));
+					}
+					MarshalString(Path.GetFileName(file), message);
+					SetMediaItemTextB(item, message);
+					MarshalString(type, message);
+					SetMediaItemTextC(item, message);
+					SetMediaItemNumberB(item, (int)new FileInfo(file).Length);
+					MarshalString(file, message);
+					SetMediaItemTextA(item, message);
+					items.Add((IntPtr)item);
+					GetProgressUI(progress).OnMessage(FenreraProgressUI.MSG_HINT_SCANNING, message);
+				}
+			}
+			LockMutex(CatalogMutex);
+			var old = new List<IntPtr>(mediaCatalog);
+			mediaCatalog.Clear();
+			mediaCatalog.AddRange(items);
+			UnlockMutex(CatalogMutex);
+			foreach (IntPtr item in old)
+			{
+				foreach (int offset in new[] { 32, 60, 88, 116, 168, 196, 224 })
+				{
+					eqs((std.ba*)((byte*)item + offset));
+				}
+				delete((void*)item);
+			}
+			GetProgressUI(progress).OnFinish(items.Count);
+			DeleteString(message);
+			FreeGcRoot(progress);
+			delete(progress);
+		}
+	}
+
+	internal static unsafe bool IsInMediaCatalog(std.ba* path)
+	{
+		LockMutex(CatalogMutex);
+		try
+		{
+			foreach (IntPtr item in mediaCatalog)
+			{
+				if (etc((std.ba*)((byte*)item + 32), path))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+		finally
+		{
+			UnlockMutex(CatalogMutex);
+		}
+	}
+
+	/// <summary>
+	/// Serves a device's request for a file: only a catalog file, to the linked account's own
+	/// devices or, when fzp() allows, a friend's, and no more than fzr() streams at once.
+	/// </summary>
+	internal static unsafe void ServeFileRequest(cricket.FenreraMediaStreamSessionClient* self, std.ba* device, std.ba* path, int seconds)
+	{
+		FenreraCoreClient* client = (FenreraCoreClient*)*(int*)self;
+		TalkSession session = GetTalkSession(client);
+		sbyte* slash = AllocateNativeText("/");
+		std.ba* user = eqr((std.ba*)@new(28u), device, 0u, equ(device, slash, 0u, 1u));
+		delete(slash);
+		string refusal = null;
+		_FenreraStreamingDevice* entry = null;
+		if (!IsInMediaCatalog(path))
+		{
+			refusal = "not shared";
+		}
+		else if (!etc(user, fzv()) && !fzp())
+		{
+			refusal = "friend access is off";
+		}
+		else
+		{
+			LockMutex(CatalogMutex);
+			if (streamingDevices.Count >= fzr())
+			{
+				refusal = "too many streams";
+			}
+			else
+			{
+				entry = (_FenreraStreamingDevice*)@new((uint)sizeof(_FenreraStreamingDevice));
+				eqr((std.ba*)entry, user);
+				eqr((std.ba*)((byte*)entry + 28), device);
+				eqr((std.ba*)((byte*)entry + 56), path);
+				streamingDevices.Add((IntPtr)entry);
+			}
+			UnlockMutex(CatalogMutex);
+		}
+		DeleteString(user);
+		if (refusal != null)
+		{
+			session.Refuse(device, path, refusal);
+			return;
+		}
+		TalkStream stream = session.OpenStream(device, path, seconds);
+		FenreraUI ui = GetJingleUI((FenreraJingleClientThread*)*(int*)((byte*)client + 92));
+		ReportStreamingDevices(ui);
+		IntPtr running = (IntPtr)entry;
+		new Thread(() => StreamFile((_FenreraStreamingDevice*)running, stream, ui)) { IsBackground = true }.Start();
+	}
+
+	static unsafe void StreamFile(_FenreraStreamingDevice* entry, TalkStream stream, FenreraUI ui)
+	{
+		byte[] chunk = new byte[65536];
+		byte* buffer = (byte*)hkj((uint)chunk.Length);
+		using (FileStream file = File.OpenRead(new string(StringData((std.ba*)((byte*)entry + 56)))))
+		{
+			int read;
+			while ((read = file.Read(chunk, 0, chunk.Length)) > 0)
+			{
+				Marshal.Copy(chunk, 0, (IntPtr)buffer, read);
+				stream.Write(buffer, read);
+			}
+		}
+		hki(buffer);
+		stream.Close();
+		LockMutex(CatalogMutex);
+		streamingDevices.Remove((IntPtr)entry);
+		UnlockMutex(CatalogMutex);
+		for (int offset = 0; offset <= 56; offset += 28)
+		{
+			eqs((std.ba*)((byte*)entry + offset));
+		}
+		delete(entry);
+		ReportStreamingDevices(ui);
+	}
+
+	/// <summary>
+	/// Hands the running streams to the window; the entries stay valid until it returns.
+	/// </summary>
+	static unsafe void ReportStreamingDevices(FenreraUI ui)
+	{
+		LockMutex(CatalogMutex);
+		try
+		{
+			var devices = new _FenreraStreamingDevice*[streamingDevices.Count];
+			for (int i = 0; i < devices.Length; i++)
+			{
+				devices[i] = (_FenreraStreamingDevice*)streamingDevices[i];
+			}
+			ui.OnRemoteDeviceActivity(devices);
+		}
+		finally
+		{
+			UnlockMutex(CatalogMutex);
+		}
+	}
+}

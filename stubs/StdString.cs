@@ -1,0 +1,148 @@
+// Stand-in for the STL's std::string members that Module1 calls, in the layout Module1.cs
+// documents: text inline below capacity 16, else a 4-byte heap pointer at +0; size at +16,
+// capacity at +20.
+using System;
+
+internal partial class Module1
+{
+	internal static unsafe sbyte* StringData(std.ba* self)
+	{
+		return 16u <= (uint)(*(int*)((byte*)self + 20)) ? (sbyte*)*(int*)self : (sbyte*)self;
+	}
+
+	/// <summary>
+	/// Replaces n0 characters at off with count characters from source, or count copies of ch when
+	/// source is null; source may lie inside self.
+	/// </summary>
+	static unsafe std.ba* ReplaceString(std.ba* self, uint off, uint n0, sbyte* source, uint count, sbyte ch)
+	{
+		uint size = (uint)(*(int*)((byte*)self + 16));
+		uint capacity = (uint)(*(int*)((byte*)self + 20));
+		if (off > size)
+		{
+			throw new ArgumentOutOfRangeException("off", "invalid string position");
+		}
+		if (n0 > size - off)
+		{
+			n0 = size - off;
+		}
+		uint newSize = size - n0 + count;
+		sbyte* old = StringData(self);
+		sbyte* copy = null;
+		if (source != null && source >= old && source <= old + size)
+		{
+			copy = (sbyte*)hkj(count + 1);
+			memmove(copy, source, count);
+			source = copy;
+		}
+		sbyte* buffer = old;
+		uint newCapacity = capacity < 15u ? 15u : capacity;
+		if (newSize > newCapacity)
+		{
+			newCapacity = Math.Max(newSize | 15u, newCapacity + newCapacity / 2);
+			buffer = (sbyte*)hkj(newCapacity + 1);
+			memmove(buffer, old, off);
+		}
+		memmove(buffer + off + count, old + off + n0, size - off - n0);
+		for (uint i = 0; i < count; i++)
+		{
+			buffer[off + i] = source != null ? source[i] : ch;
+		}
+		buffer[newSize] = 0;
+		if (buffer != old)
+		{
+			if (16u <= capacity)
+			{
+				delete(old);
+			}
+			*(int*)self = (int)buffer;
+		}
+		*(int*)((byte*)self + 16) = (int)newSize;
+		*(int*)((byte*)self + 20) = (int)newCapacity;
+		hki(copy);
+		return self;
+	}
+
+	static unsafe sbyte* Substring(std.ba* right, uint roff, ref uint count)
+	{
+		uint size = (uint)(*(int*)((byte*)right + 16));
+		if (roff > size)
+		{
+			throw new ArgumentOutOfRangeException("roff", "invalid string position");
+		}
+		if (count > size - roff)
+		{
+			count = size - roff;
+		}
+		return StringData(right) + roff;
+	}
+
+	internal static unsafe std.ba* era(std.ba* self, sbyte* _Ptr, uint _Count)
+	{
+		return ReplaceString(self, 0u, uint.MaxValue, _Ptr, _Count, 0);
+	}
+
+	internal static unsafe std.ba* era(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
+	{
+		sbyte* source = Substring(_Right, _Roff, ref _Count);
+		return ReplaceString(self, 0u, uint.MaxValue, source, _Count, 0);
+	}
+
+	internal static unsafe std.ba* etw(std.ba* self, sbyte* _Ptr, uint _Count)
+	{
+		return ReplaceString(self, (uint)(*(int*)((byte*)self + 16)), 0u, _Ptr, _Count, 0);
+	}
+
+	internal static unsafe std.ba* etw(std.ba* self, uint _Count, sbyte _Ch)
+	{
+		return ReplaceString(self, (uint)(*(int*)((byte*)self + 16)), 0u, null, _Count, _Ch);
+	}
+
+	internal static unsafe std.ba* etw(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
+	{
+		sbyte* source = Substring(_Right, _Roff, ref _Count);
+		return ReplaceString(self, (uint)(*(int*)((byte*)self + 16)), 0u, source, _Count, 0);
+	}
+
+	internal static unsafe std.ba* eri(std.ba* self, uint _Off, uint _Count)
+	{
+		return ReplaceString(self, _Off, _Count, null, 0u, 0);
+	}
+
+	internal static unsafe std.ba* gio(std.ba* self, uint _Off, uint _N0, std.ba* _Right, uint _Roff, uint _Count)
+	{
+		sbyte* source = Substring(_Right, _Roff, ref _Count);
+		return ReplaceString(self, _Off, _N0, source, _Count, 0);
+	}
+
+	/// <summary>
+	/// Compares n0 characters at off with count characters at _Ptr: below zero, zero or above.
+	/// </summary>
+	internal static unsafe int etb(std.ba* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	{
+		sbyte* left = Substring(self, _Off, ref _N0);
+		int order = epx(left, _Ptr, Math.Min(_N0, _Count));
+		if (order != 0)
+		{
+			return order;
+		}
+		return _N0 < _Count ? -1 : (_N0 > _Count ? 1 : 0);
+	}
+
+	/// <summary>
+	/// The first position at or after _Off where _Count characters of _Ptr stand, or uint.MaxValue.
+	/// </summary>
+	internal static unsafe uint equ(std.ba* self, sbyte* _Ptr, uint _Off, uint _Count)
+	{
+		uint size = (uint)(*(int*)((byte*)self + 16));
+		sbyte* data = StringData(self);
+		for (uint i = _Off; i <= size && _Count <= size - i; i++)
+		{
+			if (epx(data + i, _Ptr, _Count) == 0)
+			{
+				return i;
+			}
+		}
+		return uint.MaxValue;
+	}
+}
