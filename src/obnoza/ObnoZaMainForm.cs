@@ -140,6 +140,7 @@ namespace obnoza
             {
                 Module1.fzm(false);
             }
+            Module1.SaveGlobalSetting();
         }
 
         private void menuItemAboutFenreraHub_Click(object sender, EventArgs e)
@@ -245,6 +246,7 @@ namespace obnoza
             {
                 Module1.fzo(false);
             }
+            Module1.SaveGlobalSetting();
         }
 
         private void numericMaxConcurrentStreaming_ValueChanged(object sender, EventArgs e)
@@ -252,6 +254,7 @@ namespace obnoza
             // The designer limits the value to 1..5 and makes the box read-only, so only the
             // arrows change it. The cast to int is therefore exact.
             Module1.fzq((int)numericMaxConcurrentStreaming.Value);
+            Module1.SaveGlobalSetting();
         }
 
         private delegate void DelegateTest();
