@@ -69,9 +69,11 @@ public class WindowTests
         Assert.False(form.Visible);
         Assert.False(form.IsDisposed);
         Raise(form, "notifyIcon1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        Hub.Pump(300);
         Assert.True(form.Visible);
         form.Hide();
         Hub.Click(form, "menuItemSettings");
+        Hub.Pump(300);
         Assert.True(form.Visible);
         Hub.Exit(form);
         Assert.True(form.IsDisposed);
