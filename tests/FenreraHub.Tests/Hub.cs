@@ -60,6 +60,14 @@ static class Hub
         }
         else
         {
+            // A button clicks only while its tab is the one shown.
+            for (Control parent = ((Control)control).Parent; parent != null; parent = parent.Parent)
+            {
+                if (parent is TabPage)
+                {
+                    ((TabControl)parent.Parent).SelectedTab = (TabPage)parent;
+                }
+            }
             ((Button)control).PerformClick();
         }
     }
@@ -109,12 +117,33 @@ static class Hub
                     {
                         LastText = TextOf(open);
                         Answered++;
-                        open.DialogResult = answer;
+                        Button button = FindButton(open, answer);
+                        if (button != null)
+                        {
+                            button.PerformClick();
+                        }
+                        else
+                        {
+                            open.DialogResult = answer;
+                        }
                         break;
                     }
                 }
             };
             timer.Start();
+        }
+
+        private static Button FindButton(Control control, DialogResult answer)
+        {
+            foreach (Control child in control.Controls)
+            {
+                Button button = child as Button ?? FindButton(child, answer);
+                if (button != null && (button.DialogResult == answer || button.Text == answer.ToString()))
+                {
+                    return button;
+                }
+            }
+            return null;
         }
 
         private static string TextOf(Control control)
