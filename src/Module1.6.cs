@@ -188,9 +188,25 @@ internal partial class Module1
 				}
 			}
 			session.Logout();
+			GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)client + 88))).Free();
+			for (int offset = 88; offset <= 228; offset += 28)
+			{
+				eqs((std.ba*)((byte*)presence + offset));
+			}
+			delete(presence);
 			SetClientState(client, ui, fenrera._ClientState.SignedOut);
 		}
 		*(int*)((byte*)self + 232) = 0;
+		foreach (int offset in new[] { 0, 28, 60, 88, 116, 208 })
+		{
+			eqs((std.ba*)((byte*)settings + offset));
+		}
+		delete(settings);
+		eqs((std.ba*)server);
+		delete(server);
+		delete(nativeClient);
+		delete(sessionClient);
+		delete(client);
 		DeleteString(text);
 		DeleteString(token);
 	}
