@@ -12,6 +12,8 @@ internal partial class Module1
 	internal static unsafe FenreraJingleClientThread* jingleClientThread;
 	static Thread jingleThread;
 	static int lastThreadId = 1000;
+	// The strings of buzz.XmppClientSettings: user, host, mechanism, token, resource, server host.
+	static readonly int[] clientSettingsStrings = { 0, 28, 60, 88, 116, 208 };
 
 	static readonly List<IntPtr> mediaCatalog = new List<IntPtr>();
 	static readonly List<IntPtr> streamingDevices = new List<IntPtr>();
@@ -119,7 +121,7 @@ internal partial class Module1
 		uint threadId = (uint)*(int*)((byte*)self + 228);
 		FenreraUI ui = GetJingleUI(self);
 		buzz.XmppClientSettings* settings = (buzz.XmppClientSettings*)@new((uint)sizeof(buzz.XmppClientSettings));
-		foreach (int offset in new[] { 0, 28, 60, 88, 116, 208 })
+		foreach (int offset in clientSettingsStrings)
 		{
 			eqr((std.ba*)((byte*)settings + offset));
 		}
@@ -197,7 +199,7 @@ internal partial class Module1
 			SetClientState(client, ui, fenrera._ClientState.SignedOut);
 		}
 		*(int*)((byte*)self + 232) = 0;
-		foreach (int offset in new[] { 0, 28, 60, 88, 116, 208 })
+		foreach (int offset in clientSettingsStrings)
 		{
 			eqs((std.ba*)((byte*)settings + offset));
 		}

@@ -9,6 +9,8 @@ internal partial class Module1
 	static readonly string[] audioTypes = { ".mp3", ".m4a", ".aac", ".wav", ".flac", ".ogg", ".wma" };
 	static readonly string[] videoTypes = { ".mp4", ".m4v", ".mkv", ".avi", ".mov", ".wmv", ".3gp" };
 	static readonly string[] pictureTypes = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+	// The std.ba fields of fenrera.FenreraMediaItem, as Module1.3's text setters place them.
+	static readonly int[] mediaItemStrings = { 32, 60, 88, 116, 168, 196, 224 };
 
 	static string GetMediaType(string file)
 	{
@@ -50,7 +52,7 @@ internal partial class Module1
 						continue;
 					}
 					fenrera.FenreraMediaItem* item = (fenrera.FenreraMediaItem*)@new((uint)sizeof(fenrera.FenreraMediaItem));
-					foreach (int offset in new[] { 32, 60, 88, 116, 168, 196, 224 })
+					foreach (int offset in mediaItemStrings)
 					{
 						eqr((std.ba*)((byte*)item + offset));
 					}
@@ -72,7 +74,7 @@ internal partial class Module1
 			UnlockMutex(CatalogMutex);
 			foreach (IntPtr item in old)
 			{
-				foreach (int offset in new[] { 32, 60, 88, 116, 168, 196, 224 })
+				foreach (int offset in mediaItemStrings)
 				{
 					eqs((std.ba*)((byte*)item + offset));
 				}
