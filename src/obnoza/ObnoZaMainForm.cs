@@ -120,14 +120,14 @@ namespace obnoza
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            // The link target comes from the resource file. Process.Start opens it with the
+            // The link target comes from the resource file. OpenHelpLink opens it with the
             // shell's default handler.
-            Process.Start(resMgr.GetString("String21_Link_CannotAccessGoogleAccount"));
+            OpenHelpLink(resMgr.GetString("String21_Link_CannotAccessGoogleAccount"));
         }
 
         private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(resMgr.GetString("String22_Link_CreateNewGoogleAccount"));
+            OpenHelpLink(resMgr.GetString("String22_Link_CreateNewGoogleAccount"));
         }
 
         private void checkBoxAutoLoginAtAppStart_CheckedChanged(object sender, EventArgs e)

@@ -121,21 +121,16 @@ public class WindowTests
     {
         string home = Hub.NewHome();
         string opened = Path.Combine(home, "opened.txt");
-        // Mono runs a shell-executed address as a program on PATH: one stands at each address here.
-        foreach (string address in new[] { "https:/accounts.google.com/signin/recovery", "https:/accounts.google.com/signup" })
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(home, address)));
-            File.WriteAllText(Path.Combine(home, address), "#!/bin/sh\necho " + address + " >> " + opened + "\n");
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x " + Path.Combine(home, address)) { UseShellExecute = false }).WaitForExit();
-        }
-        string path = Environment.GetEnvironmentVariable("PATH");
-        Environment.SetEnvironmentVariable("PATH", home + ":" + path);
+        string browser = Path.Combine(home, "browser");
+        File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" >> " + opened + "\n");
+        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x " + browser) { UseShellExecute = false }).WaitForExit();
+        Environment.SetEnvironmentVariable("BROWSER", browser);
         ObnoZaMainForm form = Hub.Start();
         Raise(form, "linkLabel1_LinkClicked", null, null);
         Raise(form, "linkLabel2_LinkClicked", null, null);
         Assert.True(Hub.WaitFor(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2));
-        Assert.Equal(new[] { "https:/accounts.google.com/signin/recovery", "https:/accounts.google.com/signup" }, File.ReadAllLines(opened).OrderBy(line => line));
-        Environment.SetEnvironmentVariable("PATH", path);
+        Assert.Equal(new[] { "https://accounts.google.com/signin/recovery", "https://accounts.google.com/signup" }, File.ReadAllLines(opened).OrderBy(line => line));
+        Environment.SetEnvironmentVariable("BROWSER", null);
         Hub.Exit(form);
     }
 }
