@@ -111,15 +111,22 @@ public class SignInTests
     }
 
     [Fact]
-    public void TheHubSignsInByItselfAtStartWhenAsked()
+    public void TheHubScansItsKeptFoldersThenSignsInByItselfAtStartWhenAsked()
     {
         string home = Hub.NewHome();
-        UseAccount(home);
+        string log = UseAccount(home);
         ObnoZaMainForm form = Hub.Start();
         Hub.Click(form, "button_LinkAccount");
         Hub.Get<CheckBox>(form, "checkBoxAutoLoginAtAppStart").Checked = true;
-        form = Hub.Restart(form);
+        Hub.Exit(form);
+        string song = Path.Combine(home, "song.mp3");
+        File.WriteAllBytes(song, new byte[120000]);
+        Module1.SaveSharedFolders(new[] { home });
+        File.WriteAllText(Path.Combine(home, "events.txt"), "request owner@example.com/phone 0 " + song + "\n");
+        Environment.SetEnvironmentVariable("FENRERA_TALK_EVENTS", Path.Combine(home, "events.txt"));
+        form = Hub.Start();
         Assert.True(Hub.WaitFor(() => SignedIn(form)));
+        Assert.True(Hub.WaitFor(() => Log(log).Contains("served owner@example.com/phone " + song + " 120000\n")));
         Hub.Exit(form);
     }
 }
