@@ -364,6 +364,7 @@ internal partial class Module1 {
                     a = (sbyte*)((nint)a + 1);
                 } while (c != 0);
             }
+            hki(b);
         }
     }
     internal static unsafe void DestroyDisplay(cimg_library.CImgDisplay* a) {

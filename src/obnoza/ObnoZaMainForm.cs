@@ -148,6 +148,7 @@ namespace obnoza
             FenreraAboutDialog aboutDialog = new FenreraAboutDialog();
             aboutDialog.UpdateLableContent();
             aboutDialog.ShowDialog();
+            aboutDialog.Dispose();
         }
 
         private unsafe void button1_Click(object sender, EventArgs e)
