@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The settings block bxw points at. Module1's accessors read and write it at byte offsets.
+/// The settings block globalSetting points at. Module1's accessors read and write it at byte offsets.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 2132)]
 public struct FenreraGlobalSetting { }
@@ -70,7 +70,7 @@ public unsafe interface FenreraUI
 namespace fenrera
 {
     /// <summary>
-    /// A catalog entry; Module1.3's setters give its layout.
+    /// A catalog entry; the media item setters give its layout.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 252)]
     public struct FenreraMediaItem { }

@@ -814,20 +814,20 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// All accessors below read and write one shared settings block through bxw, at fixed byte
-    /// offsets. Nothing here synchronises access, and bxw must be non-null before any of them is
+    /// All accessors below read and write one shared settings block through globalSetting, at fixed byte
+    /// offsets. Nothing here synchronises access, and globalSetting must be non-null before any of them is
     /// used.
     /// </summary>
-    internal unsafe static FenreraGlobalSetting* fzd()
+    internal unsafe static FenreraGlobalSetting* GetGlobalSetting()
     {
-        return bxw;
+        return globalSetting;
     }
 
-    internal unsafe static FenreraAppRole fze()
+    internal unsafe static FenreraAppRole GetAppRole()
     {
         // The role is stored as an int at offset 12 and cast without range checks, so any stored
         // int comes back as a role value.
-        return (FenreraAppRole)(*((int*)((byte*)bxw + 12)));
+        return (FenreraAppRole)(*((int*)((byte*)globalSetting + 12)));
     }
 
     /// <summary>
@@ -835,78 +835,78 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static void fzf([MarshalAs(UnmanagedType.U1)] bool enabled)
     {
-        *((int*)((byte*)bxw + 2112)) = enabled ? 1 : 0;
+        *((int*)((byte*)globalSetting + 2112)) = enabled ? 1 : 0;
     }
 
-    internal unsafe static void fzg([MarshalAs(UnmanagedType.U1)] bool enabled)
+    internal unsafe static void SetAccountLinked([MarshalAs(UnmanagedType.U1)] bool enabled)
     {
-        *((bool*)((byte*)bxw + 1330)) = enabled;
+        *((bool*)((byte*)globalSetting + 1330)) = enabled;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool fzh()
+    internal unsafe static bool GetAccountLinked()
     {
-        return *((byte*)bxw + 1330) != 0;
+        return *((byte*)globalSetting + 1330) != 0;
     }
 
     internal unsafe static void fzk([MarshalAs(UnmanagedType.U1)] bool enabled)
     {
-        *((int*)((byte*)bxw + 2120)) = enabled ? 1 : 0;
+        *((int*)((byte*)globalSetting + 2120)) = enabled ? 1 : 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool fzl()
     {
-        return *((int*)((byte*)bxw + 2120)) != 0;
+        return *((int*)((byte*)globalSetting + 2120)) != 0;
     }
 
-    internal unsafe static void fzm([MarshalAs(UnmanagedType.U1)] bool enabled)
+    internal unsafe static void SetAutoLoginAtAppStart([MarshalAs(UnmanagedType.U1)] bool enabled)
     {
-        *((int*)((byte*)bxw + 2116)) = enabled ? 1 : 0;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool fzn()
-    {
-        return *((int*)((byte*)bxw + 2116)) != 0;
-    }
-
-    internal unsafe static void fzo([MarshalAs(UnmanagedType.U1)] bool enabled)
-    {
-        *((int*)((byte*)bxw + 2124)) = enabled ? 1 : 0;
+        *((int*)((byte*)globalSetting + 2116)) = enabled ? 1 : 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool fzp()
+    internal unsafe static bool GetAutoLoginAtAppStart()
     {
-        return *((int*)((byte*)bxw + 2124)) != 0;
+        return *((int*)((byte*)globalSetting + 2116)) != 0;
     }
 
-    internal unsafe static void fzq(int num)
+    internal unsafe static void SetAllowFriendAccess([MarshalAs(UnmanagedType.U1)] bool enabled)
     {
-        *((int*)((byte*)bxw + 2128)) = num;
+        *((int*)((byte*)globalSetting + 2124)) = enabled ? 1 : 0;
     }
 
-    internal unsafe static int fzr()
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool GetAllowFriendAccess()
     {
-        return *((int*)((byte*)bxw + 2128));
+        return *((int*)((byte*)globalSetting + 2124)) != 0;
+    }
+
+    internal unsafe static void SetMaxConcurrentStreams(int num)
+    {
+        *((int*)((byte*)globalSetting + 2128)) = num;
+    }
+
+    internal unsafe static int GetMaxConcurrentStreams()
+    {
+        return *((int*)((byte*)globalSetting + 2128));
     }
 
     /// <summary>
     /// Returns a pointer into the global block itself. Writes through it change the setting
-    /// directly, and the pointer stays valid only as long as bxw does.
+    /// directly, and the pointer stays valid only as long as globalSetting does.
     /// </summary>
-    internal unsafe static sbyte* fzv()
+    internal unsafe static sbyte* GetAccountName()
     {
-        return (sbyte*)((byte*)bxw + 297);
+        return (sbyte*)((byte*)globalSetting + 297);
     }
 
     /// <summary>
-    /// Same as fzv, at offset 427. The gap between the two offsets, 427 - 297 = 130 bytes, bounds
+    /// Same as GetAccountName, at offset 427. The gap between the two offsets, 427 - 297 = 130 bytes, bounds
     /// the first field.
     /// </summary>
-    internal unsafe static sbyte* fzw()
+    internal unsafe static sbyte* GetDisplayName()
     {
-        return (sbyte*)((byte*)bxw + 427);
+        return (sbyte*)((byte*)globalSetting + 427);
     }
 }

@@ -125,12 +125,12 @@ internal partial class Module1
 		{
 			eqr((std.ba*)((byte*)settings + offset));
 		}
-		string user = new string(fzv());
+		string user = new string(GetAccountName());
 		std.ba* text = NewString(user);
 		eyh((buzz.XmppUserSettings*)settings, text);
 		MarshalString(user.Contains("@") ? user.Substring(user.IndexOf('@') + 1) : user, text);
 		eyi((buzz.XmppUserSettings*)settings, text);
-		std.ba* token = eqr((std.ba*)@new(28u), GetGlobalSettingTextD());
+		std.ba* token = eqr((std.ba*)@new(28u), GetAccountToken());
 		MarshalString("X-OAUTH2", text);
 		eyk((buzz.XmppUserSettings*)settings, text, token);
 		MarshalString("hub", text);
@@ -172,7 +172,7 @@ internal partial class Module1
 			MarshalString(GetHubName(), text);
 			euz(presence, text);
 			sbyte* hubId = (sbyte*)@new(130u);
-			CopyGlobalSettingTextB(hubId);
+			CopyHubId(hubId);
 			MarshalString(new string(hubId), text);
 			delete(hubId);
 			eva(presence, text);

@@ -9,7 +9,7 @@ internal partial class Module1
 	static readonly string[] audioTypes = { ".mp3", ".m4a", ".aac", ".wav", ".flac", ".ogg", ".wma" };
 	static readonly string[] videoTypes = { ".mp4", ".m4v", ".mkv", ".avi", ".mov", ".wmv", ".3gp" };
 	static readonly string[] pictureTypes = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
-	// The std.ba fields of fenrera.FenreraMediaItem, as Module1.3's text setters place them.
+	// The std.ba fields of fenrera.FenreraMediaItem, as the media item text setters place them.
 	static readonly int[] mediaItemStrings = { 32, 60, 88, 116, 168, 196, 224 };
 
 	static string GetMediaType(string file)
@@ -109,7 +109,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Serves a device's request for a file: only a catalog file, to the linked account's own
-	/// devices or, when fzp() allows, a friend's, and no more than fzr() streams at once.
+	/// devices or, when GetAllowFriendAccess() allows, a friend's, and no more than GetMaxConcurrentStreams() streams at once.
 	/// </summary>
 	internal static unsafe void ServeFileRequest(cricket.FenreraMediaStreamSessionClient* self, std.ba* device, std.ba* path, int seconds)
 	{
@@ -124,14 +124,14 @@ internal partial class Module1
 		{
 			refusal = "not shared";
 		}
-		else if (!etc(user, fzv()) && !fzp())
+		else if (!etc(user, GetAccountName()) && !GetAllowFriendAccess())
 		{
 			refusal = "friend access is off";
 		}
 		else
 		{
 			LockMutex(CatalogMutex);
-			if (streamingDevices.Count >= fzr())
+			if (streamingDevices.Count >= GetMaxConcurrentStreams())
 			{
 				refusal = "too many streams";
 			}

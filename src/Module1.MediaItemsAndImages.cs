@@ -1,26 +1,26 @@
 internal partial class Module1 {
-    internal static unsafe sbyte* GetGlobalSettingTextC() {
-        return (sbyte*)((nint)bxw + 557);
+    internal static unsafe sbyte* GetAccountPicture() {
+        return (sbyte*)((nint)globalSetting + 557);
     }
-    internal static unsafe sbyte* GetGlobalSettingTextD() {
-        return (sbyte*)((nint)bxw + 1331);
+    internal static unsafe sbyte* GetAccountToken() {
+        return (sbyte*)((nint)globalSetting + 1331);
     }
-    internal static unsafe void SetGlobalSettingTextD(sbyte* value) {
+    internal static unsafe void SetAccountToken(sbyte* value) {
         sbyte* a = value;
         sbyte b;
         // The fixed distance between the destination and the source lets one pointer walk both.
         // The copy includes the terminator and has no length limit.
-        int c = (int)((nint)bxw + 1331 - (nint)value);
+        int c = (int)((nint)globalSetting + 1331 - (nint)value);
         do {
             b = *a;
             *(sbyte*)(c + (nint)a) = b;
             a = (sbyte*)((nint)a + 1);
         } while (b != 0);
     }
-    internal static unsafe void CopyGlobalSettingTextA(sbyte* v) {
+    internal static unsafe void CopyHubName(sbyte* v) {
         FenreraGlobalSetting* a;
         sbyte b;
-        FenreraGlobalSetting* c = (FenreraGlobalSetting*)((nint)bxw + 37);
+        FenreraGlobalSetting* c = (FenreraGlobalSetting*)((nint)globalSetting + 37);
         a = c;
         // v must have room for the whole setting text plus its terminating zero.
         int d = (int)((nint)v - (nint)c);
@@ -30,10 +30,10 @@ internal partial class Module1 {
             a = (FenreraGlobalSetting*)((nint)a + 1);
         } while (b != 0);
     }
-    internal static unsafe void CopyGlobalSettingTextB(sbyte* v) {
+    internal static unsafe void CopyHubId(sbyte* v) {
         FenreraGlobalSetting* a;
         sbyte b;
-        FenreraGlobalSetting* c = (FenreraGlobalSetting*)((nint)bxw + 167);
+        FenreraGlobalSetting* c = (FenreraGlobalSetting*)((nint)globalSetting + 167);
         a = c;
         int d = (int)((nint)v - (nint)c);
         do {
@@ -43,16 +43,16 @@ internal partial class Module1 {
         } while (b != 0);
     }
     internal static unsafe int GetGlobalSettingValueA() {
-        return *(int*)bxw;
+        return *(int*)globalSetting;
     }
     internal static unsafe int GetGlobalSettingValueB() {
-        return *(int*)((nint)bxw + 4);
+        return *(int*)((nint)globalSetting + 4);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool GetGlobalSettingFlag() {
         int b;
         // Any nonzero int at +8 reads as true.
-        if (*(int*)((nint)bxw + 8) == 0) {
+        if (*(int*)((nint)globalSetting + 8) == 0) {
             b = 0;
         } else {
             b = 1;

@@ -7,7 +7,7 @@ using System.Threading;
 
 internal partial class Module1
 {
-	internal static unsafe FenreraGlobalSetting* bxw;
+	internal static unsafe FenreraGlobalSetting* globalSetting;
 
 	// No caller, name or comment shows what buv counts: it stays 0.
 	internal static int buv;
@@ -23,9 +23,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void LoadGlobalSetting()
 	{
-		if (bxw == null)
+		if (globalSetting == null)
 		{
-			bxw = (FenreraGlobalSetting*)@new((uint)sizeof(FenreraGlobalSetting));
+			globalSetting = (FenreraGlobalSetting*)@new((uint)sizeof(FenreraGlobalSetting));
 		}
 		byte[] data = new byte[sizeof(FenreraGlobalSetting)];
 		string file = Path.Combine(SettingsFolder, "settings.bin");
@@ -35,21 +35,21 @@ internal partial class Module1
 			byte[] stored = File.ReadAllBytes(file);
 			Array.Copy(stored, data, Math.Min(stored.Length, data.Length));
 		}
-		Marshal.Copy(data, 0, (IntPtr)bxw, data.Length);
+		Marshal.Copy(data, 0, (IntPtr)globalSetting, data.Length);
 		if (!saved)
 		{
-			fzq(1);
+			SetMaxConcurrentStreams(1);
 		}
-		if (*((sbyte*)bxw + 167) == 0)
+		if (*((sbyte*)globalSetting + 167) == 0)
 		{
-			SetGlobalSettingText((sbyte*)bxw + 167, Guid.NewGuid().ToString("N"), 130);
+			SetGlobalSettingText((sbyte*)globalSetting + 167, Guid.NewGuid().ToString("N"), 130);
 		}
 	}
 
 	internal static unsafe void SaveGlobalSetting()
 	{
 		byte[] data = new byte[sizeof(FenreraGlobalSetting)];
-		Marshal.Copy((IntPtr)bxw, data, 0, data.Length);
+		Marshal.Copy((IntPtr)globalSetting, data, 0, data.Length);
 		Directory.CreateDirectory(SettingsFolder);
 		File.WriteAllBytes(Path.Combine(SettingsFolder, "settings.bin"), data);
 	}
@@ -79,7 +79,7 @@ internal partial class Module1
 	internal static unsafe string GetHubName()
 	{
 		sbyte* name = (sbyte*)hkj(130u);
-		CopyGlobalSettingTextA(name);
+		CopyHubName(name);
 		string text = new string(name);
 		delete(name);
 		return text;
@@ -87,7 +87,7 @@ internal partial class Module1
 
 	internal static unsafe void SetHubName(string name)
 	{
-		SetGlobalSettingText((sbyte*)bxw + 37, name, 130);
+		SetGlobalSettingText((sbyte*)globalSetting + 37, name, 130);
 	}
 
 	internal static string[] LoadSharedFolders()

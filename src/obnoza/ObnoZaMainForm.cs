@@ -134,11 +134,11 @@ namespace obnoza
         {
             if (checkBoxAutoLoginAtAppStart.Checked)
             {
-                Module1.fzm(true);
+                Module1.SetAutoLoginAtAppStart(true);
             }
             else
             {
-                Module1.fzm(false);
+                Module1.SetAutoLoginAtAppStart(false);
             }
             Module1.SaveGlobalSetting();
         }
@@ -190,9 +190,9 @@ namespace obnoza
             {
                // new string(char*) copies characters up to the first null, so the pointer returned
                // here must point to null-terminated text.
-               string accountName = new string(Module1.fzv());
-               string displayName = new string(Module1.fzw());
-               string accountImgUrl = new string(Module1.GetGlobalSettingTextC());
+               string accountName = new string(Module1.GetAccountName());
+               string displayName = new string(Module1.GetDisplayName());
+               string accountImgUrl = new string(Module1.GetAccountPicture());
 
                 button_LinkAccount.Text = resMgr.GetString("String30_Unlink");
                 // Image keys must match the names registered with SetKeyName on imageList_Icons.
@@ -241,11 +241,11 @@ namespace obnoza
         {
             if (checkBoxAllowFriendAccess.Checked)
             {
-                Module1.fzo(true);
+                Module1.SetAllowFriendAccess(true);
             }
             else
             {
-                Module1.fzo(false);
+                Module1.SetAllowFriendAccess(false);
             }
             Module1.SaveGlobalSetting();
         }
@@ -254,7 +254,7 @@ namespace obnoza
         {
             // The designer limits the value to 1..5 and makes the box read-only, so only the
             // arrows change it. The cast to int is therefore exact.
-            Module1.fzq((int)numericMaxConcurrentStreaming.Value);
+            Module1.SetMaxConcurrentStreams((int)numericMaxConcurrentStreaming.Value);
             Module1.SaveGlobalSetting();
         }
 
