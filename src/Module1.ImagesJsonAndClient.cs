@@ -828,7 +828,7 @@ internal partial class Module1
 	{
 		// Int 25 is the client. Each call through it does nothing while it is 0.
 		uint client = (uint)((int*)self)[25];
-		return (client != 0) ? fdq((FenreraCoreClient*)client) : null;
+		return (client != 0) ? GetRoster((FenreraCoreClient*)client) : null;
 	}
 
 	internal unsafe static void ProcessJid(FenreraNativeClientImplWin* self, ba* jid)
@@ -836,7 +836,7 @@ internal partial class Module1
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
 		{
-			fdi(client, jid);
+			ProcessJid(client, jid);
 		}
 	}
 
@@ -845,7 +845,7 @@ internal partial class Module1
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
 		{
-			fde(client, to, type);
+			SendSubscription(client, to, type);
 		}
 	}
 
@@ -854,7 +854,7 @@ internal partial class Module1
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
 		{
-			fdg(client, status);
+			UpdateStatus(client, status);
 		}
 	}
 
@@ -863,7 +863,7 @@ internal partial class Module1
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
 		{
-			fdg(client, status, signature);
+			UpdateStatus(client, status, signature);
 		}
 	}
 
@@ -872,13 +872,13 @@ internal partial class Module1
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
 		{
-			fdf(client, sig);
+			UpdateSignature(client, sig);
 		}
 	}
 
 	internal unsafe static _ClientState GetClientState(FenreraNativeClientImplWin* self)
 	{
-		return fbn((FenreraCoreClient*)((int*)self)[25]);
+		return GetClientState((FenreraCoreClient*)((int*)self)[25]);
 	}
 
 	internal unsafe static int SendMessage(FenreraNativeClientImplWin* self, ba* to, ba* type, ba* message)
@@ -895,7 +895,7 @@ internal partial class Module1
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
 		{
-			fdc(client, to);
+			ProcessTarget(client, to);
 		}
 	}
 

@@ -77,9 +77,9 @@ internal partial class Module1
 	/// <summary>
 	/// Signs out: posts quit to the jingle client thread.
 	/// </summary>
-	internal static unsafe void gzz(FenreraJingleClientThread* self)
+	internal static unsafe void SignOutJingleClientThread(FenreraJingleClientThread* self)
 	{
-		ezw((talk_base.Win32Thread*)self);
+		QuitThread((talk_base.Win32Thread*)self);
 	}
 
 	internal static void JoinJingleClientThread(int timeout)
@@ -127,24 +127,24 @@ internal partial class Module1
 		}
 		string user = new string(GetAccountName());
 		std.ba* text = NewString(user);
-		eyh((buzz.XmppUserSettings*)settings, text);
+		SetUser((buzz.XmppUserSettings*)settings, text);
 		MarshalString(user.Contains("@") ? user.Substring(user.IndexOf('@') + 1) : user, text);
-		eyi((buzz.XmppUserSettings*)settings, text);
+		SetHost((buzz.XmppUserSettings*)settings, text);
 		std.ba* token = eqr((std.ba*)@new(28u), GetAccountToken());
 		MarshalString("X-OAUTH2", text);
-		eyk((buzz.XmppUserSettings*)settings, text, token);
+		SetAuthToken((buzz.XmppUserSettings*)settings, text, token);
 		MarshalString("hub", text);
-		eyl((buzz.XmppUserSettings*)settings, text);
-		eym((buzz.XmppUserSettings*)settings, (buzz.TlsOptions)1);
+		SetResource((buzz.XmppUserSettings*)settings, text);
+		SetUseTls((buzz.XmppUserSettings*)settings, (buzz.TlsOptions)1);
 		talk_base.SocketAddress* server = (talk_base.SocketAddress*)@new((uint)sizeof(talk_base.SocketAddress));
 		eqr((std.ba*)server, (std.ba*)((byte*)settings + 28));
 		*(int*)((byte*)server + 28) = 5222;
-		eyp(settings, server);
+		SetServer(settings, server);
 
 		FenreraCoreClient* client = (FenreraCoreClient*)@new((uint)sizeof(FenreraCoreClient));
-		eyr(client, false);
-		eys(client, (cricket.SignalingProtocol)0);
-		eyt(client, (cricket.SecureMediaPolicy)0);
+		SetAllowLocalIps(client, false);
+		SetInitialProtocol(client, (cricket.SignalingProtocol)0);
+		SetSecurePolicy(client, (cricket.SecureMediaPolicy)0);
 		cricket.FenreraMediaStreamSessionClient* sessionClient = (cricket.FenreraMediaStreamSessionClient*)@new(8u);
 		*(int*)sessionClient = (int)client;
 		*(int*)((byte*)client + 84) = (int)sessionClient;
@@ -168,16 +168,16 @@ internal partial class Module1
 				eqr((std.ba*)((byte*)presence + offset));
 			}
 			*(int*)((byte*)client + 96) = (int)presence;
-			eum(presence, buzz.Status.Show.SHOW_ONLINE);
+			SetStatusShow(presence, buzz.Status.Show.SHOW_ONLINE);
 			MarshalString(GetHubName(), text);
-			euz(presence, text);
+			SetStatusHubName(presence, text);
 			sbyte* hubId = (sbyte*)@new(130u);
 			CopyHubId(hubId);
 			MarshalString(new string(hubId), text);
 			delete(hubId);
-			eva(presence, text);
+			SetStatusHubId(presence, text);
 			MarshalString(Environment.MachineName, text);
-			evb(presence, text);
+			SetStatusDeviceName(presence, text);
 			session.SendPresence(presence);
 			SetClientState(client, ui, fenrera._ClientState.SignedIn);
 
@@ -229,7 +229,7 @@ internal partial class Module1
 		{
 			std.ba* device = NewString(e.Jid);
 			std.ba* path = NewString(e.Path);
-			ServeFileRequest(fbj(client), device, path, e.Seconds);
+			ServeFileRequest(GetMediaStreamSessionClient(client), device, path, e.Seconds);
 			DeleteString(device);
 			DeleteString(path);
 		}
@@ -238,7 +238,7 @@ internal partial class Module1
 	/// <summary>
 	/// Sends a subscription answer (SubscriptionSubscribed or SubscriptionUnsubscribed) to a contact.
 	/// </summary>
-	internal static unsafe void fde(uint client, std.ba* to, int type)
+	internal static unsafe void SendSubscription(uint client, std.ba* to, int type)
 	{
 		TalkSession session = GetTalkSession((FenreraCoreClient*)client);
 		if (session != null)
@@ -250,7 +250,7 @@ internal partial class Module1
 	/// <summary>
 	/// Updates the status text (+88) of the presence and sends it again.
 	/// </summary>
-	internal static unsafe void fdg(uint client, std.ba* status)
+	internal static unsafe void UpdateStatus(uint client, std.ba* status)
 	{
 		buzz.Status* presence = (buzz.Status*)*(int*)((byte*)client + 96);
 		TalkSession session = GetTalkSession((FenreraCoreClient*)client);
@@ -261,16 +261,16 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void fdg(uint client, std.ba* status, std.ba* signature)
+	internal static unsafe void UpdateStatus(uint client, std.ba* status, std.ba* signature)
 	{
-		fdf(client, signature);
-		fdg(client, status);
+		UpdateSignature(client, signature);
+		UpdateStatus(client, status);
 	}
 
 	/// <summary>
 	/// Keeps the signature (+116 of the presence) for the next presence sent.
 	/// </summary>
-	internal static unsafe void fdf(uint client, std.ba* signature)
+	internal static unsafe void UpdateSignature(uint client, std.ba* signature)
 	{
 		buzz.Status* presence = (buzz.Status*)*(int*)((byte*)client + 96);
 		if (presence != null)
@@ -279,12 +279,12 @@ internal partial class Module1
 		}
 	}
 
-	// No caller, name or comment shows what fdi and fdc do: they do nothing.
-	internal static unsafe void fdi(uint client, std.ba* jid)
+	// Nothing shows what ProcessJid and ProcessTarget do on the core client: they do nothing.
+	internal static unsafe void ProcessJid(uint client, std.ba* jid)
 	{
 	}
 
-	internal static unsafe void fdc(uint client, std.ba* to)
+	internal static unsafe void ProcessTarget(uint client, std.ba* to)
 	{
 	}
 }

@@ -420,7 +420,7 @@ internal partial class Module1
 	/// <summary>
 	/// Status layout: the int at +4 is read here, the show value is at +8, and the single-byte
 	/// flags are at +77 to +85. Strings start at +88 and are 28 bytes apart, so +88 and +228 pair
-	/// with the setters euw and evb.
+	/// with the setters euw and SetStatusDeviceName.
 	/// </summary>
 	internal static unsafe int etg(buzz.Status* self)
 	{
@@ -588,7 +588,7 @@ internal partial class Module1
 		return htq(self);
 	}
 
-	internal static unsafe void eum(buzz.Status* self, buzz.Status.Show show)
+	internal static unsafe void SetStatusShow(buzz.Status* self, buzz.Status.Show show)
 	{
 		*(int*)((ulong)self + 8uL) = (int)show;
 	}
@@ -648,22 +648,22 @@ internal partial class Module1
 		era((std.ba*)((ulong)self + 116uL), h, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void euy(buzz.Status* self, std.ba* time)
+	internal static unsafe void SetStatusSentTime(buzz.Status* self, std.ba* time)
 	{
 		era((std.ba*)((ulong)self + 144uL), time, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void euz(buzz.Status* self, std.ba* hub_name)
+	internal static unsafe void SetStatusHubName(buzz.Status* self, std.ba* hub_name)
 	{
 		era((std.ba*)((ulong)self + 172uL), hub_name, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void eva(buzz.Status* self, std.ba* hub_id)
+	internal static unsafe void SetStatusHubId(buzz.Status* self, std.ba* hub_id)
 	{
 		era((std.ba*)((ulong)self + 200uL), hub_id, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void evb(buzz.Status* self, std.ba* device_name)
+	internal static unsafe void SetStatusDeviceName(buzz.Status* self, std.ba* device_name)
 	{
 		era((std.ba*)((ulong)self + 228uL), device_name, 0u, uint.MaxValue);
 	}
@@ -860,12 +860,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void eyh(buzz.XmppUserSettings* self, std.ba* user)
+	internal static unsafe void SetUser(buzz.XmppUserSettings* self, std.ba* user)
 	{
 		era((std.ba*)self, user, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void eyi(buzz.XmppUserSettings* self, std.ba* host)
+	internal static unsafe void SetHost(buzz.XmppUserSettings* self, std.ba* host)
 	{
 		era((std.ba*)((ulong)self + 28uL), host, 0u, uint.MaxValue);
 	}
@@ -873,18 +873,18 @@ internal partial class Module1
 	/// <summary>
 	/// Mechanism and token are always set together.
 	/// </summary>
-	internal static unsafe void eyk(buzz.XmppUserSettings* self, std.ba* mechanism, std.ba* token)
+	internal static unsafe void SetAuthToken(buzz.XmppUserSettings* self, std.ba* mechanism, std.ba* token)
 	{
 		era((std.ba*)((ulong)self + 60uL), mechanism, 0u, uint.MaxValue);
 		era((std.ba*)((ulong)self + 88uL), token, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void eyl(buzz.XmppUserSettings* self, std.ba* resource)
+	internal static unsafe void SetResource(buzz.XmppUserSettings* self, std.ba* resource)
 	{
 		era((std.ba*)((ulong)self + 116uL), resource, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void eym(buzz.XmppUserSettings* self, buzz.TlsOptions use_tls)
+	internal static unsafe void SetUseTls(buzz.XmppUserSettings* self, buzz.TlsOptions use_tls)
 	{
 		*(int*)((ulong)self + 144uL) = (int)use_tls;
 	}
@@ -894,27 +894,27 @@ internal partial class Module1
 		*(bool*)((ulong)self + 148uL) = f;
 	}
 
-	internal static unsafe void eyp(buzz.XmppClientSettings* self, talk_base.SocketAddress* server)
+	internal static unsafe void SetServer(buzz.XmppClientSettings* self, talk_base.SocketAddress* server)
 	{
 		hnw((talk_base.SocketAddress*)((ulong)self + 208uL), server);
 	}
 
-	internal static unsafe void eyr(FenreraCoreClient* self, [MarshalAs(UnmanagedType.U1)] bool allow_local_ips)
+	internal static unsafe void SetAllowLocalIps(FenreraCoreClient* self, [MarshalAs(UnmanagedType.U1)] bool allow_local_ips)
 	{
 		*(bool*)((ulong)self + 456uL) = allow_local_ips;
 	}
 
-	internal static unsafe void eys(FenreraCoreClient* self, cricket.SignalingProtocol initial_protocol)
+	internal static unsafe void SetInitialProtocol(FenreraCoreClient* self, cricket.SignalingProtocol initial_protocol)
 	{
 		*(int*)((ulong)self + 460uL) = (int)initial_protocol;
 	}
 
-	internal static unsafe void eyt(FenreraCoreClient* self, cricket.SecureMediaPolicy secure_policy)
+	internal static unsafe void SetSecurePolicy(FenreraCoreClient* self, cricket.SecureMediaPolicy secure_policy)
 	{
 		*(int*)((ulong)self + 464uL) = (int)secure_policy;
 	}
 
-	internal static unsafe buzz.XmppClient* eyu(XmppPump* self)
+	internal static unsafe buzz.XmppClient* GetXmppClient(XmppPump* self)
 	{
 		return (buzz.XmppClient*)(*(int*)((ulong)self + 68uL));
 	}
@@ -939,7 +939,7 @@ internal partial class Module1
 	/// Posts message 18 with zero parameters to the thread id stored at +228. The call only queues
 	/// it and does not wait.
 	/// </summary>
-	internal static unsafe void ezw(talk_base.Win32Thread* self)
+	internal static unsafe void QuitThread(talk_base.Win32Thread* self)
 	{
 		PostThreadMessageW((uint)(*(int*)((ulong)self + 228uL)), 18u, 0u, 0);
 	}
@@ -949,7 +949,7 @@ internal partial class Module1
 		fek((std.hf*)self);
 	}
 
-	internal static unsafe cricket.FenreraMediaStreamSessionClient* fbj(FenreraCoreClient* self)
+	internal static unsafe cricket.FenreraMediaStreamSessionClient* GetMediaStreamSessionClient(FenreraCoreClient* self)
 	{
 		return (cricket.FenreraMediaStreamSessionClient*)(*(int*)((ulong)self + 84uL));
 	}
@@ -968,7 +968,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe fenrera._ClientState fbn(FenreraCoreClient* self)
+	internal static unsafe fenrera._ClientState GetClientState(FenreraCoreClient* self)
 	{
 		return (fenrera._ClientState)(*(int*)((ulong)self + 52uL));
 	}
@@ -1025,7 +1025,7 @@ internal partial class Module1
 		gaw((std.je*)(*(int*)((ulong)client + 484uL)), length, val);
 	}
 
-	internal unsafe static std.tk* fdq(FenreraCoreClient* client)
+	internal unsafe static std.tk* GetRoster(FenreraCoreClient* client)
 	{
 		return (std.tk*)(*(int*)((ulong)client + 440uL));
 	}

@@ -153,7 +153,7 @@ namespace obnoza
 
         private unsafe void button1_Click(object sender, EventArgs e)
         {
-            Module1.gzz(Module1.jingleClientThread);
+            Module1.SignOutJingleClientThread(Module1.jingleClientThread);
         }
 
 
