@@ -126,7 +126,7 @@ internal partial class Module1
 		}
 		if (*((byte*)self + 16) == 0)
 		{
-			hki((void*)((int*)self)[5]);
+			free((void*)((int*)self)[5]);
 		}
 		((int*)self)[3] = 0;
 		((int*)self)[2] = 0;
@@ -261,7 +261,7 @@ internal partial class Module1
 		// stay valid for as long as the reader holds that copy, even if the caller's string goes
 		// away.
 		ba* documentCopy = (ba*)((byte*)self + 48);
-		era(documentCopy, document, 0u, uint.MaxValue);
+		AssignString(documentCopy, document, 0u, uint.MaxValue);
 		// Strings of capacity 16 or more keep their text on the heap, reached through the first
 		// word; smaller ones hold it inline, so the copy itself is the buffer.
 		sbyte* begin = (16u <= (uint)((int*)documentCopy)[5]) ? (sbyte*)((int*)documentCopy)[0] : (sbyte*)documentCopy;
@@ -457,11 +457,11 @@ internal partial class Module1
 		uint size = (uint)((int*)self)[4];
 		if (_Newsize <= size)
 		{
-			eri(self, _Newsize, uint.MaxValue);
+			EraseString(self, _Newsize, uint.MaxValue);
 		}
 		else
 		{
-			etw(self, _Newsize - size, (sbyte)0);
+			AppendString(self, _Newsize - size, (sbyte)0);
 		}
 	}
 

@@ -93,14 +93,14 @@ internal partial class Module1
 
 	static unsafe std.ba* NewString(string text)
 	{
-		std.ba* s = eqr((std.ba*)@new(28u));
+		std.ba* s = ConstructString((std.ba*)@new(28u));
 		MarshalString(text, s);
 		return s;
 	}
 
 	static unsafe void DeleteString(std.ba* s)
 	{
-		eqs(s);
+		DestroyString(s);
 		delete(s);
 	}
 
@@ -123,21 +123,21 @@ internal partial class Module1
 		buzz.XmppClientSettings* settings = (buzz.XmppClientSettings*)@new((uint)sizeof(buzz.XmppClientSettings));
 		foreach (int offset in clientSettingsStrings)
 		{
-			eqr((std.ba*)((byte*)settings + offset));
+			ConstructString((std.ba*)((byte*)settings + offset));
 		}
 		string user = new string(GetAccountName());
 		std.ba* text = NewString(user);
 		SetUser((buzz.XmppUserSettings*)settings, text);
 		MarshalString(user.Contains("@") ? user.Substring(user.IndexOf('@') + 1) : user, text);
 		SetHost((buzz.XmppUserSettings*)settings, text);
-		std.ba* token = eqr((std.ba*)@new(28u), GetAccountToken());
+		std.ba* token = ConstructString((std.ba*)@new(28u), GetAccountToken());
 		MarshalString("X-OAUTH2", text);
 		SetAuthToken((buzz.XmppUserSettings*)settings, text, token);
 		MarshalString("hub", text);
 		SetResource((buzz.XmppUserSettings*)settings, text);
 		SetUseTls((buzz.XmppUserSettings*)settings, (buzz.TlsOptions)1);
 		talk_base.SocketAddress* server = (talk_base.SocketAddress*)@new((uint)sizeof(talk_base.SocketAddress));
-		eqr((std.ba*)server, (std.ba*)((byte*)settings + 28));
+		ConstructString((std.ba*)server, (std.ba*)((byte*)settings + 28));
 		*(int*)((byte*)server + 28) = 5222;
 		SetServer(settings, server);
 
@@ -165,7 +165,7 @@ internal partial class Module1
 			buzz.Status* presence = (buzz.Status*)@new((uint)sizeof(buzz.Status));
 			for (int offset = 88; offset <= 228; offset += 28)
 			{
-				eqr((std.ba*)((byte*)presence + offset));
+				ConstructString((std.ba*)((byte*)presence + offset));
 			}
 			*(int*)((byte*)client + 96) = (int)presence;
 			SetStatusShow(presence, buzz.Status.Show.SHOW_ONLINE);
@@ -193,7 +193,7 @@ internal partial class Module1
 			GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)client + 88))).Free();
 			for (int offset = 88; offset <= 228; offset += 28)
 			{
-				eqs((std.ba*)((byte*)presence + offset));
+				DestroyString((std.ba*)((byte*)presence + offset));
 			}
 			delete(presence);
 			SetClientState(client, ui, fenrera._ClientState.SignedOut);
@@ -201,10 +201,10 @@ internal partial class Module1
 		*(int*)((byte*)self + 232) = 0;
 		foreach (int offset in clientSettingsStrings)
 		{
-			eqs((std.ba*)((byte*)settings + offset));
+			DestroyString((std.ba*)((byte*)settings + offset));
 		}
 		delete(settings);
-		eqs((std.ba*)server);
+		DestroyString((std.ba*)server);
 		delete(server);
 		delete(nativeClient);
 		delete(sessionClient);
@@ -218,11 +218,11 @@ internal partial class Module1
 		if (e.Kind == "subscribe")
 		{
 			_FenreraRosterSubscriptionMsg* m = (_FenreraRosterSubscriptionMsg*)@new((uint)sizeof(_FenreraRosterSubscriptionMsg));
-			MarshalString(e.Jid, eqr((std.ba*)m));
-			MarshalString(e.Name, eqr((std.ba*)((byte*)m + 28)));
+			MarshalString(e.Jid, ConstructString((std.ba*)m));
+			MarshalString(e.Name, ConstructString((std.ba*)((byte*)m + 28)));
 			NotifyRosterSubscriptionMsg(self, m);
-			eqs((std.ba*)m);
-			eqs((std.ba*)((byte*)m + 28));
+			DestroyString((std.ba*)m);
+			DestroyString((std.ba*)((byte*)m + 28));
 			delete(m);
 		}
 		else

@@ -54,7 +54,7 @@ internal partial class Module1
 					fenrera.FenreraMediaItem* item = (fenrera.FenreraMediaItem*)@new((uint)sizeof(fenrera.FenreraMediaItem));
 					foreach (int offset in mediaItemStrings)
 					{
-						eqr((std.ba*)((byte*)item + offset));
+						ConstructString((std.ba*)((byte*)item + offset));
 					}
 					MarshalString(Path.GetFileName(file), message);
 					SetMediaItemTextB(item, message);
@@ -76,7 +76,7 @@ internal partial class Module1
 			{
 				foreach (int offset in mediaItemStrings)
 				{
-					eqs((std.ba*)((byte*)item + offset));
+					DestroyString((std.ba*)((byte*)item + offset));
 				}
 				delete((void*)item);
 			}
@@ -94,7 +94,7 @@ internal partial class Module1
 		{
 			foreach (IntPtr item in mediaCatalog)
 			{
-				if (etc((std.ba*)((byte*)item + 32), path))
+				if (StringEquals((std.ba*)((byte*)item + 32), path))
 				{
 					return true;
 				}
@@ -116,7 +116,7 @@ internal partial class Module1
 		FenreraCoreClient* client = (FenreraCoreClient*)*(int*)self;
 		TalkSession session = GetTalkSession(client);
 		sbyte* slash = AllocateNativeText("/");
-		std.ba* user = eqr((std.ba*)@new(28u), device, 0u, equ(device, slash, 0u, 1u));
+		std.ba* user = ConstructString((std.ba*)@new(28u), device, 0u, FindString(device, slash, 0u, 1u));
 		delete(slash);
 		string refusal = null;
 		_FenreraStreamingDevice* entry = null;
@@ -124,7 +124,7 @@ internal partial class Module1
 		{
 			refusal = "not shared";
 		}
-		else if (!etc(user, GetAccountName()) && !GetAllowFriendAccess())
+		else if (!StringEquals(user, GetAccountName()) && !GetAllowFriendAccess())
 		{
 			refusal = "friend access is off";
 		}
@@ -138,9 +138,9 @@ internal partial class Module1
 			else
 			{
 				entry = (_FenreraStreamingDevice*)@new((uint)sizeof(_FenreraStreamingDevice));
-				eqr((std.ba*)entry, user);
-				eqr((std.ba*)((byte*)entry + 28), device);
-				eqr((std.ba*)((byte*)entry + 56), path);
+				ConstructString((std.ba*)entry, user);
+				ConstructString((std.ba*)((byte*)entry + 28), device);
+				ConstructString((std.ba*)((byte*)entry + 56), path);
 				streamingDevices.Add((IntPtr)entry);
 			}
 			UnlockMutex(CatalogMutex);
@@ -161,7 +161,7 @@ internal partial class Module1
 	static unsafe void StreamFile(_FenreraStreamingDevice* entry, TalkStream stream, FenreraUI ui)
 	{
 		byte[] chunk = new byte[65536];
-		byte* buffer = (byte*)hkj((uint)chunk.Length);
+		byte* buffer = (byte*)malloc((uint)chunk.Length);
 		using (FileStream file = File.OpenRead(new string(StringData((std.ba*)((byte*)entry + 56)))))
 		{
 			int read;
@@ -171,14 +171,14 @@ internal partial class Module1
 				stream.Write(buffer, read);
 			}
 		}
-		hki(buffer);
+		free(buffer);
 		stream.Close();
 		LockMutex(CatalogMutex);
 		streamingDevices.Remove((IntPtr)entry);
 		UnlockMutex(CatalogMutex);
 		for (int offset = 0; offset <= 56; offset += 28)
 		{
-			eqs((std.ba*)((byte*)entry + offset));
+			DestroyString((std.ba*)((byte*)entry + offset));
 		}
 		delete(entry);
 		ReportStreamingDevices(ui);

@@ -124,7 +124,7 @@ internal partial class Module1 {
         return *(byte*)((nint)a + 29) != 0;
     }
     internal static unsafe void SetMediaItemTextD(fenrera.FenreraMediaItem* a, std.ba* n) {
-        era((std.ba*)((nint)a + 116), n, 0u, uint.MaxValue);
+        AssignString((std.ba*)((nint)a + 116), n, 0u, uint.MaxValue);
     }
     internal static unsafe void SetMediaItemFlagA(fenrera.FenreraMediaItem* a, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool b) {
         *(bool*)((nint)a + 28) = b;
@@ -146,13 +146,13 @@ internal partial class Module1 {
     /// 144, 152 and 160 are 8 bytes apart.
     /// </summary>
     internal static unsafe void SetMediaItemTextA(fenrera.FenreraMediaItem* a, std.ba* n) {
-        era((std.ba*)((nint)a + 32), n, 0u, uint.MaxValue);
+        AssignString((std.ba*)((nint)a + 32), n, 0u, uint.MaxValue);
     }
     internal static unsafe void SetMediaItemTextB(fenrera.FenreraMediaItem* a, std.ba* n) {
-        era((std.ba*)((nint)a + 60), n, 0u, uint.MaxValue);
+        AssignString((std.ba*)((nint)a + 60), n, 0u, uint.MaxValue);
     }
     internal static unsafe void SetMediaItemTextC(fenrera.FenreraMediaItem* a, std.ba* n) {
-        era((std.ba*)((nint)a + 88), n, 0u, uint.MaxValue);
+        AssignString((std.ba*)((nint)a + 88), n, 0u, uint.MaxValue);
     }
     internal static unsafe void SetMediaItemBitRate(fenrera.FenreraMediaItem* a, int br) {
         *(int*)a = br;
@@ -185,19 +185,19 @@ internal partial class Module1 {
         return *(int*)((nint)a + 16);
     }
     internal static unsafe void SetMediaItemTextE(fenrera.FenreraMediaItem* a, std.ba* n) {
-        era((std.ba*)((nint)a + 168), n, 0u, uint.MaxValue);
+        AssignString((std.ba*)((nint)a + 168), n, 0u, uint.MaxValue);
     }
     internal static unsafe void SetMediaItemTextF(fenrera.FenreraMediaItem* a, std.ba* n) {
-        era((std.ba*)((nint)a + 196), n, 0u, uint.MaxValue);
+        AssignString((std.ba*)((nint)a + 196), n, 0u, uint.MaxValue);
     }
     internal static unsafe void SetMediaItemTextG(fenrera.FenreraMediaItem* a, std.ba* n) {
-        era((std.ba*)((nint)a + 224), n, 0u, uint.MaxValue);
+        AssignString((std.ba*)((nint)a + 224), n, 0u, uint.MaxValue);
     }
     internal static unsafe void LockMutex(JMutex* m) {
-        hpp(m);
+        Lock(m);
     }
     internal static unsafe void UnlockMutex(JMutex* m) {
-        hpq(m);
+        Unlock(m);
     }
     internal static void SleepSeconds(int seconds) {
         // seconds must be at most 2147483 for the millisecond product to fit an int. Example: 5
@@ -208,16 +208,16 @@ internal partial class Module1 {
         return (sbyte*)((nint)a + 12);
     }
     internal static unsafe void DestroyCImgException(cimg_library.CImgException* a) {
-        hko((std.exception*)a);
+        DestroyException((std.exception*)a);
     }
     internal static unsafe void DestroyCImgInstanceException(cimg_library.CImgInstanceException* a) {
-        hko((std.exception*)a);
+        DestroyException((std.exception*)a);
     }
     internal static unsafe void DestroyCImgArgumentException(cimg_library.CImgArgumentException* a) {
-        hko((std.exception*)a);
+        DestroyException((std.exception*)a);
     }
     internal static unsafe void DestroyCImgIOException(cimg_library.CImgIOException* a) {
-        hko((std.exception*)a);
+        DestroyException((std.exception*)a);
     }
     internal static unsafe _iobuf* GetOrSetOutputStream(_iobuf* @file) {
         // Bit 0 of dno marks that the default stream was already fetched. The finally clears it
@@ -351,7 +351,7 @@ internal partial class Module1 {
         if (str != null && *str != 0) {
             sbyte* a;
             // 260 is the buffer size handed to GetShortPathNameA.
-            sbyte* b = (sbyte*)hkj(260u);
+            sbyte* b = (sbyte*)malloc(260u);
             // str is rewritten in place only when the call returns nonzero. Null, empty or failed
             // input leaves it untouched.
             if (GetShortPathNameA(str, b, 260u) != 0u) {
@@ -364,7 +364,7 @@ internal partial class Module1 {
                     a = (sbyte*)((nint)a + 1);
                 } while (c != 0);
             }
-            hki(b);
+            free(b);
         }
     }
     internal static unsafe void DestroyDisplay(cimg_library.CImgDisplay* a) {
@@ -417,7 +417,7 @@ internal partial class Module1 {
             } while (*b != 0);
         }
         d = (int)((nint)b - (nint)a);
-        era(os, a, (uint)d);
+        AssignString(os, a, (uint)d);
         c = new System.IntPtr((void*)a);
         // The unmanaged copy is freed only after the target string has taken its characters.
         System.Runtime.InteropServices.Marshal.FreeHGlobal(c);
@@ -439,23 +439,23 @@ internal partial class Module1 {
         } else {
             b = (sbyte*)from;
         }
-        a = equ(str, b, 0u, c);
+        a = FindString(str, b, 0u, c);
         // uint.MaxValue is the not-found result. Only the first match is replaced, and it is
         // replaced by the whole of to.
         if (a == uint.MaxValue) {
             return false;
         }
-        gio(str, a, (uint)(*(int*)((nint)from + 16)), to, 0u, uint.MaxValue);
+        ReplaceString(str, a, (uint)(*(int*)((nint)from + 16)), to, 0u, uint.MaxValue);
         return true;
     }
-    internal static unsafe std.ba* AssignString(std.ba* a, std.ba* _Right) {
-        return etw(a, _Right, 0u, uint.MaxValue);
+    internal static unsafe std.ba* AppendString(std.ba* a, std.ba* _Right) {
+        return AppendString(a, _Right, 0u, uint.MaxValue);
     }
     internal static unsafe void DestroyByteImage(cimg_library.zl* a) {
         // Memory is released only when the image does not share it (byte 16 clear). Shared data
         // belongs elsewhere.
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
     }
     internal static unsafe int GetImageWidth(cimg_library.zl* a) {
@@ -472,7 +472,7 @@ internal partial class Module1 {
     }
     internal static unsafe void DestroyFloatImage(cimg_library.zm* a) {
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
     }
     internal static unsafe cimg_library.zm* InitFloatImage(cimg_library.zm* a) {
@@ -489,13 +489,13 @@ internal partial class Module1 {
         // The pointer is released only when it no longer points at the inline storage starting 4
         // bytes in.
         if (!((int)b == (nint)a + 4)) {
-            hki(b);
+            free(b);
         }
     }
     internal static unsafe void FreeDynArrayB(tinyxml2.zo* a) {
         uint b = (uint)(*(int*)a);
         if (!((int)b == (nint)a + 4)) {
-            hki(b);
+            free(b);
         }
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -511,7 +511,7 @@ internal partial class Module1 {
     }
     internal static unsafe cimg_library.zl* ClearByteImage(cimg_library.zl* a) {
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
         *(int*)((nint)a + 12) = 0;
         *(int*)((nint)a + 8) = 0;
@@ -536,7 +536,7 @@ internal partial class Module1 {
         // The source is always left empty and unshared after the move. Its buffer is released only
         // when a does not share it.
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
         *(int*)((nint)a + 12) = 0;
         *(int*)((nint)a + 8) = 0;
@@ -575,17 +575,17 @@ internal partial class Module1 {
     }
     internal static unsafe void DestroyImageA(cimg_library.zu* a) {
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
     }
     internal static unsafe void DestroyImageB(cimg_library.zv* a) {
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
     }
     internal static unsafe void DestroyCharImage(cimg_library.zw* a) {
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -711,7 +711,7 @@ internal partial class Module1 {
     }
     internal static unsafe void DestroyImageC(cimg_library.zx* a) {
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
     }
     internal static unsafe void FillWideChars(std.bc* a, uint _Off, uint _Count, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) {
@@ -794,7 +794,7 @@ internal partial class Module1 {
     }
     internal static unsafe cimg_library.zw* ClearCharImage(cimg_library.zw* a) {
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
         *(int*)((nint)a + 12) = 0;
         *(int*)((nint)a + 8) = 0;
@@ -811,7 +811,7 @@ internal partial class Module1 {
             gjx(img, (sbyte*)*(int*)((nint)a + 20), (uint)(*(int*)a), (uint)(*(int*)((nint)a + 4)), (uint)(*(int*)((nint)a + 8)), (uint)(*(int*)((nint)a + 12)));
         }
         if (*(byte*)((nint)a + 16) == 0) {
-            hki(*(int*)((nint)a + 20));
+            free(*(int*)((nint)a + 20));
         }
         *(int*)((nint)a + 12) = 0;
         *(int*)((nint)a + 8) = 0;

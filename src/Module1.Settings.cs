@@ -71,14 +71,14 @@ internal partial class Module1
 	internal static unsafe sbyte* AllocateNativeText(string text)
 	{
 		byte[] bytes = Encoding.Default.GetBytes(text);
-		sbyte* copy = (sbyte*)hkj((uint)bytes.Length + 1);
+		sbyte* copy = (sbyte*)malloc((uint)bytes.Length + 1);
 		Marshal.Copy(bytes, 0, (IntPtr)copy, bytes.Length);
 		return copy;
 	}
 
 	internal static unsafe string GetHubName()
 	{
-		sbyte* name = (sbyte*)hkj(130u);
+		sbyte* name = (sbyte*)malloc(130u);
 		CopyHubName(name);
 		string text = new string(name);
 		delete(name);

@@ -13,7 +13,7 @@ internal partial class Module1
 	/// Compares bytes as unsigned, so 0x80 sorts after 0x7F. Returns only -1, 0 or 1, never the
 	/// byte difference. A zero _Count returns 0 without reading either pointer.
 	/// </summary>
-	internal static unsafe int epx(sbyte* _First1, sbyte* _First2, uint _Count)
+	internal static unsafe int CompareChars(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		for (uint i = 0u; i < _Count; i++)
 		{
@@ -34,24 +34,24 @@ internal partial class Module1
 	/// <summary>
 	/// Uses memmove, so the two ranges may overlap.
 	/// </summary>
-	internal static unsafe sbyte* epy(sbyte* _First1, sbyte* _First2, uint _Count)
+	internal static unsafe sbyte* MoveChars(sbyte* _First1, sbyte* _First2, uint _Count)
 	{
 		return (sbyte*)memmove(_First1, _First2, _Count);
 	}
 
 	internal static unsafe void eqa(std.runtime_error* self)
 	{
-		hko((std.exception*)self);
+		DestroyException((std.exception*)self);
 	}
 
 	internal static unsafe void eqc(std.system_error* self)
 	{
-		hko((std.exception*)self);
+		DestroyException((std.exception*)self);
 	}
 
 	internal static unsafe void eqe(std.ios_base.failure* self)
 	{
-		hko((std.exception*)self);
+		DestroyException((std.exception*)self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -79,15 +79,15 @@ internal partial class Module1
 	/// The std.ba layout used throughout: the size is at +16 and the capacity at +20. With capacity
 	/// below 16 the characters sit inline at offset 0. Otherwise offset 0 holds a 4-byte heap
 	/// pointer, so the layout holds only for 32-bit pointers. The empty inline state (capacity 15,
-	/// size 0, first byte 0) is written before era so that era never frees an uninitialised
+	/// size 0, first byte 0) is written before AssignString so that AssignString never frees an uninitialised
 	/// pointer.
 	/// </summary>
-	internal static unsafe std.ba* eqr(std.ba* self, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.ba* ConstructString(std.ba* self, sbyte* _Ptr, uint _Count)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
 		*(sbyte*)self = 0;
-		era(self, _Ptr, _Count);
+		AssignString(self, _Ptr, _Count);
 		return self;
 	}
 
@@ -95,7 +95,7 @@ internal partial class Module1
 	/// Frees the heap buffer only when capacity is at least 16. It then returns to the empty inline
 	/// state, so a second call finds capacity 15 and frees nothing.
 	/// </summary>
-	internal static unsafe void eqs(std.ba* self)
+	internal static unsafe void DestroyString(std.ba* self)
 	{
 		if (16u <= (uint)(*(int*)((ulong)self + 20uL)))
 		{
@@ -110,7 +110,7 @@ internal partial class Module1
 	/// _Ptr must point to a zero-terminated string, since it is read before any check. For "abc"
 	/// the length passed on is 3.
 	/// </summary>
-	internal static unsafe uint equ(std.ba* self, sbyte* _Ptr, uint _Off)
+	internal static unsafe uint FindString(std.ba* self, sbyte* _Ptr, uint _Off)
 	{
 		sbyte* ptr = _Ptr;
 		if (0 != *_Ptr)
@@ -122,14 +122,14 @@ internal partial class Module1
 			while (0 != *ptr);
 		}
 		int num = (int)ptr - (int)_Ptr;
-		return equ(self, _Ptr, _Off, (uint)num);
+		return FindString(self, _Ptr, _Off, (uint)num);
 	}
 
 	/// <summary>
 	/// Same scheme for two-byte characters: 8 units fit inline (capacity 7 plus terminator), so the
 	/// heap threshold is 8 rather than 16.
 	/// </summary>
-	internal static unsafe void eqv(std.bc* self)
+	internal static unsafe void DestroyWideString(std.bc* self)
 	{
 		if (8u <= (uint)(*(int*)((ulong)self + 20uL)))
 		{
@@ -140,17 +140,17 @@ internal partial class Module1
 		*(short*)self = 0;
 	}
 
-	internal static unsafe std.ba* eqr(std.ba* self, std.ba* _Right)
+	internal static unsafe std.ba* ConstructString(std.ba* self, std.ba* _Right)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
 		*(sbyte*)self = 0;
-		era(self, _Right, 0u, uint.MaxValue);
+		AssignString(self, _Right, 0u, uint.MaxValue);
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool erl(std.ba* self, sbyte* _Ptr)
+	internal static unsafe bool IsInsideString(std.ba* self, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -237,14 +237,14 @@ internal partial class Module1
 		return (std.bt._Node**)((ulong)_Pnode + 8uL);
 	}
 
-	internal static unsafe void esn(sbyte* _Left, sbyte* _Right)
+	internal static unsafe void SwapChars(sbyte* _Left, sbyte* _Right)
 	{
 		sbyte b = *_Left;
 		*_Left = *_Right;
 		*_Right = b;
 	}
 
-	internal static unsafe std.ba* eqr(std.ba* self, sbyte* _Ptr)
+	internal static unsafe std.ba* ConstructString(std.ba* self, sbyte* _Ptr)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
@@ -259,7 +259,7 @@ internal partial class Module1
 			while (0 != *end);
 		}
 		int length = (int)end - (int)_Ptr;
-		era(self, _Ptr, (uint)length);
+		AssignString(self, _Ptr, (uint)length);
 		return self;
 	}
 
@@ -268,7 +268,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The SocketAddress begins with a std.ba and is released by the same rule as eqs.
+	/// The SocketAddress begins with a std.ba and is released by the same rule as DestroyString.
 	/// </summary>
 	internal static unsafe void est(talk_base.SocketAddress* self)
 	{
@@ -306,7 +306,7 @@ internal partial class Module1
 		return hto(self, name);
 	}
 
-	internal static unsafe std.ba* eqr(std.ba* self)
+	internal static unsafe std.ba* ConstructString(std.ba* self)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
@@ -314,18 +314,18 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.ba* htn(std.ba* self, std.ba* _Right)
+	internal static unsafe std.ba* MoveConstructString(std.ba* self, std.ba* _Right)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
 		*(sbyte*)self = 0;
-		era(self, _Right);
+		AssignString(self, _Right);
 		return self;
 	}
 
-	internal static unsafe std.ba* esz(std.ba* self, std.ba* _Right)
+	internal static unsafe std.ba* SetString(std.ba* self, std.ba* _Right)
 	{
-		return era(self, _Right, 0u, uint.MaxValue);
+		return AssignString(self, _Right, 0u, uint.MaxValue);
 	}
 
 	/// <summary>
@@ -333,7 +333,7 @@ internal partial class Module1
 	/// size+1 bytes so the terminator comes along. A heap pointer is moved and cleared in _Right.
 	/// _Right ends with size and capacity 0 and owns no heap block, so destroying it frees nothing.
 	/// </summary>
-	internal static unsafe std.ba* era(std.ba* self, std.ba* _Right)
+	internal static unsafe std.ba* AssignString(std.ba* self, std.ba* _Right)
 	{
 		if (self != _Right)
 		{
@@ -365,7 +365,7 @@ internal partial class Module1
 	/// Equality by full three-way comparison; a length mismatch gives false.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool etc(std.ba* _Left, std.ba* _Right)
+	internal static unsafe bool StringEquals(std.ba* _Left, std.ba* _Right)
 	{
 		sbyte* ptr = (sbyte*)_Right;
 		int num = *(int*)((ulong)_Right + 16uL);
@@ -373,14 +373,14 @@ internal partial class Module1
 		{
 			ptr = (sbyte*)(*(int*)_Right);
 		}
-		return 0 == etb(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), ptr, (uint)num);
+		return 0 == CompareString(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), ptr, (uint)num);
 	}
 
 	/// <summary>
 	/// Builds a copy of _Src in place at _Pdest. A null _Pdest does nothing. The two-argument
 	/// delete is empty, so a throwing copy releases nothing here.
 	/// </summary>
-	internal static unsafe void etd(std.en* _Alval, std.ba* _Pdest, std.ba* _Src)
+	internal static unsafe void AllocatorConstruct(std.en* _Alval, std.ba* _Pdest, std.ba* _Src)
 	{
 		void* ptr = (void*)_Pdest;
 		sbyte* num = (sbyte*)ptr;
@@ -395,7 +395,7 @@ internal partial class Module1
 			*(int*)((ulong)_Pdest + 20uL) = 15;
 			*(int*)((ulong)_Pdest + 16uL) = 0;
 			*(sbyte*)_Pdest = 0;
-			era(_Pdest, _Src, 0u, uint.MaxValue);
+			AssignString(_Pdest, _Src, 0u, uint.MaxValue);
 			flag = true;
 		}
 		finally
@@ -512,12 +512,12 @@ internal partial class Module1
 		return (hkr((buzz.XmppTask*)self, ptr) == (buzz.XmppReturnStatus)0) ? 1 : 3;
 	}
 
-	internal static unsafe std.ba* htp(std.ba* self, std.ba* _Right)
+	internal static unsafe std.ba* MoveAssignString(std.ba* self, std.ba* _Right)
 	{
-		return era(self, _Right);
+		return AssignString(self, _Right);
 	}
 
-	internal static unsafe std.ba* etw(std.ba* self, sbyte* _Ptr)
+	internal static unsafe std.ba* AppendString(std.ba* self, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (0 != *_Ptr)
@@ -529,7 +529,7 @@ internal partial class Module1
 			while (0 != *ptr);
 		}
 		int num = (int)ptr - (int)_Ptr;
-		return etw(self, _Ptr, (uint)num);
+		return AppendString(self, _Ptr, (uint)num);
 	}
 
 	/// <summary>
@@ -640,32 +640,32 @@ internal partial class Module1
 
 	internal static unsafe void euw(buzz.Status* self, std.ba* v)
 	{
-		era((std.ba*)((ulong)self + 88uL), v, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 88uL), v, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void eux(buzz.Status* self, std.ba* h)
 	{
-		era((std.ba*)((ulong)self + 116uL), h, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 116uL), h, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void SetStatusSentTime(buzz.Status* self, std.ba* time)
 	{
-		era((std.ba*)((ulong)self + 144uL), time, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 144uL), time, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void SetStatusHubName(buzz.Status* self, std.ba* hub_name)
 	{
-		era((std.ba*)((ulong)self + 172uL), hub_name, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 172uL), hub_name, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void SetStatusHubId(buzz.Status* self, std.ba* hub_id)
 	{
-		era((std.ba*)((ulong)self + 200uL), hub_id, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 200uL), hub_id, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void SetStatusDeviceName(buzz.Status* self, std.ba* device_name)
 	{
-		era((std.ba*)((ulong)self + 228uL), device_name, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 228uL), device_name, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void evc(std.ei* self)
@@ -702,21 +702,21 @@ internal partial class Module1
 	/// _Roff and _Count select a substring of _Right. uint.MaxValue, as used by other callers here,
 	/// means through the end.
 	/// </summary>
-	internal static unsafe std.ba* eqr(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.ba* ConstructString(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
 		*(sbyte*)self = 0;
-		era(self, _Right, _Roff, _Count);
+		AssignString(self, _Right, _Roff, _Count);
 		return self;
 	}
 
-	internal static unsafe uint evm(std.ba* self)
+	internal static unsafe uint GetStringSize(std.ba* self)
 	{
 		return (uint)(*(int*)((ulong)self + 16uL));
 	}
 
-	internal static unsafe int etb(std.ba* self, sbyte* _Ptr)
+	internal static unsafe int CompareString(std.ba* self, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (0 != *_Ptr)
@@ -728,7 +728,7 @@ internal partial class Module1
 			while (0 != *ptr);
 		}
 		int num = (int)ptr - (int)_Ptr;
-		return etb(self, 0u, (uint)(*(int*)((ulong)self + 16uL)), _Ptr, (uint)num);
+		return CompareString(self, 0u, (uint)(*(int*)((ulong)self + 16uL)), _Ptr, (uint)num);
 	}
 
 	/// <summary>
@@ -765,7 +765,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool etc(std.ba* _Left, sbyte* _Right)
+	internal static unsafe bool StringEquals(std.ba* _Left, sbyte* _Right)
 	{
 		sbyte* ptr = _Right;
 		if (0 != *_Right)
@@ -777,7 +777,7 @@ internal partial class Module1
 			while (0 != *ptr);
 		}
 		int num = (int)ptr - (int)_Right;
-		return 0 == etb(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), _Right, (uint)num);
+		return 0 == CompareString(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), _Right, (uint)num);
 	}
 
 	/// <summary>
@@ -796,7 +796,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ewf(std.ba* _Left, sbyte* _Right)
+	internal static unsafe bool StringNotEquals(std.ba* _Left, sbyte* _Right)
 	{
 		sbyte* ptr = _Right;
 		if (0 != *_Right)
@@ -808,7 +808,7 @@ internal partial class Module1
 			while (0 != *ptr);
 		}
 		int num = (int)ptr - (int)_Right;
-		return 0 != etb(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), _Right, (uint)num);
+		return 0 != CompareString(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), _Right, (uint)num);
 	}
 
 	internal static unsafe int ewj(buzz.RosterSubResponseRecvTask* self)
@@ -825,9 +825,9 @@ internal partial class Module1
 	/// <summary>
 	/// Appends exactly one _Ch.
 	/// </summary>
-	internal static unsafe std.ba* ewy(std.ba* self, sbyte _Ch)
+	internal static unsafe std.ba* AppendChar(std.ba* self, sbyte _Ch)
 	{
-		return etw(self, 1u, _Ch);
+		return AppendString(self, 1u, _Ch);
 	}
 
 	internal static unsafe void exh(std.qj* self)
@@ -862,12 +862,12 @@ internal partial class Module1
 
 	internal static unsafe void SetUser(buzz.XmppUserSettings* self, std.ba* user)
 	{
-		era((std.ba*)self, user, 0u, uint.MaxValue);
+		AssignString((std.ba*)self, user, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void SetHost(buzz.XmppUserSettings* self, std.ba* host)
 	{
-		era((std.ba*)((ulong)self + 28uL), host, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 28uL), host, 0u, uint.MaxValue);
 	}
 
 	/// <summary>
@@ -875,13 +875,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void SetAuthToken(buzz.XmppUserSettings* self, std.ba* mechanism, std.ba* token)
 	{
-		era((std.ba*)((ulong)self + 60uL), mechanism, 0u, uint.MaxValue);
-		era((std.ba*)((ulong)self + 88uL), token, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 60uL), mechanism, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 88uL), token, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void SetResource(buzz.XmppUserSettings* self, std.ba* resource)
 	{
-		era((std.ba*)((ulong)self + 116uL), resource, 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 116uL), resource, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void SetUseTls(buzz.XmppUserSettings* self, buzz.TlsOptions use_tls)
@@ -896,7 +896,7 @@ internal partial class Module1
 
 	internal static unsafe void SetServer(buzz.XmppClientSettings* self, talk_base.SocketAddress* server)
 	{
-		hnw((talk_base.SocketAddress*)((ulong)self + 208uL), server);
+		CopySocketAddress((talk_base.SocketAddress*)((ulong)self + 208uL), server);
 	}
 
 	internal static unsafe void SetAllowLocalIps(FenreraCoreClient* self, [MarshalAs(UnmanagedType.U1)] bool allow_local_ips)
@@ -997,11 +997,11 @@ internal partial class Module1
 		}
 		*(int*)self = *(int*)other;
 		*(int*)((ulong)self + 4uL) = *(int*)((ulong)other + 4uL);
-		era((std.ba*)((ulong)self + 8uL), (std.ba*)((ulong)other + 8uL), 0u, uint.MaxValue);
-		era((std.ba*)((ulong)self + 36uL), (std.ba*)((ulong)other + 36uL), 0u, uint.MaxValue);
-		era((std.ba*)((ulong)self + 64uL), (std.ba*)((ulong)other + 64uL), 0u, uint.MaxValue);
-		era((std.ba*)((ulong)self + 92uL), (std.ba*)((ulong)other + 92uL), 0u, uint.MaxValue);
-		era((std.ba*)((ulong)self + 120uL), (std.ba*)((ulong)other + 120uL), 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 8uL), (std.ba*)((ulong)other + 8uL), 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 36uL), (std.ba*)((ulong)other + 36uL), 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 64uL), (std.ba*)((ulong)other + 64uL), 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 92uL), (std.ba*)((ulong)other + 92uL), 0u, uint.MaxValue);
+		AssignString((std.ba*)((ulong)self + 120uL), (std.ba*)((ulong)other + 120uL), 0u, uint.MaxValue);
 		return self;
 	}
 
@@ -1030,7 +1030,7 @@ internal partial class Module1
 		return (std.tk*)(*(int*)((ulong)client + 440uL));
 	}
 
-	internal static unsafe std.ba* esz(std.ba* self, sbyte* _Ptr)
+	internal static unsafe std.ba* SetString(std.ba* self, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (0 != *_Ptr)
@@ -1042,7 +1042,7 @@ internal partial class Module1
 			while (0 != *ptr);
 		}
 		int num = (int)ptr - (int)_Ptr;
-		return era(self, _Ptr, (uint)num);
+		return AssignString(self, _Ptr, (uint)num);
 	}
 
 	internal unsafe static std.tq* fdx(std.tp* ptr, std.tq* ret_val)
@@ -1082,7 +1082,7 @@ internal partial class Module1
 		{
 			ptr2 = (sbyte*)(*(int*)_Right);
 		}
-		return etb(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), ptr2, num) < 0;
+		return CompareString(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), ptr2, num) < 0;
 	}
 
 	internal unsafe static std.ua._Node** fhl(std.tp* ptr)

@@ -36,7 +36,7 @@ internal partial class Module1
 		heapBase = heapTop = a;
 	}
 
-	internal static unsafe void* hkj(uint size)
+	internal static unsafe void* malloc(uint size)
 	{
 		lock (heapLock)
 		{
@@ -72,7 +72,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void hki(void* p)
+	internal static unsafe void free(void* p)
 	{
 		if (p == null)
 		{
@@ -87,10 +87,9 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void hki(long p) => hki((void*)p);
-	internal static unsafe void* @new(uint size) => hkj(size);
-	internal static unsafe void delete(void* p) => hki(p);
-	internal static unsafe void free(void* p) => hki(p);
+	internal static unsafe void free(long p) => free((void*)p);
+	internal static unsafe void* @new(uint size) => malloc(size);
+	internal static unsafe void delete(void* p) => free(p);
 
 	internal static unsafe void* memmove(void* dst, void* src, uint count)
 	{
@@ -101,7 +100,7 @@ internal partial class Module1
 	/// <summary>
 	/// std::exception: the message pointer at +4 is freed when the byte at +8 says it is owned.
 	/// </summary>
-	internal static unsafe void hko(std.exception* self)
+	internal static unsafe void DestroyException(std.exception* self)
 	{
 		if (*((byte*)self + 8) != 0)
 		{
@@ -125,7 +124,7 @@ internal partial class Module1
 	{
 		if (gmtimeBuffer == null)
 		{
-			gmtimeBuffer = (tm*)hkj(36);
+			gmtimeBuffer = (tm*)malloc(36);
 		}
 		DateTime d = DateTimeOffset.FromUnixTimeSeconds(*t).UtcDateTime;
 		int* f = (int*)gmtimeBuffer;
@@ -143,7 +142,7 @@ internal partial class Module1
 	{
 		if (iob == null)
 		{
-			iob = (_iobuf*)hkj(96);
+			iob = (_iobuf*)malloc(96);
 		}
 		return iob;
 	}
@@ -230,9 +229,9 @@ internal partial class Module1
 	/// <summary>
 	/// talk_base::SocketAddress: the host name string, then port and address up to +40.
 	/// </summary>
-	internal static unsafe void hnw(talk_base.SocketAddress* self, talk_base.SocketAddress* other)
+	internal static unsafe void CopySocketAddress(talk_base.SocketAddress* self, talk_base.SocketAddress* other)
 	{
-		era((std.ba*)self, (std.ba*)other, 0u, uint.MaxValue);
+		AssignString((std.ba*)self, (std.ba*)other, 0u, uint.MaxValue);
 		memmove((byte*)self + 28, (byte*)other + 28, 12);
 	}
 
@@ -241,7 +240,7 @@ internal partial class Module1
 	/// <summary>
 	/// JMutex: a 4-byte slot with a GCHandle of the monitor, made on first lock.
 	/// </summary>
-	internal static unsafe void hpp(JMutex* m)
+	internal static unsafe void Lock(JMutex* m)
 	{
 		lock (mutexLock)
 		{
@@ -253,7 +252,7 @@ internal partial class Module1
 		System.Threading.Monitor.Enter(GCHandle.FromIntPtr(new IntPtr(*(int*)m)).Target);
 	}
 
-	internal static unsafe void hpq(JMutex* m)
+	internal static unsafe void Unlock(JMutex* m)
 	{
 		System.Threading.Monitor.Exit(GCHandle.FromIntPtr(new IntPtr(*(int*)m)).Target);
 	}

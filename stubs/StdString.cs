@@ -14,7 +14,7 @@ internal partial class Module1
 	/// Replaces n0 characters at off with count characters from source, or count copies of ch when
 	/// source is null; source may lie inside self.
 	/// </summary>
-	static unsafe std.ba* ReplaceString(std.ba* self, uint off, uint n0, sbyte* source, uint count, sbyte ch)
+	static unsafe std.ba* ReplaceRange(std.ba* self, uint off, uint n0, sbyte* source, uint count, sbyte ch)
 	{
 		uint size = (uint)(*(int*)((byte*)self + 16));
 		uint capacity = (uint)(*(int*)((byte*)self + 20));
@@ -31,7 +31,7 @@ internal partial class Module1
 		sbyte* copy = null;
 		if (source != null && source >= old && source <= old + size)
 		{
-			copy = (sbyte*)hkj(count + 1);
+			copy = (sbyte*)malloc(count + 1);
 			memmove(copy, source, count);
 			source = copy;
 		}
@@ -40,7 +40,7 @@ internal partial class Module1
 		if (newSize > newCapacity)
 		{
 			newCapacity = Math.Max(newSize | 15u, newCapacity + newCapacity / 2);
-			buffer = (sbyte*)hkj(newCapacity + 1);
+			buffer = (sbyte*)malloc(newCapacity + 1);
 			memmove(buffer, old, off);
 		}
 		memmove(buffer + off + count, old + off + n0, size - off - n0);
@@ -59,7 +59,7 @@ internal partial class Module1
 		}
 		*(int*)((byte*)self + 16) = (int)newSize;
 		*(int*)((byte*)self + 20) = (int)newCapacity;
-		hki(copy);
+		free(copy);
 		return self;
 	}
 
@@ -77,51 +77,51 @@ internal partial class Module1
 		return StringData(right) + roff;
 	}
 
-	internal static unsafe std.ba* era(std.ba* self, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.ba* AssignString(std.ba* self, sbyte* _Ptr, uint _Count)
 	{
-		return ReplaceString(self, 0u, uint.MaxValue, _Ptr, _Count, 0);
+		return ReplaceRange(self, 0u, uint.MaxValue, _Ptr, _Count, 0);
 	}
 
-	internal static unsafe std.ba* era(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.ba* AssignString(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
 	{
 		sbyte* source = Substring(_Right, _Roff, ref _Count);
-		return ReplaceString(self, 0u, uint.MaxValue, source, _Count, 0);
+		return ReplaceRange(self, 0u, uint.MaxValue, source, _Count, 0);
 	}
 
-	internal static unsafe std.ba* etw(std.ba* self, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.ba* AppendString(std.ba* self, sbyte* _Ptr, uint _Count)
 	{
-		return ReplaceString(self, (uint)(*(int*)((byte*)self + 16)), 0u, _Ptr, _Count, 0);
+		return ReplaceRange(self, (uint)(*(int*)((byte*)self + 16)), 0u, _Ptr, _Count, 0);
 	}
 
-	internal static unsafe std.ba* etw(std.ba* self, uint _Count, sbyte _Ch)
+	internal static unsafe std.ba* AppendString(std.ba* self, uint _Count, sbyte _Ch)
 	{
-		return ReplaceString(self, (uint)(*(int*)((byte*)self + 16)), 0u, null, _Count, _Ch);
+		return ReplaceRange(self, (uint)(*(int*)((byte*)self + 16)), 0u, null, _Count, _Ch);
 	}
 
-	internal static unsafe std.ba* etw(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
-	{
-		sbyte* source = Substring(_Right, _Roff, ref _Count);
-		return ReplaceString(self, (uint)(*(int*)((byte*)self + 16)), 0u, source, _Count, 0);
-	}
-
-	internal static unsafe std.ba* eri(std.ba* self, uint _Off, uint _Count)
-	{
-		return ReplaceString(self, _Off, _Count, null, 0u, 0);
-	}
-
-	internal static unsafe std.ba* gio(std.ba* self, uint _Off, uint _N0, std.ba* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.ba* AppendString(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
 	{
 		sbyte* source = Substring(_Right, _Roff, ref _Count);
-		return ReplaceString(self, _Off, _N0, source, _Count, 0);
+		return ReplaceRange(self, (uint)(*(int*)((byte*)self + 16)), 0u, source, _Count, 0);
+	}
+
+	internal static unsafe std.ba* EraseString(std.ba* self, uint _Off, uint _Count)
+	{
+		return ReplaceRange(self, _Off, _Count, null, 0u, 0);
+	}
+
+	internal static unsafe std.ba* ReplaceString(std.ba* self, uint _Off, uint _N0, std.ba* _Right, uint _Roff, uint _Count)
+	{
+		sbyte* source = Substring(_Right, _Roff, ref _Count);
+		return ReplaceRange(self, _Off, _N0, source, _Count, 0);
 	}
 
 	/// <summary>
 	/// Compares n0 characters at off with count characters at _Ptr: below zero, zero or above.
 	/// </summary>
-	internal static unsafe int etb(std.ba* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	internal static unsafe int CompareString(std.ba* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
 	{
 		sbyte* left = Substring(self, _Off, ref _N0);
-		int order = epx(left, _Ptr, Math.Min(_N0, _Count));
+		int order = CompareChars(left, _Ptr, Math.Min(_N0, _Count));
 		if (order != 0)
 		{
 			return order;
@@ -132,13 +132,13 @@ internal partial class Module1
 	/// <summary>
 	/// The first position at or after _Off where _Count characters of _Ptr stand, or uint.MaxValue.
 	/// </summary>
-	internal static unsafe uint equ(std.ba* self, sbyte* _Ptr, uint _Off, uint _Count)
+	internal static unsafe uint FindString(std.ba* self, sbyte* _Ptr, uint _Off, uint _Count)
 	{
 		uint size = (uint)(*(int*)((byte*)self + 16));
 		sbyte* data = StringData(self);
 		for (uint i = _Off; i <= size && _Count <= size - i; i++)
 		{
-			if (epx(data + i, _Ptr, _Count) == 0)
+			if (CompareChars(data + i, _Ptr, _Count) == 0)
 			{
 				return i;
 			}
