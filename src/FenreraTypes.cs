@@ -49,13 +49,13 @@ public struct _FenreraStreamingDevice { }
 /// gcroot of a FenreraProgressUI: a 4-byte GCHandle slot.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-public struct xv { }
+public struct FenreraProgressUIRoot { }
 
 /// <summary>
 /// gcroot of a FenreraUI: a 4-byte GCHandle slot.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-public struct acu { }
+public struct FenreraUIRoot { }
 
 /// <summary>
 /// What the engine reports back to the window.

@@ -42,9 +42,9 @@ internal partial class Module1 {
         return (sbyte*)((byte*)_Pnode + 189);
     }
 
-    internal static unsafe std.ba* fjb(std.um._Node* _Pnode)
+    internal static unsafe std.@string* fjb(std.um._Node* _Pnode)
     {
-        return (std.ba*)((byte*)_Pnode + 12);
+        return (std.@string*)((byte*)_Pnode + 12);
     }
 
     internal static unsafe std.um._Node** fjc(std.um._Node* _Pnode)
@@ -440,14 +440,14 @@ internal partial class Module1 {
         return _Val;
     }
 
-    internal static unsafe std.ba* fqc(std.ls* _Val)
+    internal static unsafe std.@string* fqc(std.ls* _Val)
     {
-        return (std.ba*)_Val;
+        return (std.@string*)_Val;
     }
 
-    internal static unsafe std.ba* fqn(std.tw* _Val)
+    internal static unsafe std.@string* fqn(std.tw* _Val)
     {
-        return (std.ba*)_Val;
+        return (std.@string*)_Val;
     }
 
     /// <summary>
@@ -735,7 +735,7 @@ internal partial class Module1 {
         if (_Pdest != null)
         {
             // Copies from _Src into _Pdest only when the destination exists.
-            fye((std.mf*)_Pdest, (std.ba*)_Src, (std.ba*)((byte*)_Src + 28));
+            fye((std.mf*)_Pdest, (std.@string*)_Src, (std.@string*)((byte*)_Src + 28));
         }
     }
 

@@ -255,12 +255,12 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool Parse(Reader* self, ba* document, Value* root, [MarshalAs(UnmanagedType.U1)] bool collectComments)
+	internal unsafe static bool Parse(Reader* self, @string* document, Value* root, [MarshalAs(UnmanagedType.U1)] bool collectComments)
 	{
 		// The document is first copied into the reader's own string at byte 48, so begin and end
 		// stay valid for as long as the reader holds that copy, even if the caller's string goes
 		// away.
-		ba* documentCopy = (ba*)((byte*)self + 48);
+		@string* documentCopy = (@string*)((byte*)self + 48);
 		AssignString(documentCopy, document, 0u, uint.MaxValue);
 		// Strings of capacity 16 or more keep their text on the heap, reached through the first
 		// word; smaller ones hold it inline, so the copy itself is the buffer.
@@ -272,7 +272,7 @@ internal partial class Module1
 
 	internal unsafe static Reader.ErrorInfo* ConstructErrorInfo(Reader.ErrorInfo* self)
 	{
-		ba* message = (ba*)((byte*)self + 12);
+		@string* message = (@string*)((byte*)self + 12);
 		((int*)message)[5] = 15;
 		((int*)message)[4] = 0;
 		*(sbyte*)message = 0;
@@ -281,7 +281,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyErrorInfo(Reader.ErrorInfo* self)
 	{
-		ba* message = (ba*)((byte*)self + 12);
+		@string* message = (@string*)((byte*)self + 12);
 		// The string is reset to empty inline after freeing, so a second destroy will not free the
 		// same buffer again.
 		if (16u <= (uint)((int*)message)[5])
@@ -450,7 +450,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void ResizeString(ba* self, uint _Newsize)
+	internal unsafe static void ResizeString(@string* self, uint _Newsize)
 	{
 		// Shrinking erases from _Newsize to the end. Growing appends zero bytes, so going from
 		// size 5 to 8 adds three.
@@ -636,7 +636,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyErrorInfo(ach* _Alval, Reader.ErrorInfo* _Pdest)
 	{
-		ba* message = (ba*)((byte*)_Pdest + 12);
+		@string* message = (@string*)((byte*)_Pdest + 12);
 		if (16u <= (uint)((int*)message)[5])
 		{
 			delete((void*)((int*)message)[0]);
@@ -653,7 +653,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeHandle(acu* self)
+	internal unsafe static void FreeHandle(FenreraUIRoot* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -831,7 +831,7 @@ internal partial class Module1
 		return (client != 0) ? GetRoster((FenreraCoreClient*)client) : null;
 	}
 
-	internal unsafe static void ProcessJid(FenreraNativeClientImplWin* self, ba* jid)
+	internal unsafe static void ProcessJid(FenreraNativeClientImplWin* self, @string* jid)
 	{
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
@@ -840,7 +840,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void SendSubscription(FenreraNativeClientImplWin* self, ba* to, int type)
+	internal unsafe static void SendSubscription(FenreraNativeClientImplWin* self, @string* to, int type)
 	{
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
@@ -849,7 +849,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void UpdateStatus(FenreraNativeClientImplWin* self, ba* status)
+	internal unsafe static void UpdateStatus(FenreraNativeClientImplWin* self, @string* status)
 	{
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
@@ -858,7 +858,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void UpdateStatus(FenreraNativeClientImplWin* self, ba* status, ba* signature)
+	internal unsafe static void UpdateStatus(FenreraNativeClientImplWin* self, @string* status, @string* signature)
 	{
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
@@ -867,7 +867,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void UpdateSignature(FenreraNativeClientImplWin* self, ba* sig)
+	internal unsafe static void UpdateSignature(FenreraNativeClientImplWin* self, @string* sig)
 	{
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
@@ -881,7 +881,7 @@ internal partial class Module1
 		return GetClientState((FenreraCoreClient*)((int*)self)[25]);
 	}
 
-	internal unsafe static int SendMessage(FenreraNativeClientImplWin* self, ba* to, ba* type, ba* message)
+	internal unsafe static int SendMessage(FenreraNativeClientImplWin* self, @string* to, @string* type, @string* message)
 	{
 		return 4;
 	}
@@ -890,7 +890,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void ProcessTarget(FenreraNativeClientImplWin* self, ba* to)
+	internal unsafe static void ProcessTarget(FenreraNativeClientImplWin* self, @string* to)
 	{
 		uint client = (uint)((int*)self)[25];
 		if (client != 0)
@@ -904,7 +904,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static int SendUriMessage(FenreraNativeClientImplWin* self, ba* to, ba* type, ba* message, ba* uri)
+	internal unsafe static int SendUriMessage(FenreraNativeClientImplWin* self, @string* to, @string* type, @string* message, @string* uri)
 	{
 		return 0;
 	}
@@ -1068,7 +1068,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static acu* SetHandleTarget(acu* self, FenreraUI t)
+	internal unsafe static FenreraUIRoot* SetHandleTarget(FenreraUIRoot* self, FenreraUI t)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;

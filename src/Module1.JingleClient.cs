@@ -46,7 +46,7 @@ internal partial class Module1
 	{
 		FenreraJingleClientThread* self = (FenreraJingleClientThread*)@new((uint)sizeof(FenreraJingleClientThread));
 		((int*)self)[108] = (int)GCHandle.ToIntPtr(GCHandle.Alloc(null));
-		SetHandleTarget((acu*)((int*)self + 108), ui);
+		SetHandleTarget((FenreraUIRoot*)((int*)self + 108), ui);
 		return self;
 	}
 
@@ -91,14 +91,14 @@ internal partial class Module1
 		}
 	}
 
-	static unsafe std.ba* NewString(string text)
+	static unsafe std.@string* NewString(string text)
 	{
-		std.ba* s = ConstructString((std.ba*)@new(28u));
+		std.@string* s = ConstructString((std.@string*)@new(28u));
 		MarshalString(text, s);
 		return s;
 	}
 
-	static unsafe void DeleteString(std.ba* s)
+	static unsafe void DeleteString(std.@string* s)
 	{
 		DestroyString(s);
 		delete(s);
@@ -123,21 +123,21 @@ internal partial class Module1
 		buzz.XmppClientSettings* settings = (buzz.XmppClientSettings*)@new((uint)sizeof(buzz.XmppClientSettings));
 		foreach (int offset in clientSettingsStrings)
 		{
-			ConstructString((std.ba*)((byte*)settings + offset));
+			ConstructString((std.@string*)((byte*)settings + offset));
 		}
 		string user = new string(GetAccountName());
-		std.ba* text = NewString(user);
+		std.@string* text = NewString(user);
 		SetUser((buzz.XmppUserSettings*)settings, text);
 		MarshalString(user.Contains("@") ? user.Substring(user.IndexOf('@') + 1) : user, text);
 		SetHost((buzz.XmppUserSettings*)settings, text);
-		std.ba* token = ConstructString((std.ba*)@new(28u), GetAccountToken());
+		std.@string* token = ConstructString((std.@string*)@new(28u), GetAccountToken());
 		MarshalString("X-OAUTH2", text);
 		SetAuthToken((buzz.XmppUserSettings*)settings, text, token);
 		MarshalString("hub", text);
 		SetResource((buzz.XmppUserSettings*)settings, text);
 		SetUseTls((buzz.XmppUserSettings*)settings, (buzz.TlsOptions)1);
 		talk_base.SocketAddress* server = (talk_base.SocketAddress*)@new((uint)sizeof(talk_base.SocketAddress));
-		ConstructString((std.ba*)server, (std.ba*)((byte*)settings + 28));
+		ConstructString((std.@string*)server, (std.@string*)((byte*)settings + 28));
 		*(int*)((byte*)server + 28) = 5222;
 		SetServer(settings, server);
 
@@ -165,7 +165,7 @@ internal partial class Module1
 			buzz.Status* presence = (buzz.Status*)@new((uint)sizeof(buzz.Status));
 			for (int offset = 88; offset <= 228; offset += 28)
 			{
-				ConstructString((std.ba*)((byte*)presence + offset));
+				ConstructString((std.@string*)((byte*)presence + offset));
 			}
 			*(int*)((byte*)client + 96) = (int)presence;
 			SetStatusShow(presence, buzz.Status.Show.SHOW_ONLINE);
@@ -193,7 +193,7 @@ internal partial class Module1
 			GCHandle.FromIntPtr(new IntPtr(*(int*)((byte*)client + 88))).Free();
 			for (int offset = 88; offset <= 228; offset += 28)
 			{
-				DestroyString((std.ba*)((byte*)presence + offset));
+				DestroyString((std.@string*)((byte*)presence + offset));
 			}
 			delete(presence);
 			SetClientState(client, ui, fenrera._ClientState.SignedOut);
@@ -201,10 +201,10 @@ internal partial class Module1
 		*(int*)((byte*)self + 232) = 0;
 		foreach (int offset in clientSettingsStrings)
 		{
-			DestroyString((std.ba*)((byte*)settings + offset));
+			DestroyString((std.@string*)((byte*)settings + offset));
 		}
 		delete(settings);
-		DestroyString((std.ba*)server);
+		DestroyString((std.@string*)server);
 		delete(server);
 		delete(nativeClient);
 		delete(sessionClient);
@@ -218,17 +218,17 @@ internal partial class Module1
 		if (e.Kind == "subscribe")
 		{
 			_FenreraRosterSubscriptionMsg* m = (_FenreraRosterSubscriptionMsg*)@new((uint)sizeof(_FenreraRosterSubscriptionMsg));
-			MarshalString(e.Jid, ConstructString((std.ba*)m));
-			MarshalString(e.Name, ConstructString((std.ba*)((byte*)m + 28)));
+			MarshalString(e.Jid, ConstructString((std.@string*)m));
+			MarshalString(e.Name, ConstructString((std.@string*)((byte*)m + 28)));
 			NotifyRosterSubscriptionMsg(self, m);
-			DestroyString((std.ba*)m);
-			DestroyString((std.ba*)((byte*)m + 28));
+			DestroyString((std.@string*)m);
+			DestroyString((std.@string*)((byte*)m + 28));
 			delete(m);
 		}
 		else
 		{
-			std.ba* device = NewString(e.Jid);
-			std.ba* path = NewString(e.Path);
+			std.@string* device = NewString(e.Jid);
+			std.@string* path = NewString(e.Path);
 			ServeFileRequest(GetMediaStreamSessionClient(client), device, path, e.Seconds);
 			DeleteString(device);
 			DeleteString(path);
@@ -238,7 +238,7 @@ internal partial class Module1
 	/// <summary>
 	/// Sends a subscription answer (SubscriptionSubscribed or SubscriptionUnsubscribed) to a contact.
 	/// </summary>
-	internal static unsafe void SendSubscription(uint client, std.ba* to, int type)
+	internal static unsafe void SendSubscription(uint client, std.@string* to, int type)
 	{
 		TalkSession session = GetTalkSession((FenreraCoreClient*)client);
 		if (session != null)
@@ -250,7 +250,7 @@ internal partial class Module1
 	/// <summary>
 	/// Updates the status text (+88) of the presence and sends it again.
 	/// </summary>
-	internal static unsafe void UpdateStatus(uint client, std.ba* status)
+	internal static unsafe void UpdateStatus(uint client, std.@string* status)
 	{
 		buzz.Status* presence = (buzz.Status*)*(int*)((byte*)client + 96);
 		TalkSession session = GetTalkSession((FenreraCoreClient*)client);
@@ -261,7 +261,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void UpdateStatus(uint client, std.ba* status, std.ba* signature)
+	internal static unsafe void UpdateStatus(uint client, std.@string* status, std.@string* signature)
 	{
 		UpdateSignature(client, signature);
 		UpdateStatus(client, status);
@@ -270,7 +270,7 @@ internal partial class Module1
 	/// <summary>
 	/// Keeps the signature (+116 of the presence) for the next presence sent.
 	/// </summary>
-	internal static unsafe void UpdateSignature(uint client, std.ba* signature)
+	internal static unsafe void UpdateSignature(uint client, std.@string* signature)
 	{
 		buzz.Status* presence = (buzz.Status*)*(int*)((byte*)client + 96);
 		if (presence != null)
@@ -280,11 +280,11 @@ internal partial class Module1
 	}
 
 	// Nothing shows what ProcessJid and ProcessTarget do on the core client: they do nothing.
-	internal static unsafe void ProcessJid(uint client, std.ba* jid)
+	internal static unsafe void ProcessJid(uint client, std.@string* jid)
 	{
 	}
 
-	internal static unsafe void ProcessTarget(uint client, std.ba* to)
+	internal static unsafe void ProcessTarget(uint client, std.@string* to)
 	{
 	}
 }

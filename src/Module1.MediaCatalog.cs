@@ -9,7 +9,7 @@ internal partial class Module1
 	static readonly string[] audioTypes = { ".mp3", ".m4a", ".aac", ".wav", ".flac", ".ogg", ".wma" };
 	static readonly string[] videoTypes = { ".mp4", ".m4v", ".mkv", ".avi", ".mov", ".wmv", ".3gp" };
 	static readonly string[] pictureTypes = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
-	// The std.ba fields of fenrera.FenreraMediaItem, as the media item text setters place them.
+	// The std::string fields of fenrera.FenreraMediaItem, as the media item text setters place them.
 	static readonly int[] mediaItemStrings = { 32, 60, 88, 116, 168, 196, 224 };
 
 	static string GetMediaType(string file)
@@ -34,9 +34,9 @@ internal partial class Module1
 	{
 		lock (scanLock)
 		{
-			xv* progress = (xv*)@new(4u);
+			FenreraProgressUIRoot* progress = (FenreraProgressUIRoot*)@new(4u);
 			*(int*)progress = (int)GCHandle.ToIntPtr(GCHandle.Alloc(ui));
-			std.ba* message = NewString("");
+			std.@string* message = NewString("");
 			var items = new List<IntPtr>();
 			foreach (string folder in folders)
 			{
@@ -54,7 +54,7 @@ internal partial class Module1
 					fenrera.FenreraMediaItem* item = (fenrera.FenreraMediaItem*)@new((uint)sizeof(fenrera.FenreraMediaItem));
 					foreach (int offset in mediaItemStrings)
 					{
-						ConstructString((std.ba*)((byte*)item + offset));
+						ConstructString((std.@string*)((byte*)item + offset));
 					}
 					MarshalString(Path.GetFileName(file), message);
 					SetMediaItemTextB(item, message);
@@ -76,7 +76,7 @@ internal partial class Module1
 			{
 				foreach (int offset in mediaItemStrings)
 				{
-					DestroyString((std.ba*)((byte*)item + offset));
+					DestroyString((std.@string*)((byte*)item + offset));
 				}
 				delete((void*)item);
 			}
@@ -87,14 +87,14 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe bool IsInMediaCatalog(std.ba* path)
+	internal static unsafe bool IsInMediaCatalog(std.@string* path)
 	{
 		LockMutex(CatalogMutex);
 		try
 		{
 			foreach (IntPtr item in mediaCatalog)
 			{
-				if (StringEquals((std.ba*)((byte*)item + 32), path))
+				if (StringEquals((std.@string*)((byte*)item + 32), path))
 				{
 					return true;
 				}
@@ -111,12 +111,12 @@ internal partial class Module1
 	/// Serves a device's request for a file: only a catalog file, to the linked account's own
 	/// devices or, when GetAllowFriendAccess() allows, a friend's, and no more than GetMaxConcurrentStreams() streams at once.
 	/// </summary>
-	internal static unsafe void ServeFileRequest(cricket.FenreraMediaStreamSessionClient* self, std.ba* device, std.ba* path, int seconds)
+	internal static unsafe void ServeFileRequest(cricket.FenreraMediaStreamSessionClient* self, std.@string* device, std.@string* path, int seconds)
 	{
 		FenreraCoreClient* client = (FenreraCoreClient*)*(int*)self;
 		TalkSession session = GetTalkSession(client);
 		sbyte* slash = AllocateNativeText("/");
-		std.ba* user = ConstructString((std.ba*)@new(28u), device, 0u, FindString(device, slash, 0u, 1u));
+		std.@string* user = ConstructString((std.@string*)@new(28u), device, 0u, FindString(device, slash, 0u, 1u));
 		delete(slash);
 		string refusal = null;
 		_FenreraStreamingDevice* entry = null;
@@ -138,9 +138,9 @@ internal partial class Module1
 			else
 			{
 				entry = (_FenreraStreamingDevice*)@new((uint)sizeof(_FenreraStreamingDevice));
-				ConstructString((std.ba*)entry, user);
-				ConstructString((std.ba*)((byte*)entry + 28), device);
-				ConstructString((std.ba*)((byte*)entry + 56), path);
+				ConstructString((std.@string*)entry, user);
+				ConstructString((std.@string*)((byte*)entry + 28), device);
+				ConstructString((std.@string*)((byte*)entry + 56), path);
 				streamingDevices.Add((IntPtr)entry);
 			}
 			UnlockMutex(CatalogMutex);
@@ -162,7 +162,7 @@ internal partial class Module1
 	{
 		byte[] chunk = new byte[65536];
 		byte* buffer = (byte*)malloc((uint)chunk.Length);
-		using (FileStream file = File.OpenRead(new string(StringData((std.ba*)((byte*)entry + 56)))))
+		using (FileStream file = File.OpenRead(new string(StringData((std.@string*)((byte*)entry + 56)))))
 		{
 			int read;
 			while ((read = file.Read(chunk, 0, chunk.Length)) > 0)
@@ -178,7 +178,7 @@ internal partial class Module1
 		UnlockMutex(CatalogMutex);
 		for (int offset = 0; offset <= 56; offset += 28)
 		{
-			DestroyString((std.ba*)((byte*)entry + offset));
+			DestroyString((std.@string*)((byte*)entry + offset));
 		}
 		delete(entry);
 		ReportStreamingDevices(ui);

@@ -69,11 +69,11 @@ internal partial class Module1 {
     internal static unsafe void DeallocateListNode(std.xn* a, std.xm._Node* _Ptr, uint __unnamed001) {
         delete((void*)_Ptr);
     }
-    internal static unsafe std.ba* GetStringMember(talk_base.xp* a) {
-        return (std.ba*)((nint)a + 4);
+    internal static unsafe std.@string* GetStringMember(talk_base.xp* a) {
+        return (std.@string*)((nint)a + 4);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe xv* CopyGcRoot(xv* a, xv* r) {
+    internal static unsafe FenreraProgressUIRoot* CopyGcRoot(FenreraProgressUIRoot* a, FenreraProgressUIRoot* r) {
         nint b = new System.IntPtr(*(int*)r);
         System.IntPtr c;
         System.Runtime.InteropServices.GCHandle d = (System.Runtime.InteropServices.GCHandle)b;
@@ -85,7 +85,7 @@ internal partial class Module1 {
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void FreeGcRoot(xv* a) {
+    internal static unsafe void FreeGcRoot(FenreraProgressUIRoot* a) {
         nint b = new System.IntPtr(*(int*)a);
         System.Runtime.InteropServices.GCHandle c = (System.Runtime.InteropServices.GCHandle)b;
         // The slot is zeroed after freeing, so it no longer holds the released handle value.
@@ -93,7 +93,7 @@ internal partial class Module1 {
         *(int*)a = 0;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe FenreraProgressUI GetProgressUI(xv* a) {
+    internal static unsafe FenreraProgressUI GetProgressUI(FenreraProgressUIRoot* a) {
         nint b = new System.IntPtr(*(int*)a);
         System.Runtime.InteropServices.GCHandle c = (System.Runtime.InteropServices.GCHandle)b;
         // The handle must still be allocated. A target of another type throws
@@ -123,8 +123,8 @@ internal partial class Module1 {
     internal static unsafe bool GetMediaItemFlagB(fenrera.FenreraMediaItem* a) {
         return *(byte*)((nint)a + 29) != 0;
     }
-    internal static unsafe void SetMediaItemTextD(fenrera.FenreraMediaItem* a, std.ba* n) {
-        AssignString((std.ba*)((nint)a + 116), n, 0u, uint.MaxValue);
+    internal static unsafe void SetMediaItemTextD(fenrera.FenreraMediaItem* a, std.@string* n) {
+        AssignString((std.@string*)((nint)a + 116), n, 0u, uint.MaxValue);
     }
     internal static unsafe void SetMediaItemFlagA(fenrera.FenreraMediaItem* a, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool b) {
         *(bool*)((nint)a + 28) = b;
@@ -145,14 +145,14 @@ internal partial class Module1 {
     /// Text fields start 28 bytes apart (32, 60, 88, 116, then 168, 196, 224). The tag fields at
     /// 144, 152 and 160 are 8 bytes apart.
     /// </summary>
-    internal static unsafe void SetMediaItemTextA(fenrera.FenreraMediaItem* a, std.ba* n) {
-        AssignString((std.ba*)((nint)a + 32), n, 0u, uint.MaxValue);
+    internal static unsafe void SetMediaItemTextA(fenrera.FenreraMediaItem* a, std.@string* n) {
+        AssignString((std.@string*)((nint)a + 32), n, 0u, uint.MaxValue);
     }
-    internal static unsafe void SetMediaItemTextB(fenrera.FenreraMediaItem* a, std.ba* n) {
-        AssignString((std.ba*)((nint)a + 60), n, 0u, uint.MaxValue);
+    internal static unsafe void SetMediaItemTextB(fenrera.FenreraMediaItem* a, std.@string* n) {
+        AssignString((std.@string*)((nint)a + 60), n, 0u, uint.MaxValue);
     }
-    internal static unsafe void SetMediaItemTextC(fenrera.FenreraMediaItem* a, std.ba* n) {
-        AssignString((std.ba*)((nint)a + 88), n, 0u, uint.MaxValue);
+    internal static unsafe void SetMediaItemTextC(fenrera.FenreraMediaItem* a, std.@string* n) {
+        AssignString((std.@string*)((nint)a + 88), n, 0u, uint.MaxValue);
     }
     internal static unsafe void SetMediaItemBitRate(fenrera.FenreraMediaItem* a, int br) {
         *(int*)a = br;
@@ -184,14 +184,14 @@ internal partial class Module1 {
     internal static unsafe int GetMediaItemNumberC(fenrera.FenreraMediaItem* a) {
         return *(int*)((nint)a + 16);
     }
-    internal static unsafe void SetMediaItemTextE(fenrera.FenreraMediaItem* a, std.ba* n) {
-        AssignString((std.ba*)((nint)a + 168), n, 0u, uint.MaxValue);
+    internal static unsafe void SetMediaItemTextE(fenrera.FenreraMediaItem* a, std.@string* n) {
+        AssignString((std.@string*)((nint)a + 168), n, 0u, uint.MaxValue);
     }
-    internal static unsafe void SetMediaItemTextF(fenrera.FenreraMediaItem* a, std.ba* n) {
-        AssignString((std.ba*)((nint)a + 196), n, 0u, uint.MaxValue);
+    internal static unsafe void SetMediaItemTextF(fenrera.FenreraMediaItem* a, std.@string* n) {
+        AssignString((std.@string*)((nint)a + 196), n, 0u, uint.MaxValue);
     }
-    internal static unsafe void SetMediaItemTextG(fenrera.FenreraMediaItem* a, std.ba* n) {
-        AssignString((std.ba*)((nint)a + 224), n, 0u, uint.MaxValue);
+    internal static unsafe void SetMediaItemTextG(fenrera.FenreraMediaItem* a, std.@string* n) {
+        AssignString((std.@string*)((nint)a + 224), n, 0u, uint.MaxValue);
     }
     internal static unsafe void LockMutex(JMutex* m) {
         Lock(m);
@@ -401,7 +401,7 @@ internal partial class Module1 {
     internal static unsafe tinyxml2.XMLElement* GetFirstChildElement(tinyxml2.XMLNode* a, sbyte* value) {
         return htr(a, value);
     }
-    internal static unsafe void MarshalString(string s, std.ba* os) {
+    internal static unsafe void MarshalString(string s, std.@string* os) {
         sbyte* a, b;
         nint c;
         int d;
@@ -428,7 +428,7 @@ internal partial class Module1 {
         MultiByteToWideChar(0u, 0u, charArray, -1, result, result_size);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool ReplaceFirst(std.ba* str, std.ba* from, std.ba* to) {
+    internal static unsafe bool ReplaceFirst(std.@string* str, std.@string* from, std.@string* to) {
         uint a;
         sbyte* b;
         uint c = (uint)(*(int*)((nint)from + 16));
@@ -448,7 +448,7 @@ internal partial class Module1 {
         ReplaceString(str, a, (uint)(*(int*)((nint)from + 16)), to, 0u, uint.MaxValue);
         return true;
     }
-    internal static unsafe std.ba* AppendString(std.ba* a, std.ba* _Right) {
+    internal static unsafe std.@string* AppendString(std.@string* a, std.@string* _Right) {
         return AppendString(a, _Right, 0u, uint.MaxValue);
     }
     internal static unsafe void DestroyByteImage(cimg_library.zl* a) {
@@ -504,7 +504,7 @@ internal partial class Module1 {
         return (byte)((byte)(*(int*)a == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe FenreraProgressUI ResolveProgressUI(xv* a) {
+    internal static unsafe FenreraProgressUI ResolveProgressUI(FenreraProgressUIRoot* a) {
         nint b = new System.IntPtr(*(int*)a);
         System.Runtime.InteropServices.GCHandle c = (System.Runtime.InteropServices.GCHandle)b;
         return (FenreraProgressUI)c.Target;
@@ -589,7 +589,7 @@ internal partial class Module1 {
         }
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsInsideWideString(std.bc* a, char* _Ptr) {
+    internal static unsafe bool IsInsideWideString(std.wstring* a, char* _Ptr) {
         if (_Ptr != null) {
             char* b, c;
             uint d = (uint)(*(int*)((nint)a + 20));
@@ -714,7 +714,7 @@ internal partial class Module1 {
             free(*(int*)((nint)a + 20));
         }
     }
-    internal static unsafe void FillWideChars(std.bc* a, uint _Off, uint _Count, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) {
+    internal static unsafe void FillWideChars(std.wstring* a, uint _Off, uint _Count, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) {
         char* b;
         uint c;
         char* d;

@@ -76,13 +76,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The std.ba layout used throughout: the size is at +16 and the capacity at +20. With capacity
+	/// The std::string layout used throughout: the size is at +16 and the capacity at +20. With capacity
 	/// below 16 the characters sit inline at offset 0. Otherwise offset 0 holds a 4-byte heap
 	/// pointer, so the layout holds only for 32-bit pointers. The empty inline state (capacity 15,
 	/// size 0, first byte 0) is written before AssignString so that AssignString never frees an uninitialised
 	/// pointer.
 	/// </summary>
-	internal static unsafe std.ba* ConstructString(std.ba* self, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.@string* ConstructString(std.@string* self, sbyte* _Ptr, uint _Count)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
@@ -95,7 +95,7 @@ internal partial class Module1
 	/// Frees the heap buffer only when capacity is at least 16. It then returns to the empty inline
 	/// state, so a second call finds capacity 15 and frees nothing.
 	/// </summary>
-	internal static unsafe void DestroyString(std.ba* self)
+	internal static unsafe void DestroyString(std.@string* self)
 	{
 		if (16u <= (uint)(*(int*)((ulong)self + 20uL)))
 		{
@@ -110,7 +110,7 @@ internal partial class Module1
 	/// _Ptr must point to a zero-terminated string, since it is read before any check. For "abc"
 	/// the length passed on is 3.
 	/// </summary>
-	internal static unsafe uint FindString(std.ba* self, sbyte* _Ptr, uint _Off)
+	internal static unsafe uint FindString(std.@string* self, sbyte* _Ptr, uint _Off)
 	{
 		sbyte* ptr = _Ptr;
 		if (0 != *_Ptr)
@@ -129,7 +129,7 @@ internal partial class Module1
 	/// Same scheme for two-byte characters: 8 units fit inline (capacity 7 plus terminator), so the
 	/// heap threshold is 8 rather than 16.
 	/// </summary>
-	internal static unsafe void DestroyWideString(std.bc* self)
+	internal static unsafe void DestroyWideString(std.wstring* self)
 	{
 		if (8u <= (uint)(*(int*)((ulong)self + 20uL)))
 		{
@@ -140,7 +140,7 @@ internal partial class Module1
 		*(short*)self = 0;
 	}
 
-	internal static unsafe std.ba* ConstructString(std.ba* self, std.ba* _Right)
+	internal static unsafe std.@string* ConstructString(std.@string* self, std.@string* _Right)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
@@ -150,7 +150,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsInsideString(std.ba* self, sbyte* _Ptr)
+	internal static unsafe bool IsInsideString(std.@string* self, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
@@ -244,7 +244,7 @@ internal partial class Module1
 		*_Right = b;
 	}
 
-	internal static unsafe std.ba* ConstructString(std.ba* self, sbyte* _Ptr)
+	internal static unsafe std.@string* ConstructString(std.@string* self, sbyte* _Ptr)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
@@ -268,7 +268,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The SocketAddress begins with a std.ba and is released by the same rule as DestroyString.
+	/// The SocketAddress begins with a std::string and is released by the same rule as DestroyString.
 	/// </summary>
 	internal static unsafe void est(talk_base.SocketAddress* self)
 	{
@@ -306,7 +306,7 @@ internal partial class Module1
 		return hto(self, name);
 	}
 
-	internal static unsafe std.ba* ConstructString(std.ba* self)
+	internal static unsafe std.@string* ConstructString(std.@string* self)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
@@ -314,7 +314,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.ba* MoveConstructString(std.ba* self, std.ba* _Right)
+	internal static unsafe std.@string* MoveConstructString(std.@string* self, std.@string* _Right)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
@@ -323,7 +323,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.ba* SetString(std.ba* self, std.ba* _Right)
+	internal static unsafe std.@string* SetString(std.@string* self, std.@string* _Right)
 	{
 		return AssignString(self, _Right, 0u, uint.MaxValue);
 	}
@@ -333,7 +333,7 @@ internal partial class Module1
 	/// size+1 bytes so the terminator comes along. A heap pointer is moved and cleared in _Right.
 	/// _Right ends with size and capacity 0 and owns no heap block, so destroying it frees nothing.
 	/// </summary>
-	internal static unsafe std.ba* AssignString(std.ba* self, std.ba* _Right)
+	internal static unsafe std.@string* AssignString(std.@string* self, std.@string* _Right)
 	{
 		if (self != _Right)
 		{
@@ -365,7 +365,7 @@ internal partial class Module1
 	/// Equality by full three-way comparison; a length mismatch gives false.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool StringEquals(std.ba* _Left, std.ba* _Right)
+	internal static unsafe bool StringEquals(std.@string* _Left, std.@string* _Right)
 	{
 		sbyte* ptr = (sbyte*)_Right;
 		int num = *(int*)((ulong)_Right + 16uL);
@@ -380,7 +380,7 @@ internal partial class Module1
 	/// Builds a copy of _Src in place at _Pdest. A null _Pdest does nothing. The two-argument
 	/// delete is empty, so a throwing copy releases nothing here.
 	/// </summary>
-	internal static unsafe void AllocatorConstruct(std.en* _Alval, std.ba* _Pdest, std.ba* _Src)
+	internal static unsafe void AllocatorConstruct(std.en* _Alval, std.@string* _Pdest, std.@string* _Src)
 	{
 		void* ptr = (void*)_Pdest;
 		sbyte* num = (sbyte*)ptr;
@@ -481,14 +481,14 @@ internal partial class Module1
 		return 0 != *(sbyte*)((ulong)self + 85uL);
 	}
 
-	internal static unsafe std.ba* etq(buzz.Status* self)
+	internal static unsafe std.@string* etq(buzz.Status* self)
 	{
-		return (std.ba*)((ulong)self + 88uL);
+		return (std.@string*)((ulong)self + 88uL);
 	}
 
-	internal static unsafe std.ba* etr(buzz.Status* self)
+	internal static unsafe std.@string* etr(buzz.Status* self)
 	{
-		return (std.ba*)((ulong)self + 228uL);
+		return (std.@string*)((ulong)self + 228uL);
 	}
 
 	internal static unsafe void ets(std.bh* self)
@@ -512,12 +512,12 @@ internal partial class Module1
 		return (hkr((buzz.XmppTask*)self, ptr) == (buzz.XmppReturnStatus)0) ? 1 : 3;
 	}
 
-	internal static unsafe std.ba* MoveAssignString(std.ba* self, std.ba* _Right)
+	internal static unsafe std.@string* MoveAssignString(std.@string* self, std.@string* _Right)
 	{
 		return AssignString(self, _Right);
 	}
 
-	internal static unsafe std.ba* AppendString(std.ba* self, sbyte* _Ptr)
+	internal static unsafe std.@string* AppendString(std.@string* self, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (0 != *_Ptr)
@@ -638,34 +638,34 @@ internal partial class Module1
 		*(bool*)((ulong)self + 85uL) = f;
 	}
 
-	internal static unsafe void euw(buzz.Status* self, std.ba* v)
+	internal static unsafe void euw(buzz.Status* self, std.@string* v)
 	{
-		AssignString((std.ba*)((ulong)self + 88uL), v, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 88uL), v, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void eux(buzz.Status* self, std.ba* h)
+	internal static unsafe void eux(buzz.Status* self, std.@string* h)
 	{
-		AssignString((std.ba*)((ulong)self + 116uL), h, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 116uL), h, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void SetStatusSentTime(buzz.Status* self, std.ba* time)
+	internal static unsafe void SetStatusSentTime(buzz.Status* self, std.@string* time)
 	{
-		AssignString((std.ba*)((ulong)self + 144uL), time, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 144uL), time, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void SetStatusHubName(buzz.Status* self, std.ba* hub_name)
+	internal static unsafe void SetStatusHubName(buzz.Status* self, std.@string* hub_name)
 	{
-		AssignString((std.ba*)((ulong)self + 172uL), hub_name, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 172uL), hub_name, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void SetStatusHubId(buzz.Status* self, std.ba* hub_id)
+	internal static unsafe void SetStatusHubId(buzz.Status* self, std.@string* hub_id)
 	{
-		AssignString((std.ba*)((ulong)self + 200uL), hub_id, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 200uL), hub_id, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void SetStatusDeviceName(buzz.Status* self, std.ba* device_name)
+	internal static unsafe void SetStatusDeviceName(buzz.Status* self, std.@string* device_name)
 	{
-		AssignString((std.ba*)((ulong)self + 228uL), device_name, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 228uL), device_name, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void evc(std.ei* self)
@@ -702,7 +702,7 @@ internal partial class Module1
 	/// _Roff and _Count select a substring of _Right. uint.MaxValue, as used by other callers here,
 	/// means through the end.
 	/// </summary>
-	internal static unsafe std.ba* ConstructString(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.@string* ConstructString(std.@string* self, std.@string* _Right, uint _Roff, uint _Count)
 	{
 		*(int*)((ulong)self + 20uL) = 15;
 		*(int*)((ulong)self + 16uL) = 0;
@@ -711,12 +711,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe uint GetStringSize(std.ba* self)
+	internal static unsafe uint GetStringSize(std.@string* self)
 	{
 		return (uint)(*(int*)((ulong)self + 16uL));
 	}
 
-	internal static unsafe int CompareString(std.ba* self, sbyte* _Ptr)
+	internal static unsafe int CompareString(std.@string* self, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (0 != *_Ptr)
@@ -765,7 +765,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool StringEquals(std.ba* _Left, sbyte* _Right)
+	internal static unsafe bool StringEquals(std.@string* _Left, sbyte* _Right)
 	{
 		sbyte* ptr = _Right;
 		if (0 != *_Right)
@@ -796,7 +796,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool StringNotEquals(std.ba* _Left, sbyte* _Right)
+	internal static unsafe bool StringNotEquals(std.@string* _Left, sbyte* _Right)
 	{
 		sbyte* ptr = _Right;
 		if (0 != *_Right)
@@ -825,7 +825,7 @@ internal partial class Module1
 	/// <summary>
 	/// Appends exactly one _Ch.
 	/// </summary>
-	internal static unsafe std.ba* AppendChar(std.ba* self, sbyte _Ch)
+	internal static unsafe std.@string* AppendChar(std.@string* self, sbyte _Ch)
 	{
 		return AppendString(self, 1u, _Ch);
 	}
@@ -842,9 +842,9 @@ internal partial class Module1
 		return hoc();
 	}
 
-	internal static unsafe std.ba* exu(talk_base.InsecureCryptStringImpl* self)
+	internal static unsafe std.@string* exu(talk_base.InsecureCryptStringImpl* self)
 	{
-		return (std.ba*)((ulong)self + 4uL);
+		return (std.@string*)((ulong)self + 4uL);
 	}
 
 	internal static unsafe uint exw(talk_base.InsecureCryptStringImpl* self)
@@ -860,28 +860,28 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void SetUser(buzz.XmppUserSettings* self, std.ba* user)
+	internal static unsafe void SetUser(buzz.XmppUserSettings* self, std.@string* user)
 	{
-		AssignString((std.ba*)self, user, 0u, uint.MaxValue);
+		AssignString((std.@string*)self, user, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void SetHost(buzz.XmppUserSettings* self, std.ba* host)
+	internal static unsafe void SetHost(buzz.XmppUserSettings* self, std.@string* host)
 	{
-		AssignString((std.ba*)((ulong)self + 28uL), host, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 28uL), host, 0u, uint.MaxValue);
 	}
 
 	/// <summary>
 	/// Mechanism and token are always set together.
 	/// </summary>
-	internal static unsafe void SetAuthToken(buzz.XmppUserSettings* self, std.ba* mechanism, std.ba* token)
+	internal static unsafe void SetAuthToken(buzz.XmppUserSettings* self, std.@string* mechanism, std.@string* token)
 	{
-		AssignString((std.ba*)((ulong)self + 60uL), mechanism, 0u, uint.MaxValue);
-		AssignString((std.ba*)((ulong)self + 88uL), token, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 60uL), mechanism, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 88uL), token, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe void SetResource(buzz.XmppUserSettings* self, std.ba* resource)
+	internal static unsafe void SetResource(buzz.XmppUserSettings* self, std.@string* resource)
 	{
-		AssignString((std.ba*)((ulong)self + 116uL), resource, 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 116uL), resource, 0u, uint.MaxValue);
 	}
 
 	internal static unsafe void SetUseTls(buzz.XmppUserSettings* self, buzz.TlsOptions use_tls)
@@ -997,11 +997,11 @@ internal partial class Module1
 		}
 		*(int*)self = *(int*)other;
 		*(int*)((ulong)self + 4uL) = *(int*)((ulong)other + 4uL);
-		AssignString((std.ba*)((ulong)self + 8uL), (std.ba*)((ulong)other + 8uL), 0u, uint.MaxValue);
-		AssignString((std.ba*)((ulong)self + 36uL), (std.ba*)((ulong)other + 36uL), 0u, uint.MaxValue);
-		AssignString((std.ba*)((ulong)self + 64uL), (std.ba*)((ulong)other + 64uL), 0u, uint.MaxValue);
-		AssignString((std.ba*)((ulong)self + 92uL), (std.ba*)((ulong)other + 92uL), 0u, uint.MaxValue);
-		AssignString((std.ba*)((ulong)self + 120uL), (std.ba*)((ulong)other + 120uL), 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 8uL), (std.@string*)((ulong)other + 8uL), 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 36uL), (std.@string*)((ulong)other + 36uL), 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 64uL), (std.@string*)((ulong)other + 64uL), 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 92uL), (std.@string*)((ulong)other + 92uL), 0u, uint.MaxValue);
+		AssignString((std.@string*)((ulong)self + 120uL), (std.@string*)((ulong)other + 120uL), 0u, uint.MaxValue);
 		return self;
 	}
 
@@ -1030,7 +1030,7 @@ internal partial class Module1
 		return (std.tk*)(*(int*)((ulong)client + 440uL));
 	}
 
-	internal static unsafe std.ba* SetString(std.ba* self, sbyte* _Ptr)
+	internal static unsafe std.@string* SetString(std.@string* self, sbyte* _Ptr)
 	{
 		sbyte* ptr = _Ptr;
 		if (0 != *_Ptr)
@@ -1074,7 +1074,7 @@ internal partial class Module1
 	/// first.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool fhi(std.gt* ptr, std.ba* _Left, std.ba* _Right)
+	internal unsafe static bool fhi(std.gt* ptr, std.@string* _Left, std.@string* _Right)
 	{
 		sbyte* ptr2 = (sbyte*)_Right;
 		uint num = (uint)(*(int*)((ulong)_Right + 16uL));
@@ -1109,9 +1109,9 @@ internal partial class Module1
 		return (sbyte*)_Pnode + 69;
 	}
 
-	internal unsafe static std.ba* fhq(std.ua._Node* _Pnode)
+	internal unsafe static std.@string* fhq(std.ua._Node* _Pnode)
 	{
-		return (std.ba*)((ulong)_Pnode + 12uL);
+		return (std.@string*)((ulong)_Pnode + 12uL);
 	}
 
 	internal unsafe static std.ua._Node** fhr(std.ua._Node* _Pnode)

@@ -231,7 +231,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void CopySocketAddress(talk_base.SocketAddress* self, talk_base.SocketAddress* other)
 	{
-		AssignString((std.ba*)self, (std.ba*)other, 0u, uint.MaxValue);
+		AssignString((std.@string*)self, (std.@string*)other, 0u, uint.MaxValue);
 		memmove((byte*)self + 28, (byte*)other + 28, 12);
 	}
 

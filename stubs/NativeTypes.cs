@@ -160,8 +160,8 @@ namespace std
     public struct acl { }
     public struct acm { }
     public struct acq { }
-    [StructLayout(LayoutKind.Sequential, Size = 28)] public struct ba { }
-    public struct bc { }
+    [StructLayout(LayoutKind.Sequential, Size = 28)] public struct @string { }
+    public struct wstring { }
     public struct bd { }
     public struct be { }
     public struct bf { }

@@ -5,7 +5,7 @@ using System;
 
 internal partial class Module1
 {
-	internal static unsafe sbyte* StringData(std.ba* self)
+	internal static unsafe sbyte* StringData(std.@string* self)
 	{
 		return 16u <= (uint)(*(int*)((byte*)self + 20)) ? (sbyte*)*(int*)self : (sbyte*)self;
 	}
@@ -14,7 +14,7 @@ internal partial class Module1
 	/// Replaces n0 characters at off with count characters from source, or count copies of ch when
 	/// source is null; source may lie inside self.
 	/// </summary>
-	static unsafe std.ba* ReplaceRange(std.ba* self, uint off, uint n0, sbyte* source, uint count, sbyte ch)
+	static unsafe std.@string* ReplaceRange(std.@string* self, uint off, uint n0, sbyte* source, uint count, sbyte ch)
 	{
 		uint size = (uint)(*(int*)((byte*)self + 16));
 		uint capacity = (uint)(*(int*)((byte*)self + 20));
@@ -63,7 +63,7 @@ internal partial class Module1
 		return self;
 	}
 
-	static unsafe sbyte* Substring(std.ba* right, uint roff, ref uint count)
+	static unsafe sbyte* Substring(std.@string* right, uint roff, ref uint count)
 	{
 		uint size = (uint)(*(int*)((byte*)right + 16));
 		if (roff > size)
@@ -77,39 +77,39 @@ internal partial class Module1
 		return StringData(right) + roff;
 	}
 
-	internal static unsafe std.ba* AssignString(std.ba* self, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.@string* AssignString(std.@string* self, sbyte* _Ptr, uint _Count)
 	{
 		return ReplaceRange(self, 0u, uint.MaxValue, _Ptr, _Count, 0);
 	}
 
-	internal static unsafe std.ba* AssignString(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.@string* AssignString(std.@string* self, std.@string* _Right, uint _Roff, uint _Count)
 	{
 		sbyte* source = Substring(_Right, _Roff, ref _Count);
 		return ReplaceRange(self, 0u, uint.MaxValue, source, _Count, 0);
 	}
 
-	internal static unsafe std.ba* AppendString(std.ba* self, sbyte* _Ptr, uint _Count)
+	internal static unsafe std.@string* AppendString(std.@string* self, sbyte* _Ptr, uint _Count)
 	{
 		return ReplaceRange(self, (uint)(*(int*)((byte*)self + 16)), 0u, _Ptr, _Count, 0);
 	}
 
-	internal static unsafe std.ba* AppendString(std.ba* self, uint _Count, sbyte _Ch)
+	internal static unsafe std.@string* AppendString(std.@string* self, uint _Count, sbyte _Ch)
 	{
 		return ReplaceRange(self, (uint)(*(int*)((byte*)self + 16)), 0u, null, _Count, _Ch);
 	}
 
-	internal static unsafe std.ba* AppendString(std.ba* self, std.ba* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.@string* AppendString(std.@string* self, std.@string* _Right, uint _Roff, uint _Count)
 	{
 		sbyte* source = Substring(_Right, _Roff, ref _Count);
 		return ReplaceRange(self, (uint)(*(int*)((byte*)self + 16)), 0u, source, _Count, 0);
 	}
 
-	internal static unsafe std.ba* EraseString(std.ba* self, uint _Off, uint _Count)
+	internal static unsafe std.@string* EraseString(std.@string* self, uint _Off, uint _Count)
 	{
 		return ReplaceRange(self, _Off, _Count, null, 0u, 0);
 	}
 
-	internal static unsafe std.ba* ReplaceString(std.ba* self, uint _Off, uint _N0, std.ba* _Right, uint _Roff, uint _Count)
+	internal static unsafe std.@string* ReplaceString(std.@string* self, uint _Off, uint _N0, std.@string* _Right, uint _Roff, uint _Count)
 	{
 		sbyte* source = Substring(_Right, _Roff, ref _Count);
 		return ReplaceRange(self, _Off, _N0, source, _Count, 0);
@@ -118,7 +118,7 @@ internal partial class Module1
 	/// <summary>
 	/// Compares n0 characters at off with count characters at _Ptr: below zero, zero or above.
 	/// </summary>
-	internal static unsafe int CompareString(std.ba* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+	internal static unsafe int CompareString(std.@string* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
 	{
 		sbyte* left = Substring(self, _Off, ref _N0);
 		int order = CompareChars(left, _Ptr, Math.Min(_N0, _Count));
@@ -132,7 +132,7 @@ internal partial class Module1
 	/// <summary>
 	/// The first position at or after _Off where _Count characters of _Ptr stand, or uint.MaxValue.
 	/// </summary>
-	internal static unsafe uint FindString(std.ba* self, sbyte* _Ptr, uint _Off, uint _Count)
+	internal static unsafe uint FindString(std.@string* self, sbyte* _Ptr, uint _Off, uint _Count)
 	{
 		uint size = (uint)(*(int*)((byte*)self + 16));
 		sbyte* data = StringData(self);

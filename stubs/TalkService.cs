@@ -39,7 +39,7 @@ internal class TalkSession
 	static readonly object logLock = new object();
 	readonly ConcurrentQueue<TalkEvent> events = new ConcurrentQueue<TalkEvent>();
 
-	internal static unsafe string Text(std.ba* s)
+	internal static unsafe string Text(std.@string* s)
 	{
 		return new string(Module1.StringData(s));
 	}
@@ -62,8 +62,8 @@ internal class TalkSession
 	/// </summary>
 	public static unsafe TalkSession Login(buzz.XmppClientSettings* settings)
 	{
-		string user = Text((std.ba*)settings);
-		string token = Text((std.ba*)((byte*)settings + 88));
+		string user = Text((std.@string*)settings);
+		string token = Text((std.@string*)((byte*)settings + 88));
 		AccountService account = AccountService.RequestAccount();
 		if (account == null || user == "" || account.AccountName != user || account.Token != token)
 		{
@@ -71,7 +71,7 @@ internal class TalkSession
 			return null;
 		}
 		var session = new TalkSession();
-		Log("login " + user + "/" + Text((std.ba*)((byte*)settings + 116)));
+		Log("login " + user + "/" + Text((std.@string*)((byte*)settings + 116)));
 		string file = Environment.GetEnvironmentVariable("FENRERA_TALK_EVENTS");
 		if (!string.IsNullOrEmpty(file) && File.Exists(file))
 		{
@@ -103,20 +103,20 @@ internal class TalkSession
 	/// </summary>
 	public unsafe void SendPresence(buzz.Status* status)
 	{
-		Log("presence hub=" + Text((std.ba*)((byte*)status + 172)) + " id=" + Text((std.ba*)((byte*)status + 200)) + " device=" + Text((std.ba*)((byte*)status + 228)));
+		Log("presence hub=" + Text((std.@string*)((byte*)status + 172)) + " id=" + Text((std.@string*)((byte*)status + 200)) + " device=" + Text((std.@string*)((byte*)status + 228)));
 	}
 
-	public unsafe void SendSubscription(std.ba* to, int type)
+	public unsafe void SendSubscription(std.@string* to, int type)
 	{
 		Log("subscription " + Text(to) + (type == Module1.SubscriptionSubscribed ? " subscribed" : " unsubscribed"));
 	}
 
-	public unsafe void Refuse(std.ba* device, std.ba* path, string reason)
+	public unsafe void Refuse(std.@string* device, std.@string* path, string reason)
 	{
 		Log("refused " + Text(device) + " " + Text(path) + ": " + reason);
 	}
 
-	public unsafe TalkStream OpenStream(std.ba* device, std.ba* path, int seconds)
+	public unsafe TalkStream OpenStream(std.@string* device, std.@string* path, int seconds)
 	{
 		return new TalkStream { Device = Text(device), Path = Text(path), Seconds = seconds, Clock = Stopwatch.StartNew() };
 	}

@@ -58,7 +58,7 @@ internal partial class Module1
 	internal static unsafe void fwf(std.ur* a) { }
 	internal static unsafe void fwg(std.uu* a) { }
 	internal static unsafe void fyd(std.tw* a, std.tw* other) { }
-	internal static unsafe void fye(std.mf* a, std.ba* first, std.ba* last) { }
+	internal static unsafe void fye(std.mf* a, std.@string* first, std.@string* last) { }
 	internal static unsafe void gaw(std.je* a, int length, sbyte* val) { }
 	internal static unsafe buzz.XmppReturnStatus hkr(buzz.XmppTask* a, buzz.XmlElement* e) => 0;
 	internal static unsafe buzz.XmlElement* hks(buzz.XmppTask* a) => null;
