@@ -6,25 +6,25 @@ internal partial class Module1 {
     /// Frees one node. The count argument and self are ignored, so exactly one delete happens
     /// regardless of the count passed. The same holds for each single-node release below.
     /// </summary>
-    internal static unsafe void fhx(std.uc* self, std.ua._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.uc* self, std.ua._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fic(std.jd* self)
+    internal static unsafe void DeleteHead(std.jd* self)
     {
         // The owned block is the pointer stored 4 bytes into self.
         delete(*((void**)((uint)self + 4)));
     }
 
-    internal static unsafe std.um._Node** fiw(std.tt* self)
+    internal static unsafe std.um._Node** RootNode(std.tt* self)
     {
         // Reads the pointer stored at self + 4 and returns the address 4 bytes into the block it
         // points to. That means self + 4 must hold a valid pointer before this is called.
         return (std.um._Node**)(*((uint*)((uint)self + 4)) + 4);
     }
 
-    internal static unsafe void fiy(std.un* self)
+    internal static unsafe void DeleteHead(std.un* self)
     {
         delete(*((void**)((uint)self + 4)));
     }
@@ -32,47 +32,47 @@ internal partial class Module1 {
     /// <summary>
     /// Returns addresses inside the node, not copies. Writing through the result changes the node.
     /// </summary>
-    internal static unsafe sbyte* fiz(std.um._Node* _Pnode)
+    internal static unsafe sbyte* NodeColor(std.um._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 188);
     }
 
-    internal static unsafe sbyte* fja(std.um._Node* _Pnode)
+    internal static unsafe sbyte* NodeIsNil(std.um._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 189);
     }
 
-    internal static unsafe std.@string* fjb(std.um._Node* _Pnode)
+    internal static unsafe std.@string* NodeKey(std.um._Node* _Pnode)
     {
         return (std.@string*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe std.um._Node** fjc(std.um._Node* _Pnode)
+    internal static unsafe std.um._Node** NodeLeft(std.um._Node* _Pnode)
     {
         return (std.um._Node**)_Pnode;
     }
 
-    internal static unsafe std.um._Node** fjd(std.um._Node* _Pnode)
+    internal static unsafe std.um._Node** NodeParent(std.um._Node* _Pnode)
     {
         return (std.um._Node**)((std.um._Node**)_Pnode + 1);
     }
 
-    internal static unsafe std.um._Node** fje(std.um._Node* _Pnode)
+    internal static unsafe std.um._Node** NodeRight(std.um._Node* _Pnode)
     {
         return (std.um._Node**)((std.um._Node**)_Pnode + 2);
     }
 
-    internal static unsafe std.tw* fjf(std.um._Node* _Pnode)
+    internal static unsafe std.tw* NodeValue(std.um._Node* _Pnode)
     {
         return (std.tw*)((std.um._Node**)_Pnode + 3);
     }
 
-    internal static unsafe void fji(std.uo* self, std.um._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.uo* self, std.um._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fjj(std.uq* self)
+    internal static unsafe void DeleteHead(std.uq* self)
     {
         delete(*((void**)((uint)self + 4)));
     }
@@ -87,19 +87,19 @@ internal partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool fjl(std.sj* self, std.sj* _Right)
+    internal static unsafe bool IteratorEquals(std.sj* self, std.sj* _Right)
     {
         // Only the first pointer-sized field is compared, so two objects are equal exactly when
         // they refer to the same underlying position.
         return *((void**)self) == *((void**)_Right);
     }
 
-    internal static unsafe std.um._Node* fjm(std.ur* self)
+    internal static unsafe std.um._Node* GetNode(std.ur* self)
     {
         return (std.um._Node*)*((void**)self);
     }
 
-    internal static unsafe void fjn(std.us* self)
+    internal static unsafe void FreeStorage(std.us* self)
     {
         delete(*((void**)self));
     }
@@ -110,239 +110,239 @@ internal partial class Module1 {
         return self;
     }
 
-    internal static unsafe std.ua._Node* fjp(std.uu* self)
+    internal static unsafe std.ua._Node* GetNode(std.uu* self)
     {
         return *((std.ua._Node**)self);
     }
 
-    internal static unsafe void fky(std.dt* self)
+    internal static unsafe void FreeStorage(std.dt* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fkz(std.dv* self, std.du._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.dv* self, std.du._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void flc(std.ju* self, std.jt._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.ju* self, std.jt._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fld(std.jx* self, std.jw._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.jx* self, std.jw._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fle(std.ka* self, std.jz._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.ka* self, std.jz._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void flf(std.kd* self, std.kc._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.kd* self, std.kc._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void flg(std.kg* self, std.kf._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.kg* self, std.kf._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void flh(std.kj* self, std.ki._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.kj* self, std.ki._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fli(std.km* self, std.kl._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.km* self, std.kl._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fll(std.ey* self, std.ex._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.ey* self, std.ex._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void flm(std.fb* self, std.fa._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.fb* self, std.fa._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void flo(std.kw* self)
+    internal static unsafe void FreeStorage(std.kw* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void flp(std.ky* self, std.kx._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.ky* self, std.kx._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void flr(std.kz* self)
+    internal static unsafe void FreeStorage(std.kz* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fls(std.lb* self, std.la._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.lb* self, std.la._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void flv(std.uw* self, std.je._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.uw* self, std.je._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void flw(std.uz* self, std.uy._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.uz* self, std.uy._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fly(std.va* self)
+    internal static unsafe void FreeStorage(std.va* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void flz(std.vc* self, std.vb._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.vc* self, std.vb._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fmb(std.oh* self)
+    internal static unsafe void FreeStorage(std.oh* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fmc(std.oj* self, std.oi._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.oj* self, std.oi._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fme(std.lc* self)
+    internal static unsafe void FreeStorage(std.lc* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fmf(std.le* self, std.ld._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.le* self, std.ld._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fmh(std.lf* self)
+    internal static unsafe void FreeStorage(std.lf* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fmi(std.lh* self, std.lg._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.lh* self, std.lg._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fmk(std.li* self)
+    internal static unsafe void FreeStorage(std.li* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fml(std.lk* self, std.lj._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.lk* self, std.lj._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fmn(std.ll* self)
+    internal static unsafe void FreeStorage(std.ll* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fmo(std.ln* self, std.lm._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.ln* self, std.lm._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fmq(std.ph* self)
+    internal static unsafe void FreeStorage(std.ph* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fmr(std.pj* self, std.pi._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.pj* self, std.pi._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fmt(std.pk* self)
+    internal static unsafe void FreeStorage(std.pk* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fmu(std.pm* self, std.pl._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.pm* self, std.pl._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fmw(std.nr* self)
+    internal static unsafe void FreeStorage(std.nr* self)
     {
         delete(*((void**)self));
     }
 
-    internal static unsafe void fmx(std.nt* self, std.ns._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.nt* self, std.ns._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fnc(std.ve* self, std.vf._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.ve* self, std.vf._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fne(std.vg* self, std.ut._Node* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.vg* self, std.ut._Node* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe void fni(std.fc* self, byte* _Ptr, uint __unnamed001)
+    internal static unsafe void Deallocate(std.fc* self, byte* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe sbyte* fno(std.je._Node* _Pnode)
+    internal static unsafe sbyte* NodeColor(std.je._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 20);
     }
 
-    internal static unsafe sbyte* foh(std.vf._Node* _Pnode)
+    internal static unsafe sbyte* NodeColor(std.vf._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 44);
     }
 
-    internal static unsafe sbyte* foi(std.vf._Node* _Pnode)
+    internal static unsafe sbyte* NodeIsNil(std.vf._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 45);
     }
 
-    internal static unsafe std.vf._Node** foj(std.vf._Node* _Pnode)
+    internal static unsafe std.vf._Node** NodeLeft(std.vf._Node* _Pnode)
     {
         return (std.vf._Node**)_Pnode;
     }
 
-    internal static unsafe std.vf._Node** fok(std.vf._Node* _Pnode)
+    internal static unsafe std.vf._Node** NodeParent(std.vf._Node* _Pnode)
     {
         return (std.vf._Node**)((std.vf._Node**)_Pnode + 1);
     }
 
-    internal static unsafe std.vf._Node** fol(std.vf._Node* _Pnode)
+    internal static unsafe std.vf._Node** NodeRight(std.vf._Node* _Pnode)
     {
         return (std.vf._Node**)((std.vf._Node**)_Pnode + 2);
     }
 
-    internal static unsafe void fon(std.tp* self, std.ua._Node* _Rootnode)
+    internal static unsafe void EraseSubtree(std.tp* self, std.ua._Node* _Rootnode)
     {
         // Frees a whole subtree without a stack of its own: it recurses into the link in slot 2
         // and loops down the link in slot 0. The loop stops at the first node whose byte at offset
         // 69 is nonzero, so that marker node is never freed.
         for (std.ua._Node* _Pnode = _Rootnode; *((sbyte*)_Pnode + 69) == 0; _Rootnode = _Pnode)
         {
-            fon(self, *((std.ua._Node**)_Pnode + 2));
+            EraseSubtree(self, *((std.ua._Node**)_Pnode + 2));
             // The next node has to be read before the current one is deleted, because its memory
             // is gone after delete.
             _Pnode = *((std.ua._Node**)_Pnode);
@@ -355,14 +355,14 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Same traversal as fon, with the end marker byte at offset 21. Each node holds a pointer to
+    /// Same traversal as EraseSubtree(std.tp*), with the end marker byte at offset 21. Each node holds a pointer to
     /// shared Jid data rather than the data itself.
     /// </summary>
-    internal static unsafe void foo(std.hf* self, std.je._Node* _Rootnode)
+    internal static unsafe void EraseSubtree(std.hf* self, std.je._Node* _Rootnode)
     {
         for (std.je._Node* _Pnode = _Rootnode; *((sbyte*)_Pnode + 21) == 0; _Rootnode = _Pnode)
         {
-            foo(self, *((std.je._Node**)_Pnode + 2));
+            EraseSubtree(self, *((std.je._Node**)_Pnode + 2));
             _Pnode = *((std.je._Node**)_Pnode);
             // A null data pointer is allowed and is skipped. Only the node is freed then.
             buzz.Jid.Data* _Val = *((buzz.Jid.Data**)((byte*)_Rootnode + 12));
@@ -386,14 +386,14 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Same traversal as fon, with the end marker byte at offset 45. Each value is reset in place
-    /// as in fqs before its node is freed.
+    /// Same traversal as EraseSubtree(std.tp*), with the end marker byte at offset 45. Each value is reset in place
+    /// as in AllocatorDestroy(std.up*) before its node is freed.
     /// </summary>
-    internal static unsafe void fov(std.tv* self, std.vf._Node* _Rootnode)
+    internal static unsafe void EraseSubtree(std.tv* self, std.vf._Node* _Rootnode)
     {
         for (std.vf._Node* _Pnode = _Rootnode; *((sbyte*)_Pnode + 45) == 0; _Rootnode = _Pnode)
         {
-            fov(self, *((std.vf._Node**)_Pnode + 2));
+            EraseSubtree(self, *((std.vf._Node**)_Pnode + 2));
             _Pnode = *((std.vf._Node**)_Pnode);
             std.vi* _Val = (std.vi*)((byte*)_Rootnode + 12);
             // The value at offset 20 decides where the characters live. At 16 or more, the first
@@ -412,12 +412,12 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe std.vf._Node** fox(std.tv* self)
+    internal static unsafe std.vf._Node** RootNode(std.tv* self)
     {
         return (std.vf._Node**)(*((uint*)((uint)self + 4)) + 4);
     }
 
-    internal static unsafe std.vi* foz(std.vf._Node* _Pnode)
+    internal static unsafe std.vi* NodeValue(std.vf._Node* _Pnode)
     {
         return (std.vi*)((std.vf._Node**)_Pnode + 3);
     }
@@ -425,27 +425,27 @@ internal partial class Module1 {
     /// <summary>
     /// Identity helper: the argument comes back unchanged.
     /// </summary>
-    internal static unsafe std.ls* fpy(std.ls* _Val)
+    internal static unsafe std.ls* ForwardValue(std.ls* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void fpz(std.hu* _Alval, std.ls* _Pdest)
+    internal static unsafe void AllocatorDestroy(std.hu* _Alval, std.ls* _Pdest)
     {
         fhf((std.mf*)_Pdest);
     }
 
-    internal static unsafe std.tw* fqa(std.tw* _Val)
+    internal static unsafe std.tw* ForwardValue(std.tw* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.@string* fqc(std.ls* _Val)
+    internal static unsafe std.@string* KeyOf(std.ls* _Val)
     {
         return (std.@string*)_Val;
     }
 
-    internal static unsafe std.@string* fqn(std.tw* _Val)
+    internal static unsafe std.@string* KeyOf(std.tw* _Val)
     {
         return (std.@string*)_Val;
     }
@@ -462,16 +462,16 @@ internal partial class Module1 {
         return (byte*)memmove(_Ptr, _First, _Count) + _Count;
     }
 
-    internal static unsafe std.hm* fqp(std.hm* _Val)
+    internal static unsafe std.hm* ForwardValue(std.hm* _Val)
     {
         return _Val;
     }
 
     /// <summary>
-    /// Drops one reference to the Jid data held at _Pdest, with the same count-at-84 rule as foo. A
+    /// Drops one reference to the Jid data held at _Pdest, with the same count-at-84 rule as EraseSubtree(std.hf*). A
     /// null pointer is a no-op. The pointer slot itself is left unchanged.
     /// </summary>
-    internal static unsafe void fqq(std.ud* _Alval, std.hm* _Pdest)
+    internal static unsafe void AllocatorDestroy(std.ud* _Alval, std.hm* _Pdest)
     {
         buzz.Jid.Data* _Val = *((buzz.Jid.Data**)_Pdest);
         if (_Val != null)
@@ -486,16 +486,16 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe std.vi* fqr(std.vi* _Val)
+    internal static unsafe std.vi* ForwardValue(std.vi* _Val)
     {
         return _Val;
     }
 
     /// <summary>
-    /// Resets the value in place with the same rule as in fov. The buffer is deleted only when the
+    /// Resets the value in place with the same rule as in EraseSubtree(std.tv*). The buffer is deleted only when the
     /// value at offset 20 is 16 or more. _Alval is not used.
     /// </summary>
-    internal static unsafe void fqs(std.up* _Alval, std.vi* _Pdest)
+    internal static unsafe void AllocatorDestroy(std.up* _Alval, std.vi* _Pdest)
     {
         uint* _Res = (uint*)((byte*)_Pdest + 20);
         if (16u <= *_Res)
@@ -509,107 +509,107 @@ internal partial class Module1 {
     /// A null stored pointer yields null rather than null + 84, so callers can test the result
     /// directly.
     /// </summary>
-    internal static unsafe sigslot.bj* fqz(sigslot.vu* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.vu* self)
     {
         byte* _Ptr = *((byte**)((uint)self + 4));
         return (sigslot.bj*)(_Ptr == null ? null : _Ptr + 84);
     }
 
-    internal static unsafe sigslot.bj* fre(sigslot.vv* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.vv* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* frj(sigslot.vw* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.vw* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* fro(sigslot.vx* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.vx* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* frt(sigslot.vy* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.vy* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* fry(sigslot.vz* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.vz* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* fsd(sigslot.wa* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wa* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* fsi(sigslot.wb* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wb* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* fsn(sigslot.wc* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wc* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* fss(sigslot.we* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.we* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* fsx(sigslot.wf* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wf* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
     /// <summary>
-    /// Same null rule as fqz, but with an offset of 4.
+    /// Same null rule as GetDest(sigslot.vu*), but with an offset of 4.
     /// </summary>
-    internal static unsafe sigslot.bj* ftc(sigslot.wg* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wg* self)
     {
         byte* _Ptr = *((byte**)((uint)self + 4));
         return (sigslot.bj*)(_Ptr == null ? null : _Ptr + 4);
     }
 
-    internal static unsafe sigslot.bj* fth(sigslot.wi* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wi* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* ftm(sigslot.wj* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wj* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* ftr(sigslot.wk* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wk* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* ftw(sigslot.wl* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wl* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* fub(sigslot.wm* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wm* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* fug(sigslot.wn* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wn* self)
     {
          return *((sigslot.bj**)((uint)self + 4)); 
         }
 
-    internal static unsafe sigslot.bj* ful(sigslot.wo* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wo* self)
     {
         return *((sigslot.bj**)((uint)self + 4));
     }
 
-    internal static unsafe sigslot.bj* fuq(sigslot.wp* self)
+    internal static unsafe sigslot.bj* GetDest(sigslot.wp* self)
     {
         return *((sigslot.bj**)((uint)self + 4));
     }
@@ -631,97 +631,97 @@ internal partial class Module1 {
     /// silently ignored. The pointer value is copied; the object it points to is not. _Alval is not
     /// used. The same rule holds for every copy routine below.
     /// </summary>
-    internal static unsafe void fwt(std.dx* _Alval, sigslot.dr** _Pdest, sigslot.dr** _Src)
+    internal static unsafe void AllocatorConstruct(std.dx* _Alval, sigslot.dr** _Pdest, sigslot.dr** _Src)
     {
         if (_Pdest != null)
             *((sigslot.dr**)_Pdest) = *((sigslot.dr**)_Src);
     }
 
-    internal static unsafe void fwu(std.lt* _Alval, sigslot.ho** _Pdest, sigslot.ho** _Src)
+    internal static unsafe void AllocatorConstruct(std.lt* _Alval, sigslot.ho** _Pdest, sigslot.ho** _Src)
     {
         if (_Pdest != null)
             *((sigslot.ho**)_Pdest) = *((sigslot.ho**)_Src);
     }
 
-    internal static unsafe void fwv(std.lu* _Alval, sigslot.hr** _Pdest, sigslot.hr** _Src)
+    internal static unsafe void AllocatorConstruct(std.lu* _Alval, sigslot.hr** _Pdest, sigslot.hr** _Src)
     {
         if (_Pdest != null)
             *((sigslot.hr**)_Pdest) = *((sigslot.hr**)_Src);
     }
 
-    internal static unsafe void fww(std.lv* _Alval, sigslot.hw** _Pdest, sigslot.hw** _Src)
+    internal static unsafe void AllocatorConstruct(std.lv* _Alval, sigslot.hw** _Pdest, sigslot.hw** _Src)
     {
         if (_Pdest != null)
             *((sigslot.hw**)_Pdest) = *((sigslot.hw**)_Src);
     }
 
-    internal static unsafe void fwx(std.lw* _Alval, sigslot.hz** _Pdest, sigslot.hz** _Src)
+    internal static unsafe void AllocatorConstruct(std.lw* _Alval, sigslot.hz** _Pdest, sigslot.hz** _Src)
     {
         if (_Pdest != null)
             *((sigslot.hz**)_Pdest) = *((sigslot.hz**)_Src);
     }
 
-    internal static unsafe void fwy(std.lx* _Alval, sigslot.ic** _Pdest, sigslot.ic** _Src)
+    internal static unsafe void AllocatorConstruct(std.lx* _Alval, sigslot.ic** _Pdest, sigslot.ic** _Src)
     {
         if (_Pdest != null)
             *((sigslot.ic**)_Pdest) = *((sigslot.ic**)_Src);
     }
 
-    internal static unsafe void fwz(std.ly* _Alval, sigslot.ih** _Pdest, sigslot.ih** _Src)
+    internal static unsafe void AllocatorConstruct(std.ly* _Alval, sigslot.ih** _Pdest, sigslot.ih** _Src)
     {
         if (_Pdest != null)
             *((sigslot.ih**)_Pdest) = *((sigslot.ih**)_Src);
     }
 
-    internal static unsafe void fxa(std.lz* _Alval, sigslot.ik** _Pdest, sigslot.ik** _Src)
+    internal static unsafe void AllocatorConstruct(std.lz* _Alval, sigslot.ik** _Pdest, sigslot.ik** _Src)
     {
         if (_Pdest != null)
             *((sigslot.ik**)_Pdest) = *((sigslot.ik**)_Src);
     }
 
-    internal static unsafe void fxb(std.fd* _Alval, sigslot.er** _Pdest, sigslot.er** _Src)
+    internal static unsafe void AllocatorConstruct(std.fd* _Alval, sigslot.er** _Pdest, sigslot.er** _Src)
     {
         if (_Pdest != null)
             *((sigslot.er**)_Pdest) = *((sigslot.er**)_Src);
     }
 
-    internal static unsafe void fxc(std.fe* _Alval, sigslot.eu** _Pdest, sigslot.eu** _Src)
+    internal static unsafe void AllocatorConstruct(std.fe* _Alval, sigslot.eu** _Pdest, sigslot.eu** _Src)
     {
         if (_Pdest != null)
             *((sigslot.eu**)_Pdest) = *((sigslot.eu**)_Src);
     }
 
-    internal static unsafe void fxd(std.md* _Alval, sigslot.iy** _Pdest, sigslot.iy** _Src)
+    internal static unsafe void AllocatorConstruct(std.md* _Alval, sigslot.iy** _Pdest, sigslot.iy** _Src)
     {
         if (_Pdest != null)
             *((sigslot.iy**)_Pdest) = *((sigslot.iy**)_Src);
     }
 
-    internal static unsafe void fxe(std.wt* _Alval, sigslot.uf** _Pdest, sigslot.uf** _Src)
+    internal static unsafe void AllocatorConstruct(std.wt* _Alval, sigslot.uf** _Pdest, sigslot.uf** _Src)
     {
         if (_Pdest != null)
             *((sigslot.uf**)_Pdest) = *((sigslot.uf**)_Src);
     }
 
-    internal static unsafe void fxf(std.ok* _Alval, sigslot.of** _Pdest, sigslot.of** _Src)
+    internal static unsafe void AllocatorConstruct(std.ok* _Alval, sigslot.of** _Pdest, sigslot.of** _Src)
     {
         if (_Pdest != null)
             *((sigslot.of**)_Pdest) = *((sigslot.of**)_Src);
     }
 
-    internal static unsafe void fxg(std.lo* _Alval, sigslot.jh** _Pdest, sigslot.jh** _Src)
+    internal static unsafe void AllocatorConstruct(std.lo* _Alval, sigslot.jh** _Pdest, sigslot.jh** _Src)
     {
         if (_Pdest != null)
             *((sigslot.jh**)_Pdest) = *((sigslot.jh**)_Src);
     }
 
-    internal static unsafe void fxh(std.pn* _Alval, sigslot.pc** _Pdest, sigslot.pc** _Src)
+    internal static unsafe void AllocatorConstruct(std.pn* _Alval, sigslot.pc** _Pdest, sigslot.pc** _Src)
     {
         if (_Pdest != null)
             *((sigslot.pc**)_Pdest) = *((sigslot.pc**)_Src);
     }
 
-    internal static unsafe void fxi(std.nu* _Alval, sigslot.np** _Pdest, sigslot.np** _Src)
+    internal static unsafe void AllocatorConstruct(std.nu* _Alval, sigslot.np** _Pdest, sigslot.np** _Src)
     {
         if (_Pdest != null)
             *((sigslot.np**)_Pdest) = *((sigslot.np**)_Src);
@@ -730,7 +730,7 @@ internal partial class Module1 {
     /// <summary>
     /// The source range handed to fye spans the first 28 bytes of _Src.
     /// </summary>
-    internal static unsafe void fxo(std.hu* _Alval, std.ls* _Pdest, std.ls* _Src)
+    internal static unsafe void AllocatorConstruct(std.hu* _Alval, std.ls* _Pdest, std.ls* _Src)
     {
         if (_Pdest != null)
         {
@@ -739,7 +739,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void fxp(std.ul* _Alval, std.tw* _Pdest, std.tw* _Src)
+    internal static unsafe void AllocatorConstruct(std.ul* _Alval, std.tw* _Pdest, std.tw* _Src)
     {
         if (_Pdest != null)
         {
@@ -747,67 +747,67 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe void fxq(std.md* _Alval, sigslot.iy** _Pdest, sigslot.iy** _Src)
+    internal static unsafe void AllocatorConstructCopy(std.md* _Alval, sigslot.iy** _Pdest, sigslot.iy** _Src)
     {
         if (_Pdest != null)
             *((sigslot.iy**)_Pdest) = *((sigslot.iy**)_Src);
     }
 
-    internal static unsafe void fxr(std.me* _Alval, sigslot.jb** _Pdest, sigslot.jb** _Src)
+    internal static unsafe void AllocatorConstructCopy(std.me* _Alval, sigslot.jb** _Pdest, sigslot.jb** _Src)
     {
         if (_Pdest != null)
             *((sigslot.jb**)_Pdest) = *((sigslot.jb**)_Src);
     }
 
-    internal static unsafe void fxs(std.vh* _Alval, sigslot.uj** _Pdest, sigslot.uj** _Src)
+    internal static unsafe void AllocatorConstruct(std.vh* _Alval, sigslot.uj** _Pdest, sigslot.uj** _Src)
     {
         if (_Pdest != null)
             *((sigslot.uj**)_Pdest) = *((sigslot.uj**)_Src);
     }
 
-    internal static unsafe void fxt(std.ok* _Alval, sigslot.of** _Pdest, sigslot.of** _Src)
+    internal static unsafe void AllocatorConstructCopy(std.ok* _Alval, sigslot.of** _Pdest, sigslot.of** _Src)
     {
         if (_Pdest != null)
             *((sigslot.of**)_Pdest) = *((sigslot.of**)_Src);
     }
 
-    internal static unsafe void fxu(std.lo* _Alval, sigslot.jh** _Pdest, sigslot.jh** _Src)
+    internal static unsafe void AllocatorConstructCopy(std.lo* _Alval, sigslot.jh** _Pdest, sigslot.jh** _Src)
     {
         if (_Pdest != null)
             *((sigslot.jh**)_Pdest) = *((sigslot.jh**)_Src);
     }
 
-    internal static unsafe void fxv(std.lp* _Alval, sigslot.jk** _Pdest, sigslot.jk** _Src)
+    internal static unsafe void AllocatorConstruct(std.lp* _Alval, sigslot.jk** _Pdest, sigslot.jk** _Src)
     {
         if (_Pdest != null)
             *((sigslot.jk**)_Pdest) = *((sigslot.jk**)_Src);
     }
 
-    internal static unsafe void fxw(std.lq* _Alval, sigslot.jn** _Pdest, sigslot.jn** _Src)
+    internal static unsafe void AllocatorConstruct(std.lq* _Alval, sigslot.jn** _Pdest, sigslot.jn** _Src)
     {
         if (_Pdest != null)
             *((sigslot.jn**)_Pdest) = *((sigslot.jn**)_Src);
     }
 
-    internal static unsafe void fxx(std.lr* _Alval, sigslot.jq** _Pdest, sigslot.jq** _Src)
+    internal static unsafe void AllocatorConstruct(std.lr* _Alval, sigslot.jq** _Pdest, sigslot.jq** _Src)
     {
         if (_Pdest != null)
             *((sigslot.jq**)_Pdest) = *((sigslot.jq**)_Src);
     }
 
-    internal static unsafe void fxy(std.pn* _Alval, sigslot.pc** _Pdest, sigslot.pc** _Src)
+    internal static unsafe void AllocatorConstructCopy(std.pn* _Alval, sigslot.pc** _Pdest, sigslot.pc** _Src)
     {
         if (_Pdest != null)
             *((sigslot.pc**)_Pdest) = *((sigslot.pc**)_Src);
     }
 
-    internal static unsafe void fxz(std.po* _Alval, sigslot.pf** _Pdest, sigslot.pf** _Src)
+    internal static unsafe void AllocatorConstruct(std.po* _Alval, sigslot.pf** _Pdest, sigslot.pf** _Src)
     {
         if (_Pdest != null)
             *((sigslot.pf**)_Pdest) = *((sigslot.pf**)_Src);
     }
 
-    internal static unsafe void fyc(std.bo* _Alval, sigslot.bs** _Pdest, sigslot.bs** _Src)
+    internal static unsafe void AllocatorConstruct(std.bo* _Alval, sigslot.bs** _Pdest, sigslot.bs** _Src)
     {
         if (_Pdest != null)
             *((sigslot.bs**)_Pdest) = *((sigslot.bs**)_Src);

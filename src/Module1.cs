@@ -39,29 +39,29 @@ internal partial class Module1
 		return (sbyte*)memmove(_First1, _First2, _Count);
 	}
 
-	internal static unsafe void eqa(std.runtime_error* self)
+	internal static unsafe void DestroyRuntimeError(std.runtime_error* self)
 	{
 		DestroyException((std.exception*)self);
 	}
 
-	internal static unsafe void eqc(std.system_error* self)
+	internal static unsafe void DestroySystemError(std.system_error* self)
 	{
 		DestroyException((std.exception*)self);
 	}
 
-	internal static unsafe void eqe(std.ios_base.failure* self)
+	internal static unsafe void DestroyIosFailure(std.ios_base.failure* self)
 	{
 		DestroyException((std.exception*)self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool eqf(talk_base.LoggingSeverity sev)
+	internal static bool IsLoggable(talk_base.LoggingSeverity sev)
 	{
-		// True when sev is at least the threshold enf.
-		return (int)sev >= enf;
+		// True when sev is at least the threshold minLogSeverity.
+		return (int)sev >= minLogSeverity;
 	}
 
-	internal static unsafe std.bd* eqg(talk_base.LogMessage* self)
+	internal static unsafe std.bd* GetLogStream(talk_base.LogMessage* self)
 	{
 		return (std.bd*)self;
 	}
@@ -168,12 +168,12 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe void erp(std.bp* self)
+	internal static unsafe void DeleteHead(std.bp* self)
 	{
 		delete((void*)(*(int*)((ulong)self + 4uL)));
 	}
 
-	internal static unsafe void erx(std.bu* self, std.bt._Node* _Ptr, uint __unnamed001)
+	internal static unsafe void Deallocate(std.bu* self, std.bt._Node* _Ptr, uint __unnamed001)
 	{
 		delete(_Ptr);
 	}
@@ -183,7 +183,7 @@ internal partial class Module1
 	/// iteratively. Recursion depth therefore follows right links only. A node with a nonzero byte
 	/// at +17 is the sentinel and is never freed.
 	/// </summary>
-	internal static unsafe void erz(std.bn* self, std.bt._Node* _Rootnode)
+	internal static unsafe void EraseSubtree(std.bn* self, std.bt._Node* _Rootnode)
 	{
 		std.bt._Node* ptr = _Rootnode;
 		// Passing the sentinel itself frees nothing.
@@ -191,7 +191,7 @@ internal partial class Module1
 		{
 			do
 			{
-				erz(self, (std.bt._Node*)(*(int*)((ulong)ptr + 8uL)));
+				EraseSubtree(self, (std.bt._Node*)(*(int*)((ulong)ptr + 8uL)));
 				ptr = (std.bt._Node*)(*(int*)ptr);
 				delete(_Rootnode);
 				_Rootnode = ptr;
@@ -204,7 +204,7 @@ internal partial class Module1
 	/// The head node pointer is at +4, and the root is the head's +4 link, so this returns the root
 	/// slot, not the root.
 	/// </summary>
-	internal static unsafe std.bt._Node** esb(std.bn* self)
+	internal static unsafe std.bt._Node** RootNode(std.bn* self)
 	{
 		return (std.bt._Node**)(*(int*)((ulong)self + 4uL) + 4);
 	}
@@ -212,27 +212,27 @@ internal partial class Module1
 	/// <summary>
 	/// Node layout: links at +0, +4 and +8, one byte at +16, and the sentinel byte at +17.
 	/// </summary>
-	internal static unsafe sbyte* esd(std.bt._Node* _Pnode)
+	internal static unsafe sbyte* NodeColor(std.bt._Node* _Pnode)
 	{
 		return (sbyte*)_Pnode + 16;
 	}
 
-	internal static unsafe sbyte* ese(std.bt._Node* _Pnode)
+	internal static unsafe sbyte* NodeIsNil(std.bt._Node* _Pnode)
 	{
 		return (sbyte*)_Pnode + 17;
 	}
 
-	internal static unsafe std.bt._Node** esf(std.bt._Node* _Pnode)
+	internal static unsafe std.bt._Node** NodeLeft(std.bt._Node* _Pnode)
 	{
 		return (std.bt._Node**)_Pnode;
 	}
 
-	internal static unsafe std.bt._Node** esg(std.bt._Node* _Pnode)
+	internal static unsafe std.bt._Node** NodeParent(std.bt._Node* _Pnode)
 	{
 		return (std.bt._Node**)((ulong)_Pnode + 4uL);
 	}
 
-	internal static unsafe std.bt._Node** esh(std.bt._Node* _Pnode)
+	internal static unsafe std.bt._Node** NodeRight(std.bt._Node* _Pnode)
 	{
 		return (std.bt._Node**)((ulong)_Pnode + 8uL);
 	}
@@ -270,7 +270,7 @@ internal partial class Module1
 	/// <summary>
 	/// The SocketAddress begins with a std::string and is released by the same rule as DestroyString.
 	/// </summary>
-	internal static unsafe void est(talk_base.SocketAddress* self)
+	internal static unsafe void DestroySocketAddress(talk_base.SocketAddress* self)
 	{
 		int* capacity = (int*)((ulong)self + 20uL);
 		if (16u <= (uint)(*capacity))
@@ -286,7 +286,7 @@ internal partial class Module1
 	/// The reference count is at +84 of the shared data. The data is destroyed and freed only when
 	/// the count reaches zero. A null data pointer is skipped.
 	/// </summary>
-	internal static unsafe void esu(buzz.Jid* self)
+	internal static unsafe void DestroyJid(buzz.Jid* self)
 	{
 		buzz.Jid.Data* data = (buzz.Jid.Data*)(*(int*)self);
 		if (data != null)
@@ -407,12 +407,12 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe tm* ete(long* _Time)
+	internal static unsafe tm* gmtime(long* _Time)
 	{
 		return _gmtime64(_Time);
 	}
 
-	internal static unsafe long etf(long* _Time)
+	internal static unsafe long time(long* _Time)
 	{
 		return _time64(_Time);
 	}
@@ -486,7 +486,7 @@ internal partial class Module1
 		return (std.@string*)((ulong)self + 88uL);
 	}
 
-	internal static unsafe std.@string* etr(buzz.Status* self)
+	internal static unsafe std.@string* GetStatusDeviceName(buzz.Status* self)
 	{
 		return (std.@string*)((ulong)self + 228uL);
 	}
@@ -561,7 +561,7 @@ internal partial class Module1
 	/// Adds the reference to the new data before dropping the old one. Assigning a Jid to itself
 	/// therefore never lets the count reach zero and free the data still being shared.
 	/// </summary>
-	internal static unsafe buzz.Jid* eui(buzz.Jid* self, buzz.Jid* jid)
+	internal static unsafe buzz.Jid* AssignJid(buzz.Jid* self, buzz.Jid* jid)
 	{
 		buzz.Jid.Data* ptr = (buzz.Jid.Data*)(*(int*)jid);
 		if (ptr != null)
@@ -680,7 +680,7 @@ internal partial class Module1
 	/// gives false.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool evd(int ch)
+	internal static bool IsWhiteSpace(int ch)
 	{
 		switch (ch)
 		{
@@ -734,32 +734,32 @@ internal partial class Module1
 	/// <summary>
 	/// Layout of these nodes: the value is at +12 and the sentinel byte at +21.
 	/// </summary>
-	internal static unsafe std.hm* evv(std.je._Node* _Pnode)
+	internal static unsafe std.hm* NodeValue(std.je._Node* _Pnode)
 	{
 		return (std.hm*)((ulong)_Pnode + 12uL);
 	}
 
-	internal static unsafe std.je._Node** evw(std.hf* self)
+	internal static unsafe std.je._Node** RootNode(std.hf* self)
 	{
 		return (std.je._Node**)(*(int*)((ulong)self + 4uL) + 4);
 	}
 
-	internal static unsafe sbyte* evx(std.je._Node* _Pnode)
+	internal static unsafe sbyte* NodeIsNil(std.je._Node* _Pnode)
 	{
 		return (sbyte*)_Pnode + 21;
 	}
 
-	internal static unsafe std.je._Node** evy(std.je._Node* _Pnode)
+	internal static unsafe std.je._Node** NodeLeft(std.je._Node* _Pnode)
 	{
 		return (std.je._Node**)_Pnode;
 	}
 
-	internal static unsafe std.je._Node** evz(std.je._Node* _Pnode)
+	internal static unsafe std.je._Node** NodeRight(std.je._Node* _Pnode)
 	{
 		return (std.je._Node**)((ulong)_Pnode + 8uL);
 	}
 
-	internal static unsafe std.je._Node** ewa(std.je._Node* _Pnode)
+	internal static unsafe std.je._Node** NodeParent(std.je._Node* _Pnode)
 	{
 		return (std.je._Node**)((ulong)_Pnode + 4uL);
 	}
@@ -852,7 +852,7 @@ internal partial class Module1
 		return (uint)(*(int*)((ulong)self + 20uL));
 	}
 
-	internal static unsafe cricket.FileShareManifest* eye(cricket.FileShareManifest* self)
+	internal static unsafe cricket.FileShareManifest* ConstructFileShareManifest(cricket.FileShareManifest* self)
 	{
 		*(int*)self = 0;
 		*(int*)((ulong)self + 4uL) = 0;
@@ -974,10 +974,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Copies the Jid reference the same way as eui, then the int at +4. Last come the five strings
+	/// Copies the Jid reference the same way as AssignJid, then the int at +4. Last come the five strings
 	/// 28 bytes apart starting at +8.
 	/// </summary>
-	internal static unsafe fenrera.RosterItem* fck(fenrera.RosterItem* self, fenrera.RosterItem* other)
+	internal static unsafe fenrera.RosterItem* AssignRosterItem(fenrera.RosterItem* self, fenrera.RosterItem* other)
 	{
 		buzz.Jid.Data* ptr = (buzz.Jid.Data*)(*(int*)other);
 		if (ptr != null)
@@ -1045,13 +1045,13 @@ internal partial class Module1
 		return AssignString(self, _Ptr, (uint)num);
 	}
 
-	internal unsafe static std.tq* fdx(std.tp* ptr, std.tq* ret_val)
+	internal unsafe static std.tq* End(std.tp* ptr, std.tq* ret_val)
 	{
 		*(int*)ret_val = *(int*)((ulong)ptr + 4uL);
 		return ret_val;
 	}
 
-	internal unsafe static std.tu* ffx(std.tt* ptr, std.tu* ret_val)
+	internal unsafe static std.tu* End(std.tt* ptr, std.tu* ret_val)
 	{
 		*(int*)ret_val = *(int*)((ulong)ptr + 4uL);
 		return ret_val;
@@ -1074,7 +1074,7 @@ internal partial class Module1
 	/// first.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool fhi(std.gt* ptr, std.@string* _Left, std.@string* _Right)
+	internal unsafe static bool KeyLess(std.gt* ptr, std.@string* _Left, std.@string* _Right)
 	{
 		sbyte* ptr2 = (sbyte*)_Right;
 		uint num = (uint)(*(int*)((ulong)_Right + 16uL));
@@ -1085,12 +1085,12 @@ internal partial class Module1
 		return CompareString(_Left, 0u, (uint)(*(int*)((ulong)_Left + 16uL)), ptr2, num) < 0;
 	}
 
-	internal unsafe static std.ua._Node** fhl(std.tp* ptr)
+	internal unsafe static std.ua._Node** RootNode(std.tp* ptr)
 	{
 		return (std.ua._Node**)(*(int*)((ulong)ptr + 4uL) + 4);
 	}
 
-	internal unsafe static void fhn(std.ub* pv)
+	internal unsafe static void DeleteHead(std.ub* pv)
 	{
 		delete((void*)(*(int*)((ulong)pv + 4uL)));
 	}
@@ -1099,40 +1099,40 @@ internal partial class Module1
 	/// Layout of these nodes: the key string is at +12, and the two flag bytes at +68 and +69
 	/// follow the stored pair.
 	/// </summary>
-	internal unsafe static sbyte* fho(std.ua._Node* _Pnode)
+	internal unsafe static sbyte* NodeColor(std.ua._Node* _Pnode)
 	{
 		return (sbyte*)_Pnode + 68;
 	}
 
-	internal unsafe static sbyte* fhp(std.ua._Node* _Pnode)
+	internal unsafe static sbyte* NodeIsNil(std.ua._Node* _Pnode)
 	{
 		return (sbyte*)_Pnode + 69;
 	}
 
-	internal unsafe static std.@string* fhq(std.ua._Node* _Pnode)
+	internal unsafe static std.@string* NodeKey(std.ua._Node* _Pnode)
 	{
 		return (std.@string*)((ulong)_Pnode + 12uL);
 	}
 
-	internal unsafe static std.ua._Node** fhr(std.ua._Node* _Pnode)
+	internal unsafe static std.ua._Node** NodeLeft(std.ua._Node* _Pnode)
 	{
 		return (std.ua._Node**)_Pnode;
 	}
 
-	internal unsafe static std.ua._Node** fhs(std.ua._Node* _Pnode)
+	internal unsafe static std.ua._Node** NodeParent(std.ua._Node* _Pnode)
 	{
 		return (std.ua._Node**)((ulong)_Pnode + 4uL);
 	}
 
-	internal unsafe static std.ua._Node** fht(std.ua._Node* _Pnode)
+	internal unsafe static std.ua._Node** NodeRight(std.ua._Node* _Pnode)
 	{
 		return (std.ua._Node**)((ulong)_Pnode + 8uL);
 	}
 
 	/// <summary>
-	/// Same address as fhq; the pair's first member is the key string.
+	/// Same address as NodeKey(std.ua._Node*); the pair's first member is the key string.
 	/// </summary>
-	internal unsafe static std.ls* fhu(std.ua._Node* _Pnode)
+	internal unsafe static std.ls* NodeValue(std.ua._Node* _Pnode)
 	{
 		return (std.ls*)((ulong)_Pnode + 12uL);
 	}

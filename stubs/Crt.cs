@@ -12,7 +12,7 @@ internal partial class Module1
 	internal static uint __native_vcclrit_reason = uint.MaxValue;
 	internal static uint dno;
 	internal static unsafe _iobuf* doh;
-	internal static int enf = (int)talk_base.LoggingSeverity.LS_INFO;
+	internal static int minLogSeverity = (int)talk_base.LoggingSeverity.LS_INFO;
 
 	[DllImport("libc", SetLastError = true)]
 	static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
