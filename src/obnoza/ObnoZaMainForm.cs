@@ -71,7 +71,7 @@ namespace obnoza
             {
                 // Handlers in this group can be raised off the UI thread. Invoke re-runs this
                 // method on the UI thread and blocks the caller until it returns.
-                this.Invoke(new DelegateTest(handleJingleEvent_LoginFailure));
+                this.Invoke(new DelegateJingleEvent(handleJingleEvent_LoginFailure));
             }
             else
             {
@@ -87,7 +87,7 @@ namespace obnoza
             if (buttonSignIn.InvokeRequired)
             {
                 // Marshals to the UI thread, just as the login-failure handler does.
-                this.Invoke(new DelegateTest(handleJingleEvent_SigningIn_UpdateUI));
+                this.Invoke(new DelegateJingleEvent(handleJingleEvent_SigningIn_UpdateUI));
             }
             else
             {
@@ -258,7 +258,7 @@ namespace obnoza
             Module1.SaveGlobalSetting();
         }
 
-        private delegate void DelegateTest();
+        private delegate void DelegateJingleEvent();
 
         private delegate void DelegateAddRosterImg(String key, String data_b64);
 
