@@ -57,12 +57,12 @@ internal partial class Module1
 						ConstructString((std.@string*)((byte*)item + offset));
 					}
 					MarshalString(Path.GetFileName(file), message);
-					SetMediaItemTextB(item, message);
+					SetMediaItemName(item, message);
 					MarshalString(type, message);
-					SetMediaItemTextC(item, message);
-					SetMediaItemNumberB(item, (int)new FileInfo(file).Length);
+					SetMediaItemType(item, message);
+					SetMediaItemSize(item, (int)new FileInfo(file).Length);
 					MarshalString(file, message);
-					SetMediaItemTextA(item, message);
+					SetMediaItemPath(item, message);
 					items.Add((IntPtr)item);
 					GetProgressUI(progress).OnMessage(FenreraProgressUI.MSG_HINT_SCANNING, message);
 				}

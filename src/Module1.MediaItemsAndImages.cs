@@ -132,7 +132,7 @@ internal partial class Module1 {
     internal static unsafe void SetMediaItemFlagB(fenrera.FenreraMediaItem* a, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool b) {
         *(bool*)((nint)a + 29) = b;
     }
-    internal static unsafe int GetMediaItemNumberB(fenrera.FenreraMediaItem* a) {
+    internal static unsafe int GetMediaItemSize(fenrera.FenreraMediaItem* a) {
         return *(int*)((nint)a + 12);
     }
     internal static unsafe int GetMediaItemBitRate(fenrera.FenreraMediaItem* a) {
@@ -145,13 +145,13 @@ internal partial class Module1 {
     /// Text fields start 28 bytes apart (32, 60, 88, 116, then 168, 196, 224). The tag fields at
     /// 144, 152 and 160 are 8 bytes apart.
     /// </summary>
-    internal static unsafe void SetMediaItemTextA(fenrera.FenreraMediaItem* a, std.@string* n) {
+    internal static unsafe void SetMediaItemPath(fenrera.FenreraMediaItem* a, std.@string* n) {
         AssignString((std.@string*)((nint)a + 32), n, 0u, uint.MaxValue);
     }
-    internal static unsafe void SetMediaItemTextB(fenrera.FenreraMediaItem* a, std.@string* n) {
+    internal static unsafe void SetMediaItemName(fenrera.FenreraMediaItem* a, std.@string* n) {
         AssignString((std.@string*)((nint)a + 60), n, 0u, uint.MaxValue);
     }
-    internal static unsafe void SetMediaItemTextC(fenrera.FenreraMediaItem* a, std.@string* n) {
+    internal static unsafe void SetMediaItemType(fenrera.FenreraMediaItem* a, std.@string* n) {
         AssignString((std.@string*)((nint)a + 88), n, 0u, uint.MaxValue);
     }
     internal static unsafe void SetMediaItemBitRate(fenrera.FenreraMediaItem* a, int br) {
@@ -160,7 +160,7 @@ internal partial class Module1 {
     internal static unsafe void SetMediaItemDuration(fenrera.FenreraMediaItem* a, int dur) {
         *(int*)((nint)a + 8) = dur;
     }
-    internal static unsafe void SetMediaItemNumberB(fenrera.FenreraMediaItem* a, int s) {
+    internal static unsafe void SetMediaItemSize(fenrera.FenreraMediaItem* a, int s) {
         *(int*)((nint)a + 12) = s;
     }
     internal static unsafe void SetMediaItemTagA(fenrera.FenreraMediaItem* a, TagLib.String* n) {

@@ -81,7 +81,7 @@ public class FolderTests
         Assert.True(Hub.WaitFor(() => Message(form) == "Scan finished: 3 media files shared."), Message(form));
         Assert.True(Hub.Get<Button>(form, "btnScanFiles").Enabled);
         List<IntPtr> catalog = (List<IntPtr>)typeof(Module1).GetField("mediaCatalog", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        var entries = catalog.Select(item => TalkSession.Text((std.@string*)((byte*)item + 32)) + "|" + TalkSession.Text((std.@string*)((byte*)item + 60)) + "|" + TalkSession.Text((std.@string*)((byte*)item + 88)) + "|" + Module1.GetMediaItemNumberB((fenrera.FenreraMediaItem*)item)).OrderBy(entry => entry);
+        var entries = catalog.Select(item => TalkSession.Text((std.@string*)((byte*)item + 32)) + "|" + TalkSession.Text((std.@string*)((byte*)item + 60)) + "|" + TalkSession.Text((std.@string*)((byte*)item + 88)) + "|" + Module1.GetMediaItemSize((fenrera.FenreraMediaItem*)item)).OrderBy(entry => entry);
         Assert.Equal(new[]
         {
             Path.Combine(folder, "film.mkv") + "|film.mkv|video|16",
