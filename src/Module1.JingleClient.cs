@@ -31,7 +31,7 @@ internal partial class Module1
 			{
 				if (catalogMutex == null)
 				{
-					catalogMutex = (JMutex*)@new(4u);
+					catalogMutex = (JMutex*)@new((uint)sizeof(JMutex));
 				}
 				return catalogMutex;
 			}
@@ -93,7 +93,7 @@ internal partial class Module1
 
 	static unsafe std.@string* NewString(string text)
 	{
-		std.@string* s = ConstructString((std.@string*)@new(28u));
+		std.@string* s = ConstructString((std.@string*)@new((uint)sizeof(std.@string)));
 		MarshalString(text, s);
 		return s;
 	}
@@ -130,7 +130,7 @@ internal partial class Module1
 		SetUser((buzz.XmppUserSettings*)settings, text);
 		MarshalString(user.Contains("@") ? user.Substring(user.IndexOf('@') + 1) : user, text);
 		SetHost((buzz.XmppUserSettings*)settings, text);
-		std.@string* token = ConstructString((std.@string*)@new(28u), GetAccountToken());
+		std.@string* token = ConstructString((std.@string*)@new((uint)sizeof(std.@string)), GetAccountToken());
 		MarshalString("X-OAUTH2", text);
 		SetAuthToken((buzz.XmppUserSettings*)settings, text, token);
 		MarshalString("hub", text);

@@ -34,7 +34,7 @@ internal partial class Module1
 	{
 		lock (scanLock)
 		{
-			FenreraProgressUIRoot* progress = (FenreraProgressUIRoot*)@new(4u);
+			FenreraProgressUIRoot* progress = (FenreraProgressUIRoot*)@new((uint)sizeof(FenreraProgressUIRoot));
 			*(int*)progress = (int)GCHandle.ToIntPtr(GCHandle.Alloc(ui));
 			std.@string* message = NewString("");
 			var items = new List<IntPtr>();
@@ -116,7 +116,7 @@ internal partial class Module1
 		FenreraCoreClient* client = (FenreraCoreClient*)*(int*)self;
 		TalkSession session = GetTalkSession(client);
 		sbyte* slash = AllocateNativeText("/");
-		std.@string* user = ConstructString((std.@string*)@new(28u), device, 0u, FindString(device, slash, 0u, 1u));
+		std.@string* user = ConstructString((std.@string*)@new((uint)sizeof(std.@string)), device, 0u, FindString(device, slash, 0u, 1u));
 		delete(slash);
 		string refusal = null;
 		_FenreraStreamingDevice* entry = null;
