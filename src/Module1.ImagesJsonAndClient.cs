@@ -179,7 +179,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)_Pdest);
+				delete(target, _Pdest);
 			}
 		}
 	}
@@ -212,7 +212,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)place);
+				delete(target, place);
 			}
 		}
 	}
@@ -440,7 +440,7 @@ internal partial class Module1
 			{
 				if (!constructed)
 				{
-					delete((void*)memory);
+					delete(memory);
 				}
 			}
 			*(int*)self = (int)map;
@@ -461,7 +461,7 @@ internal partial class Module1
 		}
 		else
 		{
-			AppendString(self, _Newsize - size, (sbyte)0);
+			AppendString(self, _Newsize - size, 0);
 		}
 	}
 
@@ -575,7 +575,7 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(acm* self, ack._Node* _Ptr, uint __unnamed001)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static ack._Node* GetNode(abz* self)
@@ -678,17 +678,17 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(kp* self, ko._Node* _Ptr, uint __unnamed001)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static void Deallocate(ks* self, kr._Node* _Ptr, uint __unnamed001)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static void Deallocate(kv* self, ku._Node* _Ptr, uint __unnamed001)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static bj* GetDest(adg* self)
@@ -742,7 +742,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)place);
+				delete(target, place);
 			}
 		}
 	}
@@ -768,7 +768,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)place);
+				delete(target, place);
 			}
 		}
 	}
@@ -794,7 +794,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)place);
+				delete(target, place);
 			}
 		}
 	}
@@ -819,7 +819,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)_Pdest);
+				delete(target, _Pdest);
 			}
 		}
 	}
@@ -926,7 +926,7 @@ internal partial class Module1
 
 	internal unsafe static void Deallocate(yf* self, ye._Node* _Ptr, uint __unnamed001)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static bj* GetDest(ado* self)
@@ -960,7 +960,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)place);
+				delete(target, place);
 			}
 		}
 	}
@@ -986,7 +986,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)place);
+				delete(target, place);
 			}
 		}
 	}
@@ -1011,7 +1011,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)_Pdest);
+				delete(target, _Pdest);
 			}
 		}
 	}
@@ -1036,7 +1036,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)_Pdest);
+				delete(target, _Pdest);
 			}
 		}
 	}
@@ -1061,7 +1061,7 @@ internal partial class Module1
 		{
 			if (!constructed)
 			{
-				delete((void*)target, (void*)_Pdest);
+				delete(target, _Pdest);
 			}
 		}
 	}

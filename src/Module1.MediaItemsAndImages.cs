@@ -50,15 +50,8 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool GetGlobalSettingFlag() {
-        int b;
         // Any nonzero int at +8 reads as true.
-        if (*(int*)((nint)globalSetting + 8) == 0) {
-            b = 0;
-        } else {
-            b = 1;
-        }
-        bool a = b != 0;
-        return a;
+        return *(int*)((nint)globalSetting + 8) != 0;
     }
     internal static unsafe uint GetListSize(std.xj* a) {
         return (uint)(*(int*)((nint)a + 4));
@@ -67,7 +60,7 @@ internal partial class Module1 {
     /// The count argument is ignored, and one node is deleted.
     /// </summary>
     internal static unsafe void DeallocateListNode(std.xn* a, std.xm._Node* _Ptr, uint __unnamed001) {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe std.@string* GetStringMember(talk_base.xp* a) {
         return (std.@string*)((nint)a + 4);
@@ -418,7 +411,7 @@ internal partial class Module1 {
         }
         d = (int)((nint)b - (nint)a);
         AssignString(os, a, (uint)d);
-        c = new System.IntPtr((void*)a);
+        c = new System.IntPtr(a);
         // The unmanaged copy is freed only after the target string has taken its characters.
         System.Runtime.InteropServices.Marshal.FreeHGlobal(c);
     }

@@ -382,7 +382,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void AllocatorConstruct(std.en* _Alval, std.@string* _Pdest, std.@string* _Src)
 	{
-		void* ptr = (void*)_Pdest;
+		void* ptr = _Pdest;
 		sbyte* num = (sbyte*)ptr;
 		bool flag = false;
 		try
@@ -402,7 +402,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)num, ptr);
+				delete(num, ptr);
 			}
 		}
 	}
