@@ -16,7 +16,7 @@ internal partial class Module1
 	/// </summary>
 	static unsafe std.@string* ReplaceRange(std.@string* self, uint off, uint n0, sbyte* source, uint count, sbyte ch)
 	{
-		uint size = (uint)(*(int*)((byte*)self + 16));
+		uint size = GetStringSize(self);
 		uint capacity = (uint)(*(int*)((byte*)self + 20));
 		if (off > size)
 		{
@@ -65,7 +65,7 @@ internal partial class Module1
 
 	static unsafe sbyte* Substring(std.@string* right, uint roff, ref uint count)
 	{
-		uint size = (uint)(*(int*)((byte*)right + 16));
+		uint size = GetStringSize(right);
 		if (roff > size)
 		{
 			throw new ArgumentOutOfRangeException("roff", "invalid string position");
@@ -90,18 +90,18 @@ internal partial class Module1
 
 	internal static unsafe std.@string* AppendString(std.@string* self, sbyte* _Ptr, uint _Count)
 	{
-		return ReplaceRange(self, (uint)(*(int*)((byte*)self + 16)), 0u, _Ptr, _Count, 0);
+		return ReplaceRange(self, GetStringSize(self), 0u, _Ptr, _Count, 0);
 	}
 
 	internal static unsafe std.@string* AppendString(std.@string* self, uint _Count, sbyte _Ch)
 	{
-		return ReplaceRange(self, (uint)(*(int*)((byte*)self + 16)), 0u, null, _Count, _Ch);
+		return ReplaceRange(self, GetStringSize(self), 0u, null, _Count, _Ch);
 	}
 
 	internal static unsafe std.@string* AppendString(std.@string* self, std.@string* _Right, uint _Roff, uint _Count)
 	{
 		sbyte* source = Substring(_Right, _Roff, ref _Count);
-		return ReplaceRange(self, (uint)(*(int*)((byte*)self + 16)), 0u, source, _Count, 0);
+		return ReplaceRange(self, GetStringSize(self), 0u, source, _Count, 0);
 	}
 
 	internal static unsafe std.@string* EraseString(std.@string* self, uint _Off, uint _Count)
@@ -134,7 +134,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint FindString(std.@string* self, sbyte* _Ptr, uint _Off, uint _Count)
 	{
-		uint size = (uint)(*(int*)((byte*)self + 16));
+		uint size = GetStringSize(self);
 		sbyte* data = StringData(self);
 		for (uint i = _Off; i <= size && _Count <= size - i; i++)
 		{
